@@ -1,0 +1,53 @@
+#!/usr/bin/env bash
+# One script for the whole project: bash build.sh test | run | scan-example | pritebex-example
+set -eu
+cd "$(dirname "$0")"
+root=$(pwd)
+export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
+
+need() {
+  command -v mono >/dev/null && command -v xvfb-run >/dev/null && return 0
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth libgdiplus >/dev/null
+}
+
+build() {
+  for p in "$@"; do
+    out=$(dotnet build "$p" -nologo -v q -c Debug 2>&1) || { echo "$out"; return 1; }
+  done
+}
+
+gui() { # run under Xvfb when there is no display
+  if [ -n "${DISPLAY:-}" ]; then "$@"; else xvfb-run -a -s "-screen 0 1280x1024x24" "$@"; fi
+}
+
+case "${1:-}" in
+  test)
+    need
+    build src/Pritebex/Pritebex.Toolkit.csproj src/Galtarix/Galtarix.Eclipse.Toolkit.csproj src/Toolkit/Toolkit.csproj
+    passed=0; failed=0; status=0
+    for t in tests/*/*.Tests.csproj; do
+      build "$t"
+      runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+      name=$(basename "$t" .csproj)
+      dll="$(dirname "$t")/bin/Debug/$name.dll"
+      out=$(cd "$(dirname "$dll")" && gui mono "$runner" "$name.dll" -noshadow -parallel none 2>&1) || status=1
+      echo "$out"
+      line=$(echo "$out" | grep -E 'Total: [0-9]+' | tail -1)
+      if [ -z "$line" ]; then status=1; continue; fi
+      num() { echo "$line" | grep -oE "$1: [0-9]+" | grep -oE '[0-9]+' || echo 0; }
+      total=$(num Total); f=$(num Failed); e=$(num Errors); s=$(num Skipped)
+      passed=$((passed + total - f - s)); failed=$((failed + f + e))
+    done
+    [ "$failed" -eq 0 ] || status=1
+    echo "$passed passed, $failed failed"
+    exit $status ;;
+  run)
+    echo "The Toolkit program has no start yet (issue: the start and the main window)." >&2; exit 1 ;;
+  scan-example)
+    echo "The scanning library's example has not landed yet." >&2; exit 1 ;;
+  pritebex-example)
+    echo "The helper library's example has not landed yet." >&2; exit 1 ;;
+  *)
+    echo "usage: bash build.sh test|run|scan-example|pritebex-example" >&2; exit 2 ;;
+esac
