@@ -55,7 +55,7 @@ namespace Pritebex.Toolkit.Logging
             _worker.Start();
         }
 
-        public void Log(Category category, string message)
+        public void Log(LogCategory category, string message)
         {
             string text = string.Format(CultureInfo.CurrentCulture, "[{0}] {1}: {2}", DateTime.Now, category, message);
 

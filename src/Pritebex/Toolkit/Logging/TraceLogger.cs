@@ -28,7 +28,7 @@ namespace Pritebex.Toolkit.Logging
         #endregion
 
         #region ILogger Members
-        public void Log(Category category, string message)
+        public void Log(LogCategory category, string message)
         {
             // The timestamp uses current-culture formatting, so the log format varies by locale.
             var log = string.Format(CultureInfo.CurrentCulture, "[{0}][{1}] {2}: {3}", DateTime.Now, Prefix, category, message);
