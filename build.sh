@@ -47,7 +47,9 @@ case "${1:-}" in
   scan-example)
     echo "The scanning library's example has not landed yet." >&2; exit 1 ;;
   pritebex-example)
-    echo "The helper library's example has not landed yet." >&2; exit 1 ;;
+    need
+    build examples/PritebexExample/PritebexExample.csproj
+    exec mono examples/PritebexExample/bin/Debug/PritebexExample.exe ;;
   *)
     echo "usage: bash build.sh test|run|scan-example|pritebex-example" >&2; exit 2 ;;
 esac
