@@ -22,7 +22,7 @@ namespace Toolkit.DeviceEnumeration
 		private bool _moduleDisposed;
 
 		public short EnumPollingRate;
-		public DeviceEnumeration EnumerationHandler = null;
+		public Tools.Enumeration.DeviceEnumeration EnumerationHandler = null;
 
 		public DeviceEnumList()
 		{

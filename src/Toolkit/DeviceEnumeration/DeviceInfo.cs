@@ -583,4 +583,35 @@ namespace Toolkit.DeviceEnumeration
 			return AppUtilities.XMLParameterParsing(this, param);
 		}
 	}
+	/// <summary>
+	/// One printer from the OS printer list whose driver a product folder supports.
+	/// </summary>
+	public class DeviceInfo
+	{
+		public DeviceInfo(string model, string driverName, string printerName, string portName)
+		{
+			Model = model;
+			DriverName = driverName;
+			PrinterName = printerName;
+			PortName = portName;
+		}
+
+		public string Model { get; private set; }
+
+		public string DriverName { get; private set; }
+
+		public string PrinterName { get; private set; }
+
+		public string PortName { get; private set; }
+	}
+
+	/// <summary>
+	/// Raised when a device that went offline answers again.
+	/// </summary>
+	public delegate void InfoRetrieved(object sender, EventArgs e);
+
+	public enum DeviceStatusSeverity
+	{
+		Normal
+	}
 }

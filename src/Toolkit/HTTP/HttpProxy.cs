@@ -92,6 +92,8 @@ namespace Toolkit.HTTP
                     // what surfaces the failure.
                     DebugOutput.WriteLine("-----> HttpProxy.AnalyzeHttpResponseHeaders(): " + this.m_address + ", Could not re-open connection: " + e.Message, DebugOutput.fatal);
                 }
+                // The status goes on to the caller: nothing was asked on the re-opened stream.
+                throw;
             }
         }
 
