@@ -12,7 +12,6 @@ using Toolkit;
 using Toolkit.AppTools;
 using Toolkit.TeldeDex;
 using Toolkit.DeviceEnumeration;
-using Toolkit.Report;
 using Toolkit.ErrorHandling;
 using Toolkit.FrameworkTools;
 

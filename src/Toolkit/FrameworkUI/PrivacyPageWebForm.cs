@@ -10,7 +10,6 @@ using System.ComponentModel;
 using System.Xml.XPath;
 using Toolkit.AppTools;
 using Toolkit.DeviceEnumeration;
-using Toolkit.FrameworkStrings;
 using Toolkit.FrameworkTools;
 using Microsoft.Win32;
 using Tools.Utilities;

@@ -4,7 +4,6 @@ using System.Collections;
 using Toolkit.AppTools;
 using Toolkit.DeviceEnumeration;
 using Toolkit.ErrorHandling;
-using Toolkit.FrameworkStrings;
 
 using Tools.Utilities;
 

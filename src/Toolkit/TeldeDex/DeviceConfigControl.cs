@@ -13,8 +13,6 @@ using Toolkit.EWS.Xml;
 using Toolkit.EWS.Xml.Static;
 using Toolkit.FrameworkUI;
 using Toolkit.FrameworkTools;
-using Toolkit.ResourceTools;
-using Toolkit.Tools;
 
 namespace Toolkit.TeldeDex
 {

@@ -15,7 +15,6 @@ using TMGDevelopment.Windows.Forms;
 using Toolkit.AppTools;
 using Toolkit.DeviceEnumeration;
 using Toolkit.ErrorHandling;
-using Toolkit.EWS.Addressing;
 using Toolkit.EWS.Xml;
 using Toolkit.EWS.Xml.Static;
 using Toolkit.FaxUtilities;

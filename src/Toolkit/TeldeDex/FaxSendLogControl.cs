@@ -10,7 +10,6 @@ using Toolkit.AppTools;
 using Toolkit.FrameworkUI;
 using Toolkit.FrameworkTools;
 using Toolkit.DeviceEnumeration;
-using Toolkit.Resources;
 using Toolkit.FaxUtilities;
 using TMGDevelopment.Windows.Forms;
 using System.Drawing.Printing;

@@ -8,7 +8,6 @@ using System.Threading;
 using TMGDevelopment.Windows.Forms;
 using Toolkit.AppTools;
 using Toolkit.EWS.Xml.Static;
-using Toolkit.DiagnosticsUI;
 using Toolkit.ErrorHandling;
 using Toolkit.FrameworkTools;
 using Toolkit.FrameworkUI;

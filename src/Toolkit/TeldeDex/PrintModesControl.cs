@@ -9,16 +9,9 @@ using System.Xml.Schema;
 using System.Web.Services.Protocols;
 using System.Management;
 using System.Text;
-using Toolkit.EWS.DataTypes;
 using Toolkit.EWS.Xml;
 using Toolkit.AppTools;
-using Toolkit.PML.Constants;
-using Toolkit.HTML.Constants;
-using Toolkit.Exception;
-using Toolkit.Panel;
-using Toolkit.FolderTypes;
 using Toolkit.TeldeDex;
-using HPProducts.Europe.Common.Tools;
 namespace Toolkit.TeldeDex
 {
     public partial class PrintModesControl : UserControl, IToolBarItems, IPageSwitch, IDeviceError, INeedsHelp, IRefreshable, IPrintablePage

@@ -15,15 +15,11 @@ using Toolkit.AppTools;
 using Toolkit.ErrorHandling;
 using Toolkit.FrameworkTools;
 using Toolkit.FrameworkUI;
-using Toolkit.CustomTreeView;
-using Toolkit.Communications;
 using Toolkit.DeviceEnumeration;
-using Toolkit.Filters;
 using Toolkit.EWS.Xml;
 using Toolkit.EWS.Xml.Static;
 
 using Tools.Utilities;
-using Tools.Transactive.Utilities;
 using TMGDevelopment.Windows.Forms;
 
 

@@ -8,7 +8,6 @@ using TMGDevelopment.Windows.Forms;
 
 using Toolkit;
 using Toolkit.AppTools;
-using Toolkit.FrameworkStrings;
 using Toolkit.FrameworkTools;
 using Toolkit.DeviceEnumeration;
 using Toolkit.FrameworkUI;
