@@ -6,9 +6,17 @@ root=$(pwd)
 export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 
 need() {
-  command -v mono >/dev/null && command -v xvfb-run >/dev/null && return 0
+  command -v mono >/dev/null && command -v xvfb-run >/dev/null && command -v gcc >/dev/null &&
+    [ -n "$(find /usr/include -name tiffio.h -print -quit)" ] && return 0
   apt-get update -qq
-  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth libgdiplus >/dev/null
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth libgdiplus gcc libtiff-dev >/dev/null
+}
+
+native() { # the imaging DLL stand-ins (stubs/imaging), copied beside the scanning library
+  mkdir -p stubs/imaging/bin
+  for lib in KImagingServices:kis ImgConv:imgconv; do
+    gcc -shared -fPIC -O2 -o "stubs/imaging/bin/lib${lib%%:*}.so" "stubs/imaging/${lib##*:}.c" stubs/imaging/image.c -ltiff
+  done
 }
 
 build() {
@@ -24,6 +32,7 @@ gui() { # run under Xvfb when there is no display
 case "${1:-}" in
   test)
     need
+    native
     build src/Pritebex/Pritebex.Toolkit.csproj src/Galtarix/Galtarix.Eclipse.Toolkit.csproj src/Toolkit/Toolkit.csproj
     passed=0; failed=0; status=0
     for t in tests/*/*.Tests.csproj; do
