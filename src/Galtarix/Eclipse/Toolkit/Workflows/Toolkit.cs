@@ -1140,7 +1140,7 @@ namespace Galtarix.Eclipse.Toolkit.Workflows
 					System.Text.StringBuilder sb = new System.Text.StringBuilder(100);
 
 					string stringLine1 = "{0,-40} {1,-26} {2,-5}  {3,-22}\r\n";
-					string stringLine2 = "{0,-40} {1,8:f3}   {2,8:f3}    {3,3:d} {4,5:d}  {5,5:d}    {6,5:d}   {7,3:d}\r\n";
+					string stringLine2 = "{0,-40} {1,8:f3}   {2,8:f3}    {3,3:d} {4,5:d}  {5,5:f0}    {6,5:f0}   {7,3:d}\r\n";
 
 					sb.Append(string.Format(stringLine1, "Connector Name", "Total Time(sec)       ", "Count", "Average Time(msec)    "));
 					sb.Append(string.Format(stringLine1, "              ", "     CPU    Elapsed      %", "     ", "  CPU  Elapsed     %"));
@@ -1167,9 +1167,10 @@ namespace Galtarix.Eclipse.Toolkit.Workflows
 			}
 		}
 
-		[System.Runtime.InteropServices.DllImport("Kernel32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-		[System.Runtime.InteropServices.DefaultDllImportSearchPaths(System.Runtime.InteropServices.DllImportSearchPath.System32)]
-		static extern int GetCurrentThreadId();
+		static int GetCurrentThreadId()
+		{
+			return Thread.CurrentThread.ManagedThreadId;
+		}
 	}
 }
 
