@@ -46,7 +46,7 @@ namespace Galtarix.Eclipse.Toolkit
                                    m_AnnotationOrientation = NewEnum<AnnotationOrientation>("AnnotationRotation");
         protected VrsSetting<string> m_AnnotationString    = NewSetting<string>("AnnotationString");
         protected VrsSetting<int>  m_AnnotationTopOffset   = NewSetting<int>("AnnotationTopOffset");
-        protected Setting<AppMode> m_ApplicationMode       = new Setting<AppMode>(AppMode.Other);
+        protected Setting<ApplMode> m_ApplicationMode       = new Setting<ApplMode>(ApplMode.Other);
         protected VrsToggleSetting m_AutoBrightness        = NewToggle("AutoBrightness");
         protected VrsToggleSetting m_AutoContrast          = NewToggle("AutoContrast");
         protected VrsToggleSetting m_AutoCrop              = NewToggle("AutoCrop");
@@ -659,7 +659,7 @@ namespace Galtarix.Eclipse.Toolkit
         /// <summary>
         /// The mode in which the driver will operate.
         /// </summary>
-        public Setting<AppMode> ApplicationMode
+        public Setting<ApplMode> ApplicationMode
         {
             get { return m_ApplicationMode; }
         }
@@ -1732,16 +1732,16 @@ namespace Galtarix.Eclipse.Toolkit
         /// </summary>
         protected void UpdateColorDetection()
         {
-            // Detection needs a Color raw image and a mode other than AppMode.Other. In
+            // Detection needs a Color raw image and a mode other than ApplMode.Other. In
             // Interactive mode the output color must also be Color.
             ColorDetect.Enabled = RawColor.Value == ColorMode.Color &&
                                   // These external changes ensure that we get optional image interaction processing,
                                   // even with @Capture application-integrated mode:
                                   (SettingsMode != SettingsMode.Interactive || OutputColor.Value == ColorMode.Color) &&
-                                  ApplicationMode.Value != AppMode.Other;
+                                  ApplicationMode.Value != ApplMode.Other;
             if (!ColorDetect.Enabled)
             {
-                if (ApplicationMode.Value == AppMode.Other)
+                if (ApplicationMode.Value == ApplMode.Other)
                 {
                     ColorDetect.DisabledMessage = Resources.IOT_ACD_DisabledMessage;
                 }
@@ -1750,11 +1750,11 @@ namespace Galtarix.Eclipse.Toolkit
                     ColorDetect.DisabledMessage = Resources.ColorDetectRequiresColorMode;
                 }
             }
-            // With AppMode.ISISonTop, the detection options follow the ColorDetect value even when
+            // With ApplMode.ISISonTop, the detection options follow the ColorDetect value even when
             // ColorDetect itself is disabled.
             bool ColorDetectable =
                 ColorDetect.Enabled ||
-                ApplicationMode.Value == AppMode.ISISonTop;
+                ApplicationMode.Value == ApplMode.ISISonTop;
             ColorDetectContentSensitivity.Enabled = ColorDetect.Value && ColorDetectable;
             ColorDetectIgnoreBGColor.Enabled = ColorDetect.Value && ColorDetectable;
             ColorDetectObject.Enabled = ColorDetect.Value && ColorDetectable;
@@ -2223,7 +2223,7 @@ namespace Galtarix.Eclipse.Toolkit
                     // We don't have a way to pass this to the application. So we prevent changing
                     // (in interactive mode only, of course).
 
-                    if (UseHVRS.Value || (ApplicationMode.Value == AppMode.Other)) 
+                    if (UseHVRS.Value || (ApplicationMode.Value == ApplMode.Other)) 
                     {
                         // don't allow changes; write the current value as the only enabled value => the toolkit will prevent changes.
                         // NOTE: we can't call it UpdateActualOutputColor(), since this will try to set the new value and fail with exception inside VRS.
