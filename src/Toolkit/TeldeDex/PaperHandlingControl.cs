@@ -282,14 +282,14 @@ namespace Toolkit.TeldeDex
 						// without a filled list.
 						switch (_paperHandling.Duplex)
 						{
-							case (sbyte)DocumentHandling.DuplexMode.OFF:
+							case (sbyte)AccessoryControl.DuplexMode.OFF:
 								_mapper.ProcessComboBoxBoolean(comboBox_Duplex, false, "OffOn");
                                 // Binding only makes sense for two-sided printing, so it starts
                                 // disabled when duplex is off; the duplex handler turns it back
                                 // on.
                                 DisableBind();
 								break;
-							case (sbyte)DocumentHandling.DuplexMode.ON:
+							case (sbyte)AccessoryControl.DuplexMode.ON:
 								_mapper.ProcessComboBoxBoolean(comboBox_Duplex, true, "OffOn");
 								break;
 						}

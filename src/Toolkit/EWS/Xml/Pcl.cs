@@ -9,6 +9,8 @@ namespace Toolkit.EWS.Xml {
     [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
     public class Pcl {
         
+        public sbyte FontSource;
+        
         public sbyte FontNumber;
         
         public decimal FontPitch;
