@@ -50,6 +50,8 @@ namespace Toolkit.Tests
 			Assert.Equal((sbyte)AccessoryControl.DuplexMode.ON, paper.Duplex);
 			Assert.False(paper.Tray3SizeSpecified);
 			Assert.Equal(tree.PaperTypeModeSupport.TransparencyMode, Read<PaperTypes>("PaperTypes").TransparencyPaperType);
+			SystemSetup setup = Read<SystemSetup>("SystemSetup");
+			Assert.True(setup.SleepTimeoutSpecified && setup.SleepTimeout <= sleep.dataRangeEnd);
 			Assert.Equal(tree.CalibrateTimerSupport.CalibrateTimer_24Hours, Read<PrintQuality>("PrintQuality").Calibration.CalibrateTimer);
 
 			PrintModes modes = Read<PrintModes>("PrintModes");
