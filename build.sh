@@ -12,11 +12,13 @@ need() {
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth libgdiplus gcc libtiff-dev >/dev/null
 }
 
-native() { # the imaging DLL stand-ins (stubs/imaging), copied beside the scanning library
+native() { # the C stand-ins (stubs/imaging, stubs/GaltarixVrs), copied beside the scanning library
   mkdir -p stubs/imaging/bin
   for lib in KImagingServices:kis ImgConv:imgconv; do
     gcc -shared -fPIC -O2 -o "stubs/imaging/bin/lib${lib%%:*}.so" "stubs/imaging/${lib##*:}.c" stubs/imaging/image.c -ltiff
   done
+  mkdir -p stubs/GaltarixVrs/bin
+  gcc -shared -fPIC -O2 -o stubs/GaltarixVrs/bin/libkernel32.so stubs/GaltarixVrs/kernel32.c
 }
 
 build() {

@@ -1,6 +1,6 @@
 // Stand-in for the maker's platform-call library (GaltarixVrs.PInvoke.Windows.Kernel32): the
 // Windows short/long path calls the scanning library uses. They are declarations of the Windows
-// API and work only on Windows.
+// API; elsewhere GaltarixVrs.StandIn.dll.config sends them to kernel32.c, built by build.sh.
 using System;
 using System.Runtime.InteropServices;
 using System.Text;

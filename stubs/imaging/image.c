@@ -252,3 +252,25 @@ int write_image(const char *path, const image_t *img, int cmpfmt, int append)
     TIFFClose(t);
     return rc;
 }
+
+/* Turns the image clockwise by quarter turns (1 to 3), swapping its size and resolutions. */
+void rotate_image(image_t *img, int turns)
+{
+    image_t out = *img;
+    int x, y, c, bytes = img->spp * img->bps / 8;
+    turns &= 3;
+    if (turns == 0) return;
+    if (turns != 2) { out.width = img->height; out.height = img->width; out.hdpi = img->vdpi; out.vdpi = img->hdpi; }
+    out.data = calloc((size_t)stride(&out), out.height);
+    for (y = 0; y < img->height; y++)
+        for (x = 0; x < img->width; x++) {
+            int nx = turns == 1 ? img->height - 1 - y : turns == 2 ? img->width - 1 - x : y;
+            int ny = turns == 1 ? x : turns == 2 ? img->height - 1 - y : img->width - 1 - x;
+            const unsigned char *src = img->data + (size_t)y * stride(img);
+            unsigned char *dst = out.data + (size_t)ny * stride(&out);
+            if (img->bps == 1) { if (src[x >> 3] & (0x80 >> (x & 7))) dst[nx >> 3] |= 0x80 >> (nx & 7); }
+            else for (c = 0; c < bytes; c++) dst[nx * bytes + c] = src[x * bytes + c];
+        }
+    free(img->data);
+    *img = out;
+}

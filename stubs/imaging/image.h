@@ -31,4 +31,5 @@ int  page_count(const char *path, int *count);
 int  read_page(const char *path, int page, image_t *img);      /* 0 or ERR_* */
 int  write_image(const char *path, const image_t *img, int cmpfmt, int append);
 void free_image(image_t *img);
+void rotate_image(image_t *img, int turns);
 #endif

@@ -40,7 +40,8 @@ int ICGetImageAttrInt(int page, int attr, int *value)
 }
 
 /* Output types: 1 single-page TIFF (one file per page), 3 multi-page TIFF (one file for all
-   inputs, named after the first), 5 BMP (first page of each input). Others are not served. */
+   inputs, named after the first), 5 BMP (first page of each input). Others are not served.
+   Rotation: 0 or 1 none, 2 90, 4 180, 8 270 degrees clockwise. */
 int ImgConvSameNameExWithCompr(const wchar16 *inNames, const wchar16 *outDir, int outType,
                                int quality, int rotType, int *numProcessed, wchar16 *outBuf,
                                int outBufLen, int nameType, int cmpfmt, int bag)
@@ -50,7 +51,9 @@ int ImgConvSameNameExWithCompr(const wchar16 *inNames, const wchar16 *outDir, in
     image_t img;
     *numProcessed = 0;
     list[0] = 0;
+    int turns = rotType == 2 ? 1 : rotType == 4 ? 2 : rotType == 8 ? 3 : 0;
     if (outType != 1 && outType != 3 && outType != 5) rc = ERR_UNSUPPORTED;
+    if (rotType > 1 && turns == 0) rc = ERR_UNSUPPORTED;
     utf16_to_utf8(inNames, names, 65536);
     utf16_to_utf8(outDir, dir, sizeof dir);
     for (name = strtok_r(names, ";", &save); name && rc == 0; name = strtok_r(NULL, ";", &save)) {
@@ -66,6 +69,7 @@ int ImgConvSameNameExWithCompr(const wchar16 *inNames, const wchar16 *outDir, in
                 if (strlen(list) + strlen(out) + 2 < 65536) { if (list[0]) strcat(list, ";"); strcat(list, out); }
             }
             if ((rc = read_page(name, p, &img)) == 0) {
+                rotate_image(&img, turns);
                 rc = write_image(out, &img, cmpfmt, outType == 3 && !first);
                 free_image(&img);
             }

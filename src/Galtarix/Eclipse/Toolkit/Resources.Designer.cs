@@ -1735,6 +1735,15 @@ namespace Galtarix.Eclipse.Toolkit
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to The queue capacity {0} of the component {1} is not valid; it must be at least 1..
+        /// </summary>
+        internal static string InvalidQueueCapacityException {
+            get {
+                return ResourceManager.GetString("InvalidQueueCapacityException", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Invert brightness.
         /// </summary>
         internal static string InvertBrightness {
@@ -2127,6 +2136,15 @@ namespace Galtarix.Eclipse.Toolkit
         internal static string NoGrayscaleColorDropout {
             get {
                 return ResourceManager.GetString("NoGrayscaleColorDropout", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to The component has no source delegate..
+        /// </summary>
+        internal static string NoSourceDelegateException {
+            get {
+                return ResourceManager.GetString("NoSourceDelegateException", resourceCulture);
             }
         }
 

@@ -1,3 +1,5 @@
+using Galtarix.Eclipse.Toolkit.Storage;
+
 namespace Galtarix.Eclipse.Toolkit.Pages
 {
     /// <summary>
@@ -13,5 +15,25 @@ namespace Galtarix.Eclipse.Toolkit.Pages
         public int SamplesPerPixel;
         public int DataSize;
         public Storage.CompressionFormat CompressionFormat;
+
+        /// <summary>
+        /// The values of the open image with the given handle.
+        /// </summary>
+        public ImageInfo(int hid)
+        {
+            Width = Attribute(hid, ImageStorage.ImageAttributesType.KIA_wWIDTH);
+            Height = Attribute(hid, ImageStorage.ImageAttributesType.KIA_wLENGTH);
+            HorizontalDPI = Attribute(hid, ImageStorage.ImageAttributesType.KIA_wHDPI);
+            VerticalDPI = Attribute(hid, ImageStorage.ImageAttributesType.KIA_wVDPI);
+            BitsPerSample = Attribute(hid, ImageStorage.ImageAttributesType.KIA_wBITSPERSAMPLE);
+            SamplesPerPixel = Attribute(hid, ImageStorage.ImageAttributesType.KIA_wSAMPLESPERPIXEL);
+            DataSize = Attribute(hid, ImageStorage.ImageAttributesType.KIA_dwDATASIZE);
+            CompressionFormat = (Storage.CompressionFormat)Attribute(hid, ImageStorage.ImageAttributesType.KIA_dwCMPFMT);
+        }
+
+        private static int Attribute(int hid, ImageStorage.ImageAttributesType attribute)
+        {
+            return ImageStorage.GetImageAttribute(hid, (int)attribute);
+        }
     }
 }
