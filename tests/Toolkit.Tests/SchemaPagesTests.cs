@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Xml;
 using System.Xml.Serialization;
 using Toolkit.EWS.Xml;
 using Toolkit.EWS.Xml.Static;
@@ -11,13 +13,40 @@ namespace Toolkit.Tests
 	/// </summary>
 	public class SchemaPagesTests
 	{
-		private static T Read<T>(string page)
+		private static string Root()
 		{
 			string dir = Directory.GetCurrentDirectory();
 			while (!Directory.Exists(Path.Combine(dir, "stubs", "Device", "pages")))
 				dir = Path.GetDirectoryName(dir);
-			using (StreamReader reader = new StreamReader(Path.Combine(dir, "stubs", "Device", "pages", page + ".xml")))
-				return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+			return dir;
+		}
+
+		private static object Read(Type type, string page)
+		{
+			using (StreamReader reader = new StreamReader(Path.Combine(Root(), "stubs", "Device", "pages", page + ".xml")))
+				return new XmlSerializer(type).Deserialize(reader);
+		}
+
+		private static T Read<T>(string page)
+		{
+			return (T)Read(typeof(T), page);
+		}
+
+		[Fact]
+		public void EachPagePreferenceNamesAClassThatReadsTheStandInPage()
+		{
+			XmlDocument prefs = new XmlDocument();
+			prefs.Load(Path.Combine(Root(), "src", "Toolkit", "defaults", "preferences.xml"));
+			foreach (string file in Directory.GetFiles(Path.Combine(Root(), "stubs", "Device", "pages"), "*.xml"))
+			{
+				string page = Path.GetFileNameWithoutExtension(file);
+				XmlNode entry = prefs.SelectSingleNode("//Value[@name='" + page + "']");
+				if (entry == null || !entry.InnerText.StartsWith("Toolkit.EWS.Xml"))
+					continue;
+				Type type = typeof(StaticTree).Assembly.GetType(entry.InnerText.Split(',')[0].Trim());
+				Assert.True(type != null, page + ": " + entry.InnerText);
+				Assert.IsType(type, Read(type, page));
+			}
 		}
 
 		[Fact]

@@ -10,79 +10,79 @@ namespace Toolkit.EWS.Xml
 	[XmlRoot(Namespace = "", IsNullable = false)]
 	public class PrintModes
 	{
-		public MediaTypeModes PlainMediaType;
+		public MediaTypeDefinitions PlainMediaType;
 		public MediaTypeModesList PlainMediaTypeList;
-		public MediaTypeModes LightMediaType;
+		public MediaTypeDefinitions LightMediaType;
 		public MediaTypeModesList LightMediaTypeList;
-		public MediaTypeModes IntermediateMediaType;
+		public MediaTypeDefinitions IntermediateMediaType;
 		public MediaTypeModesList IntermediateMediaTypeList;
-		public MediaTypeModes MidWeightMediaType;
+		public MediaTypeDefinitions MidWeightMediaType;
 		public MediaTypeModesList MidWeightMediaTypeList;
-		public MediaTypeModes HeavyMediaType;
+		public MediaTypeDefinitions HeavyMediaType;
 		public MediaTypeModesList HeavyMediaTypeList;
-		public MediaTypeModes ExtraHeavyMediaType;
+		public MediaTypeDefinitions ExtraHeavyMediaType;
 		public MediaTypeModesList ExtraHeavyMediaTypeList;
-		public MediaTypeModes HeavyGlossyMediaType;
+		public MediaTypeDefinitions HeavyGlossyMediaType;
 		public MediaTypeModesList HeavyGlossyMediaTypeList;
-		public MediaTypeModes ExtraHeavyGlossyMediaType;
+		public MediaTypeDefinitions ExtraHeavyGlossyMediaType;
 		public MediaTypeModesList ExtraHeavyGlossyMediaTypeList;
-		public MediaTypeModes MidWeightGlossyMediaType;
+		public MediaTypeDefinitions MidWeightGlossyMediaType;
 		public MediaTypeModesList MidWeightGlossyMediaTypeList;
-		public MediaTypeModes CardGlossyMediaType;
+		public MediaTypeDefinitions CardGlossyMediaType;
 		public MediaTypeModesList CardGlossyMediaTypeList;
-		public MediaTypeModes TransparencyMediaType;
+		public MediaTypeDefinitions TransparencyMediaType;
 		public MediaTypeModesList TransparencyMediaTypeList;
-		public MediaTypeModes LabelsMediaType;
+		public MediaTypeDefinitions LabelsMediaType;
 		public MediaTypeModesList LabelsMediaTypeList;
-		public MediaTypeModes LetterheadMediaType;
+		public MediaTypeDefinitions LetterheadMediaType;
 		public MediaTypeModesList LetterheadMediaTypeList;
-		public MediaTypeModes EnvelopeMediaType;
+		public MediaTypeDefinitions EnvelopeMediaType;
 		public MediaTypeModesList EnvelopeMediaTypeList;
-		public MediaTypeModes HeavyEnvelopeMediaType;
+		public MediaTypeDefinitions HeavyEnvelopeMediaType;
 		public MediaTypeModesList HeavyEnvelopeMediaTypeList;
-		public MediaTypeModes PreprintedMediaType;
+		public MediaTypeDefinitions PreprintedMediaType;
 		public MediaTypeModesList PreprintedMediaTypeList;
-		public MediaTypeModes PrepunchedMediaType;
+		public MediaTypeDefinitions PrepunchedMediaType;
 		public MediaTypeModesList PrepunchedMediaTypeList;
-		public MediaTypeModes ColoredMediaType;
+		public MediaTypeDefinitions ColoredMediaType;
 		public MediaTypeModesList ColoredMediaTypeList;
-		public MediaTypeModes BondMediaType;
+		public MediaTypeDefinitions BondMediaType;
 		public MediaTypeModesList BondMediaTypeList;
-		public MediaTypeModes RecycledMediaType;
+		public MediaTypeDefinitions RecycledMediaType;
 		public MediaTypeModesList RecycledMediaTypeList;
-		public MediaTypeModes RoughMediaType;
+		public MediaTypeDefinitions RoughMediaType;
 		public MediaTypeModesList RoughMediaTypeList;
-		public MediaTypeModes HeavyRoughMediaType;
+		public MediaTypeDefinitions HeavyRoughMediaType;
 		public MediaTypeModesList HeavyRoughMediaTypeList;
-		public MediaTypeModes ToughMediaType;
+		public MediaTypeDefinitions ToughMediaType;
 		public MediaTypeModesList ToughMediaTypeList;
-		public MediaTypeModes HPmatte90MediaType;
+		public MediaTypeDefinitions HPmatte90MediaType;
 		public MediaTypeModesList HPmatte90MediaTypeList;
-		public MediaTypeModes HPmatte105MediaType;
+		public MediaTypeDefinitions HPmatte105MediaType;
 		public MediaTypeModesList HPmatte105MediaTypeList;
-		public MediaTypeModes HPmatte120MediaType;
+		public MediaTypeDefinitions HPmatte120MediaType;
 		public MediaTypeModesList HPmatte120MediaTypeList;
-		public MediaTypeModes HPmatte160MediaType;
+		public MediaTypeDefinitions HPmatte160MediaType;
 		public MediaTypeModesList HPmatte160MediaTypeList;
-		public MediaTypeModes HPmatte200MediaType;
+		public MediaTypeDefinitions HPmatte200MediaType;
 		public MediaTypeModesList HPmatte200MediaTypeList;
-		public MediaTypeModes HPglossy130MediaType;
+		public MediaTypeDefinitions HPglossy130MediaType;
 		public MediaTypeModesList HPglossy130MediaTypeList;
-		public MediaTypeModes HPglossy160MediaType;
+		public MediaTypeDefinitions HPglossy160MediaType;
 		public MediaTypeModesList HPglossy160MediaTypeList;
-		public MediaTypeModes HPglossy220MediaType;
+		public MediaTypeDefinitions HPglossy220MediaType;
 		public MediaTypeModesList HPglossy220MediaTypeList;
-		public MediaTypeModes HPphoto220MediaType;
+		public MediaTypeDefinitions HPphoto220MediaType;
 		public MediaTypeModesList HPphoto220MediaTypeList;
-		public MediaTypeModes HPphotomatte200MediaType;
+		public MediaTypeDefinitions HPphotomatte200MediaType;
 		public MediaTypeModesList HPphotomatte200MediaTypeList;
-		public MediaTypeModes HPprofglossy130MediaType;
+		public MediaTypeDefinitions HPprofglossy130MediaType;
 		public MediaTypeModesList HPprofglossy130MediaTypeList;
-		public MediaTypeModes HPsuperglossy160MediaType;
+		public MediaTypeDefinitions HPsuperglossy160MediaType;
 		public MediaTypeModesList HPsuperglossy160MediaTypeList;
-		public MediaTypeModes HPsupermatte160MediaType;
+		public MediaTypeDefinitions HPsupermatte160MediaType;
 		public MediaTypeModesList HPsupermatte160MediaTypeList;
-		public MediaTypeModes HPtriglossy160MediaType;
+		public MediaTypeDefinitions HPtriglossy160MediaType;
 		public MediaTypeModesList HPtriglossy160MediaTypeList;
 
 		public sbyte BackgroundToner;
@@ -150,9 +150,10 @@ namespace Toolkit.EWS.Xml
 	}
 
 	/// <summary>
-	/// The modes set for one media type.
+	/// The modes set for one media type. The restore of saved settings posts the fields of this
+	/// type by its name.
 	/// </summary>
-	public class MediaTypeModes
+	public class MediaTypeDefinitions
 	{
 		public sbyte Fusing;
 		[XmlIgnore] public bool FusingSpecified;
