@@ -2086,6 +2086,15 @@ namespace Galtarix.Eclipse.Toolkit
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to The current license does not include this feature..
+        /// </summary>
+        internal static string NotLicensedDisabledMessage {
+            get {
+                return ResourceManager.GetString("NotLicensedDisabledMessage", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to The scanner {0} has no document feeder. Use the flatbed instead?.
         /// </summary>
         internal static string NoADFSwitchToFlatbed {

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using Galtarix.CondorCentral;
+using Galtarix.Eclipse.Toolkit.Controllers;
 
 
 namespace Galtarix.Eclipse.Toolkit

@@ -1,6 +1,5 @@
 using System;
 using Galtarix.Eclipse.Toolkit.Controllers;
-using Galtarix.Eclipse.Toolkit.Interfaces;
 
 namespace Galtarix.Eclipse.Toolkit
 {

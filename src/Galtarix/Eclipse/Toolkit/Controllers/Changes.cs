@@ -110,8 +110,13 @@ namespace Galtarix.Eclipse.Toolkit.Controllers
             m_Maximum = maximum;
         }
 
-        public int Minimum { get { return m_Minimum; } }
-        public int Maximum { get { return m_Maximum; } }
+        public int Min { get { return m_Minimum; } }
+        public int Max { get { return m_Maximum; } }
+
+        public bool InRange(int value)
+        {
+            return value >= m_Minimum && value <= m_Maximum;
+        }
 
         /// <summary>
         /// Maps a value of the source range linearly onto this range, rounded to the nearest

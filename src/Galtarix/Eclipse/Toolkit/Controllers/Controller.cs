@@ -52,12 +52,17 @@ namespace Galtarix.Eclipse.Toolkit.Controllers
         }
 
         /// <summary>
-        /// Why the controller is disabled: the incapable message while it is not capable,
-        /// otherwise the message set last.
+        /// Why the controller is disabled: the licence message while it is not licensed, the
+        /// incapable message while it is not capable, otherwise the message set last.
         /// </summary>
         public string DisabledMessage
         {
-            get { return (!m_Capable && m_IncapableMessage != null) ? m_IncapableMessage : m_DisabledMessage; }
+            get
+            {
+                if (!Licensed)
+                    return Resources.NotLicensedDisabledMessage;
+                return (!m_Capable && m_IncapableMessage != null) ? m_IncapableMessage : m_DisabledMessage;
+            }
             set { m_DisabledMessage = value; }
         }
 

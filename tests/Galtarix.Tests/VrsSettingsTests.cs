@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Galtarix.Eclipse.Toolkit;
+using Galtarix.Eclipse.Toolkit.Controllers;
+using Xunit;
+
+namespace Galtarix.Tests
+{
+    public class VrsSettingsTests
+    {
+        /// <summary>A manager at a given licence level, as the library would report it.</summary>
+        private class LicensedManager : VrsSettingsManager
+        {
+            public LicensedManager(LicenseLevel level)
+                : base(SettingsMode.Scanning)
+            {
+                m_LicenseLevel = level;
+            }
+        }
+
+        [Fact]
+        public void BoundControlChangesSettingsAndCommandString()
+        {
+            VrsSettingsManager manager = new LicensedManager(LicenseLevel.Desktop);
+            manager.RawColor.Value = ColorMode.Color;
+            manager.OutputColor.Value = ColorMode.Color;
+            CheckBox box = new CheckBox();
+            manager.AutoCrop.AddControl(box, delegate(object s, ChangedEventArgs e)
+            {
+                box.Enabled = manager.AutoCrop.Enabled;
+                box.Checked = manager.AutoCrop.Value;
+            });
+            Assert.True(box.Enabled);
+
+            manager.AutoCrop.Value = true;
+            Assert.True(box.Checked);
+            Assert.Equal(1, manager.VrsCmdSettings.AutoCrop);
+            Assert.Contains("AutoCrop=1\n", manager.VrsCmdSettings.ToVrsCmdString());
+        }
+    
+        [Fact]
+        public void SettingAboveLicenceLevelIsDisabledWithMessage()
+        {
+            VrsSettingsManager manager = new LicensedManager(LicenseLevel.Desktop);
+            Assert.False(manager.BarcodeReading.Enabled);
+            Assert.Contains("license", manager.BarcodeReading.DisabledMessage);
+            Assert.True(new LicensedManager(LicenseLevel.Workgroup).BarcodeReading.Enabled);
+        }
+
+        [Fact]
+        public void RangeSettingStoresEngineRangeAndLoadsBack()
+        {
+            VrsSettingsManager manager = new LicensedManager(LicenseLevel.Desktop);
+            manager.BackgroundSmoothness.Value = 50;
+            Assert.Equal(128, manager.VrsCmdSettings.BGSmoothingAggr);
+
+            VrsCmdSettings settings = new VrsCmdSettings();
+            settings.BGSmoothingAggr = 255;
+            settings.RawColor = VrsCmdSettings.ColorModeToInt(ColorMode.Grayscale);
+            manager.VrsCmdSettings = settings;
+            Assert.Equal(100, manager.BackgroundSmoothness.Value);
+            Assert.Equal(ColorMode.Grayscale, manager.RawColor.Value);
+        }
+
+        [Fact]
+        public void CorrectingModeRefusesOutsideAutoOrientation()
+        {
+            VrsSettingsManager manager = new VrsSettingsManager(SettingsMode.Correcting);
+            Assert.False(manager.AutoOrientation.Enabled);
+            Assert.Throws<ToolkitException>(() => manager.AutoOrientation.Value = true);
+        }
+
+        [Fact]
+        public void CommandSettingsRoundTripThroughBothSerializers()
+        {
+            VrsCmdSettings settings = new VrsCmdSettings();
+            settings.AutoCrop = 1;
+            settings.AnnotationString = "batch 7";
+            settings.CropRectangle = new System.Drawing.Rectangle(1, 2, 30, 40);
+            settings.ScanDPI = 300;
+            // The text form gives a null string back as empty, so every string is set.
+            settings.ScannerName = "scanner 1";
+            settings.ScannerModel = "model 1";
+            settings.CDumpImgDumpedImgPath = "";
+            string folder = Path.Combine(Path.GetTempPath(), "vrs-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                TextSerializer.WriteFile(Path.Combine(folder, "v.xml"), "Vrs", settings);
+                BinarySerializer.WriteFile(Path.Combine(folder, "v.bin"), "Vrs", settings);
+                foreach (VrsCmdSettings back in new VrsCmdSettings[]
+                {
+                    TextDeserializer.ReadFile<VrsCmdSettings>(Path.Combine(folder, "v.xml"), "Vrs"),
+                    BinaryDeserializer.ReadFile<VrsCmdSettings>(Path.Combine(folder, "v.bin"), "Vrs"),
+                })
+                {
+                    Assert.Equal(settings.ToVrsCmdString(), back.ToVrsCmdString());
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
