@@ -47,7 +47,7 @@ namespace Tools.Utilities
 
     /// <summary>
     /// Debug trace to stderr. A message is written when its level is at most Level, which comes
-    /// from the TOOLKIT_DEBUG environment variable (default 1: fatal messages only).
+    /// from the TOOLKIT_DEBUG environment variable (default 0: none).
     /// </summary>
     public static class DebugOutput
     {
@@ -66,7 +66,7 @@ namespace Tools.Utilities
         private static int ReadLevel()
         {
             int level;
-            return int.TryParse(Environment.GetEnvironmentVariable("TOOLKIT_DEBUG"), out level) ? level : 1;
+            return int.TryParse(Environment.GetEnvironmentVariable("TOOLKIT_DEBUG"), out level) ? level : 0;
         }
 
         public static bool IsDebugEnabled()

@@ -21,7 +21,7 @@ namespace Toolkit.DeviceEnumeration
 		private Hashtable _deviceList;
 		private bool _moduleDisposed;
 
-		public short EnumPollingRate;
+		private short _enumPollingRate;
 		public Tools.Enumeration.DeviceEnumeration EnumerationHandler = null;
 
 		public DeviceEnumList()
@@ -39,6 +39,24 @@ namespace Toolkit.DeviceEnumeration
 		{
 			// enumerate the devices from here...
 			CreateDeviceList();
+			EnumerationHandler = new Tools.Enumeration.DeviceEnumeration(RefreshDeviceList, _enumPollingRate);
+		}
+
+		/// <summary>
+		/// Seconds between two checks of the printer list; EnumerationHandler raises EnumOccurred
+		/// when a check finds it changed.
+		/// </summary>
+		public short EnumPollingRate
+		{
+			get { return _enumPollingRate; }
+			set
+			{
+				_enumPollingRate = value;
+				if (EnumerationHandler != null)
+				{
+					EnumerationHandler.PollingSeconds = value;
+				}
+			}
 		}
 
 		public virtual bool ModuleDisposed
@@ -48,6 +66,10 @@ namespace Toolkit.DeviceEnumeration
 
 		public virtual void ShutDown()
 		{
+			if (EnumerationHandler != null)
+			{
+				EnumerationHandler.Dispose();
+			}
 			_moduleDisposed = true;
 		}
 

@@ -1301,11 +1301,10 @@ namespace Toolkit.FrameworkUI
 		public void ShutItDownForever()
 		{
 			Process currentProcess= Process.GetCurrentProcess();
-			ProcessModule mainModule = currentProcess.Modules[0];
-			string executableFilename = mainModule.FileName;
+			// The program's own file, not the first loaded module, which under Mono is the
+			// runtime.
+			string executableFilename = System.Reflection.Assembly.GetEntryAssembly().Location;
 
-			// The executable path is read from the first loaded module before the process object
-			// is closed, because Close releases the handle that module list depends on.
 			currentProcess.Close();
 			currentProcess = null;
 

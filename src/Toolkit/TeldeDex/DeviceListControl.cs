@@ -12,6 +12,7 @@ using Toolkit.FrameworkUI;
 using Toolkit.FrameworkTools;
 using Toolkit.XML;
 using Tools.Utilities;
+using Tools.Enumeration;
 
 namespace Toolkit.TeldeDex
 {

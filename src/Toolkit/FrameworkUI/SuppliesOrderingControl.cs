@@ -1,0 +1,18 @@
+using Toolkit.DeviceEnumeration;
+
+namespace Toolkit.FrameworkUI
+{
+    /// <summary>
+    /// Supplies ordering of the current device, started by the frame's supplies button;
+    /// constructing it is the whole action. Its issue finishes it.
+    /// </summary>
+    public class SuppliesOrderingControl
+    {
+        private ClientDevice _currentDevice;
+
+        public SuppliesOrderingControl(ClientDevice currentDevice)
+        {
+            _currentDevice = currentDevice;
+        }
+    }
+}
