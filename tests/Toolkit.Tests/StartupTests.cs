@@ -73,11 +73,14 @@ namespace Toolkit.Tests
         {
             Directory.CreateDirectory(_dir);
             RecordingModule.Events.Clear();
+            // TestHarness keeps a closing frame window from starting the program again with
+            // /shutdown; it stays set for the whole test run.
+            SetPreferences("<Value name='TestHarness'>yes</Value>");
         }
 
         public void Dispose()
         {
-            SetPreferences("<Value name='DefaultsDirectory'>" + _shippedDefaults + "</Value><Value name='TestHarness' type='null' />");
+            SetPreferences("<Value name='DefaultsDirectory'>" + _shippedDefaults + "</Value>");
             Directory.Delete(_dir, true);
         }
 
@@ -99,8 +102,6 @@ namespace Toolkit.Tests
         [Fact]
         public void ShippedModulesStartTheWindowModule()
         {
-            // TestHarness keeps the closing window from starting the program again with /shutdown.
-            SetPreferences("<Value name='TestHarness'>yes</Value>");
             StartupManager manager = new StartupManager();
             FrameworkUIForm seen = null;
             EventHandler closeWindow = delegate

@@ -99,17 +99,17 @@ namespace Toolkit.AppTools
 		private static StringBuilder CreatePersistenceDirectory()
 		{
 			StringBuilder path = new StringBuilder(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData));
-			path.Append(@"\Hewlett-Calmelix");
+			path.Append(Path.DirectorySeparatorChar + @"Hewlett-Calmelix");
 			if (!System.IO.Directory.Exists(path.ToString()))
 			{
 				System.IO.Directory.CreateDirectory(path.ToString());
 			}
-			path.Append(@"\ToolboxMX"); 
+			path.Append(Path.DirectorySeparatorChar + @"ToolboxMX"); 
 			if (!System.IO.Directory.Exists(path.ToString()))
 			{
 				System.IO.Directory.CreateDirectory(path.ToString());
 			}
-			path.Append(@"\Settings"); 
+			path.Append(Path.DirectorySeparatorChar + @"Settings"); 
 			if (!System.IO.Directory.Exists(path.ToString()))
 			{
 				System.IO.Directory.CreateDirectory(path.ToString());
@@ -168,7 +168,7 @@ namespace Toolkit.AppTools
 				StringBuilder path = new StringBuilder(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData));
 
 				// the 'Velvito-Calmelix' directory: '.\Hewlett-Calmelix'
-				path.Append(@"\Hewlett-Calmelix");
+				path.Append(Path.DirectorySeparatorChar + @"Hewlett-Calmelix");
 				if(!(System.IO.Directory.Exists(path.ToString())))
 				{
 					// 'Velvito-Calmelix' is not a directory so create the structure.
@@ -177,18 +177,18 @@ namespace Toolkit.AppTools
 				else
 				{
 					// the 'Settings' directory: '.\Hewlett-Calmelix\ToolboxMX\Settings'
-					path.Append(@"\ToolboxMX\Settings");
+					path.Append(Path.DirectorySeparatorChar + @"ToolboxMX" + Path.DirectorySeparatorChar + @"Settings");
 				}
 
 				string appName = (string)Toolkit.AppTools.Preferences.GetValue("AppName");
 
 				if(null == devicePort)
 				{
-					path.Append(@"\" + appName + @"_Storage.bin");
+					path.Append(Path.DirectorySeparatorChar + appName + @"_Storage.bin");
 				}
 				else
 				{
-					path.Append(@"\" + appName + @"_" + devicePort.Replace('.', '_') + @"_Storage.bin");
+					path.Append(Path.DirectorySeparatorChar + appName + @"_" + devicePort.Replace('.', '_') + @"_Storage.bin");
 				}
 
 				dataStream = new FileStream(path.ToString(), FileMode.Open, FileAccess.Read, FileShare.Read);
@@ -267,7 +267,7 @@ namespace Toolkit.AppTools
 				StringBuilder path = new StringBuilder(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData));
 
 				// the 'Velvito-Calmelix' directory: '.\Hewlett-Calmelix'
-				path.Append(@"\Hewlett-Calmelix");
+				path.Append(Path.DirectorySeparatorChar + @"Hewlett-Calmelix");
 				if(!(System.IO.Directory.Exists(path.ToString())))
 				{
 					// 'Velvito-Calmelix' is not a directory so try creating the structure.
@@ -276,7 +276,7 @@ namespace Toolkit.AppTools
 				else
 				{
 					// 'Velvito-Calmelix' directory exists, check for 'ToolboxMX' directory: '.\Hewlett-Calmelix\ToolboxMX'
-					path.Append(@"\ToolboxMX");
+					path.Append(Path.DirectorySeparatorChar + @"ToolboxMX");
 					if(!(System.IO.Directory.Exists(path.ToString())))
 					{
 						// 'ToolboxMX' is not a directory so create the remaining structure.
@@ -285,7 +285,7 @@ namespace Toolkit.AppTools
 					else
 					{
 						// 'ToolboxMX' directory exists, check for 'Settings' directory: '.\Hewlett-Calmelix\ToolboxMX\Settings'
-						path.Append(@"\Settings"); 
+						path.Append(Path.DirectorySeparatorChar + @"Settings"); 
 						if(!(System.IO.Directory.Exists(path.ToString())))
 						{
 							// 'Settings' is not a directory so create the remaining structure.
@@ -298,11 +298,11 @@ namespace Toolkit.AppTools
 
 				if(null == devicePort)
 				{
-					path.Append(@"\" + appName + @"_Storage.bin");
+					path.Append(Path.DirectorySeparatorChar + appName + @"_Storage.bin");
 				}
 				else
 				{
-					path.Append(@"\" + appName + @"_" + devicePort.Replace('.', '_') + @"_Storage.bin");
+					path.Append(Path.DirectorySeparatorChar + appName + @"_" + devicePort.Replace('.', '_') + @"_Storage.bin");
 				}
 
 				dataStream = new FileStream(path.ToString(), FileMode.Create, FileAccess.Write, FileShare.None);
