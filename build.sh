@@ -54,7 +54,10 @@ case "${1:-}" in
     echo "$passed passed, $failed failed"
     exit $status ;;
   run)
-    echo "The Toolkit program has no start yet (issue: the start and the main window)." >&2; exit 1 ;;
+    need
+    build src/Toolkit/Toolkit.csproj
+    export TOOLKIT_PREFERENCES="$root/stubs/run-preferences.xml"
+    cd src/Toolkit/bin/Debug && gui mono Toolkit.exe ;;
   scan-example)
     echo "The scanning library's example has not landed yet." >&2; exit 1 ;;
   pritebex-example)

@@ -34,6 +34,28 @@ namespace Toolkit.FrameworkTools
 
     public class RTLToolBar : ToolBar
     {
+        private bool _resizing;
+
+        /// <summary>
+        /// The frame's toolbar is a docked container of other controls; under Mono, sizing itself
+        /// to its buttons inside its own resize fights the docking without end.
+        /// </summary>
+        protected override void OnResize(System.EventArgs e)
+        {
+            if (!_resizing)
+            {
+                _resizing = true;
+                try
+                {
+                    base.OnResize(e);
+                }
+                finally
+                {
+                    _resizing = false;
+                }
+            }
+        }
+
         public bool Mirrored
         {
             get { return RightToLeft == RightToLeft.Yes; }
