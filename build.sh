@@ -19,6 +19,8 @@ native() { # the C stand-ins (stubs/imaging, stubs/GaltarixVrs), copied beside t
   done
   mkdir -p stubs/GaltarixVrs/bin
   gcc -shared -fPIC -O2 -o stubs/GaltarixVrs/bin/libkernel32.so stubs/GaltarixVrs/kernel32.c
+  mkdir -p stubs/KSecMgr/bin # the security manager stand-in, which finds no licence
+  gcc -shared -fPIC -O2 -o stubs/KSecMgr/bin/libKSecMgr.so stubs/KSecMgr/ksecmgr.c
 }
 
 build() {

@@ -16,6 +16,29 @@ namespace Galtarix.Eclipse.Toolkit
             get { return 0; }
         }
 
+        /// <summary>
+        /// Handle of the driver's source module; 0, none, without a driver.
+        /// </summary>
+        public static int SourceKPM { get; set; }
+
+        public enum EKPMSimpleSettings
+        {
+            Scan_VrsLicense = 2090,
+        }
+
+        private static readonly Dictionary<int, int> s_SimpleSettings = new Dictionary<int, int>();
+
+        /// <summary>
+        /// Reads a simple (integer) setting of the driver into value; a setting never written
+        /// reads 0. The stand-in driver holds no image-processing licence: Scan_VrsLicense is
+        /// always 0, none.
+        /// </summary>
+        public static void GetSimpleSetting(int kpm, int setting, ref int value, string name)
+        {
+            if (setting == (int)EKPMSimpleSettings.Scan_VrsLicense || !s_SimpleSettings.TryGetValue(setting, out value))
+                value = 0;
+        }
+
         private static readonly Dictionary<int, string> s_StatusTexts = new Dictionary<int, string>
         {
             { -1, "The imaging operation failed" },

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
+using Galtarix.KAS;
 
 namespace Galtarix.Eclipse.Toolkit
 {

@@ -1,12 +1,104 @@
 using System;
+using System.IO;
+using System.Text;
 
 namespace Galtarix.Eclipse.Toolkit
 {
     /// <summary>
-    /// The library's entry point.
+    /// The library's facade: the hosting application's name and mode, its log, the licence
+    /// queries (forwarded to EclipseLicensing) and event raising. The host sets its name and mode
+    /// before it opens a scan session.
     /// </summary>
     public partial class ToolkitManager
     {
+        private static string m_ApplicationName = "Galtarix";
+        private static string m_LogFolder = string.Empty;
+
+        public static string ApplicationName
+        {
+            get { return m_ApplicationName; }
+            set { m_ApplicationName = value ?? string.Empty; }
+        }
+
+        /// <summary>
+        /// True when the host is the scanning application of a capture host (Condor).
+        /// </summary>
+        public static bool CondorMode { get; set; }
+
+        public static bool UsingGaltarixExpress { get; set; }
+
+        public static bool UsingGaltarixDesktop { get; set; }
+
+        public static bool UsingVrsServer { get; set; }
+
+        public static bool UsingVrsEclipseApp { get; set; }
+
+        /// <summary>
+        /// True while the reserved source is the folder import rather than a scanner.
+        /// </summary>
+        public static bool UsingFolderScan { get; set; }
+
+        /// <summary>
+        /// Length in days of the trial of a software licence.
+        /// </summary>
+        public static int ApplicationTrialPeriod
+        {
+            get { return 30; }
+        }
+
+        /// <summary>
+        /// Days a licence keeps working after activation was started but not finished.
+        /// </summary>
+        public static int ApplicationGracePeriod
+        {
+            get { return 14; }
+        }
+
+        /// <summary>
+        /// Days between reminders to activate the licence.
+        /// </summary>
+        public static int ApplicationReminderDays
+        {
+            get { return 7; }
+        }
+
+        /// <summary>
+        /// Folder of the log that LogAppend writes; empty for no log file.
+        /// </summary>
+        public static string LogFolder
+        {
+            get { return m_LogFolder; }
+            set { m_LogFolder = value ?? string.Empty; }
+        }
+
+        /// <summary>
+        /// Appends a time-stamped line to the log file (the application name, ".log", in
+        /// LogFolder), and to the trace listeners.
+        /// </summary>
+        public static void LogAppend(string text)
+        {
+            string line = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + text;
+            System.Diagnostics.Trace.WriteLine(line);
+            if (LogFolder.Length > 0)
+            {
+                lock (m_LogLock)
+                    File.AppendAllText(Path.Combine(LogFolder, ApplicationName + ".log"), line + Environment.NewLine);
+            }
+        }
+
+        private static readonly object m_LogLock = new object();
+
+        /// <summary>
+        /// The driver's text for a status code, or the code itself when the driver has none.
+        /// </summary>
+        public static string StatusToErrorText(int status)
+        {
+            StringBuilder text = new StringBuilder(string.Empty, 999);
+            int result = 0;
+            KPM.KCLGetKERRLocalizedStatusText(status, text, text.Capacity, ref result);
+            return result == 0 ? text.ToString() : "Error " + status;
+        }
+
         /// <summary>
         /// The text shown for an enum value: the string resource named "Type_Value" where there is
         /// one, else the value's name.
@@ -15,6 +107,30 @@ namespace Galtarix.Eclipse.Toolkit
         {
             string text = Resources.ResourceManager.GetString(value.GetType().Name + "_" + value, Resources.Culture);
             return text ?? value.ToString();
+        }
+
+        /// <summary>
+        /// Raises an event: calls the handler, if any, with sender and args.
+        /// </summary>
+        public static void RaiseEvent<T>(EventHandler<T> handler, object sender, T args) where T : EventArgs
+        {
+            if (handler != null)
+                handler(sender, args);
+        }
+
+        public static EclipseLicenseLevel GetLicenseLevel(bool forceCheck)
+        {
+            return EclipseLicensing.GetLicenseLevel(forceCheck);
+        }
+
+        public static bool GetScannerLicense(string scannerName, out EclipseLicenseLevel scannerLevel)
+        {
+            return EclipseLicensing.GetScannerLicense(scannerName, out scannerLevel);
+        }
+
+        public static EclipseLicenseLevel GetReservedScannerLicenseLevel()
+        {
+            return EclipseLicensing.GetReservedScannerLicenseLevel();
         }
     }
 }

@@ -1,5 +1,5 @@
 using System;
-using Galtarix.Logging;
+using Galtarix.KAS;
 
 namespace Galtarix.Eclipse.Toolkit.Licensing;
 

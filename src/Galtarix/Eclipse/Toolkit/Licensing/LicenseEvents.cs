@@ -39,6 +39,8 @@ internal class LicenseCollection : KeyedCollection<string, ExpressLicense>
   }
 }
 
+public delegate void UpdateCollectionHandler(object sender, LicenseUpdateEventArgs e);
+
 public class LicenseUpdateEventArgs : EventArgs
 {
   public readonly ExpressLicense expressLicense;
