@@ -103,5 +103,22 @@ namespace Galtarix.Tests
                 Directory.Delete(folder, true);
             }
         }
+    
+        [Fact]
+        public void CustomizingForScannerDropsWhatItCannotDo()
+        {
+            VrsSettingsManager manager = new LicensedManager(LicenseLevel.Desktop);
+            manager.VrsCmdSettings.AutoCrop = 1;
+            manager.VrsCmdSettings.ColorDetect = 1;
+            Galtarix.Eclipse.Toolkit.ScannerSetting.ScannerCapabilities capabilities = new Galtarix.Eclipse.Toolkit.ScannerSetting.ScannerCapabilities();
+            capabilities.ScannerName = "flatbed 1";
+            capabilities.ColorDetectionCap = true;
+
+            manager.CustomizeSettingsForScanner(capabilities);
+            Assert.Equal(0, manager.VrsCmdSettings.AutoCrop);
+            Assert.Equal(1, manager.VrsCmdSettings.ColorDetect);
+            Assert.Equal("flatbed 1", manager.VrsCmdSettings.ScannerName);
+            Assert.False(manager.UseHVRS.Value);
+        }
     }
 }

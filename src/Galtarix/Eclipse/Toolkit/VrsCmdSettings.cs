@@ -204,12 +204,15 @@ namespace Galtarix.Eclipse.Toolkit
         /// </summary>
         public void CustomizeSettingsForScanner(ScannerCapabilities scannerCapabilities)
         {
-            bool color = scannerCapabilities.ColorModeCaps.Contains(Galtarix.Eclipse.Toolkit.ColorMode.Color);
             ScannerCapabilityFlags available = ScannerCapabilityFlags.None;
             if (scannerCapabilities.HasHVRS)
-                available |= ScannerCapabilityFlags.HVRS | ScannerCapabilityFlags.Rotation;
-            if (color)
-                available |= ScannerCapabilityFlags.ColorDetection | ScannerCapabilityFlags.BackgroundSmoothing;
+                available |= ScannerCapabilityFlags.HVRS;
+            if (scannerCapabilities.ColorDetectionCap)
+                available |= ScannerCapabilityFlags.ColorDetection;
+            if (scannerCapabilities.BackgroundSmoothingCap)
+                available |= ScannerCapabilityFlags.BackgroundSmoothing;
+            if (scannerCapabilities.RotationCap)
+                available |= ScannerCapabilityFlags.Rotation;
 
             foreach (VrsCmdSettingInfo info in VrsCmdSettingInfo.Dictionary.Values)
             {

@@ -38,6 +38,9 @@ namespace Galtarix.Eclipse.Toolkit.ScannerSetting
 
         public string ScannerName;
         public bool HasHVRS;
+        public bool ColorDetectionCap;
+        public bool BackgroundSmoothingCap;
+        public bool RotationCap;
         public List<ColorMode> ColorModeCaps = new List<ColorMode>();
         public List<int> NonColorDPICaps = new List<int>();
         public List<int> ColorDPICaps = new List<int>();
@@ -90,6 +93,9 @@ namespace Galtarix.Eclipse.Toolkit.ScannerSetting
             CoverOpenActions = Utils.AllValues<ErrorAction>();
             MultiFeedDetectCap = true;
             MultiFeedDetectHVRSConfigureCap = true;
+            ColorDetectionCap = true;
+            BackgroundSmoothingCap = true;
+            RotationCap = true;
         }
 
         public int GetClosestNonColorDPI(int dpi, ref DPIConflictIndicator indicator)
