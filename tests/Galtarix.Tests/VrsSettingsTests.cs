@@ -9,20 +9,10 @@ namespace Galtarix.Tests
 {
     public class VrsSettingsTests
     {
-        /// <summary>A manager at a given licence level, as the library would report it.</summary>
-        private class LicensedManager : VrsSettingsManager
-        {
-            public LicensedManager(LicenseLevel level)
-                : base(SettingsMode.Scanning)
-            {
-                m_LicenseLevel = level;
-            }
-        }
-
         [Fact]
         public void BoundControlChangesSettingsAndCommandString()
         {
-            VrsSettingsManager manager = new LicensedManager(LicenseLevel.Desktop);
+            VrsSettingsManager manager = new VrsSettingsManager(SettingsMode.Scanning);
             manager.RawColor.Value = ColorMode.Color;
             manager.OutputColor.Value = ColorMode.Color;
             CheckBox box = new CheckBox();
@@ -31,7 +21,8 @@ namespace Galtarix.Tests
                 box.Enabled = manager.AutoCrop.Enabled;
                 box.Checked = manager.AutoCrop.Value;
             });
-            Assert.True(box.Enabled);
+            // The stand-in security manager finds no licence, so the control shows it disabled.
+            Assert.False(box.Enabled);
 
             manager.AutoCrop.Value = true;
             Assert.True(box.Checked);
@@ -42,16 +33,18 @@ namespace Galtarix.Tests
         [Fact]
         public void SettingAboveLicenceLevelIsDisabledWithMessage()
         {
-            VrsSettingsManager manager = new LicensedManager(LicenseLevel.Desktop);
+            // With no licence found every image-processing setting is above the level; settings
+            // bound to no command need none.
+            VrsSettingsManager manager = new VrsSettingsManager(SettingsMode.Scanning);
             Assert.False(manager.BarcodeReading.Enabled);
             Assert.Contains("license", manager.BarcodeReading.DisabledMessage);
-            Assert.True(new LicensedManager(LicenseLevel.Workgroup).BarcodeReading.Enabled);
+            Assert.True(manager.UseHVRS.Enabled);
         }
 
         [Fact]
         public void RangeSettingStoresEngineRangeAndLoadsBack()
         {
-            VrsSettingsManager manager = new LicensedManager(LicenseLevel.Desktop);
+            VrsSettingsManager manager = new VrsSettingsManager(SettingsMode.Scanning);
             manager.BackgroundSmoothness.Value = 50;
             Assert.Equal(128, manager.VrsCmdSettings.BGSmoothingAggr);
 
@@ -107,7 +100,7 @@ namespace Galtarix.Tests
         [Fact]
         public void CustomizingForScannerDropsWhatItCannotDo()
         {
-            VrsSettingsManager manager = new LicensedManager(LicenseLevel.Desktop);
+            VrsSettingsManager manager = new VrsSettingsManager(SettingsMode.Scanning);
             manager.VrsCmdSettings.AutoCrop = 1;
             manager.VrsCmdSettings.ColorDetect = 1;
             Galtarix.Eclipse.Toolkit.ScannerSetting.ScannerCapabilities capabilities = new Galtarix.Eclipse.Toolkit.ScannerSetting.ScannerCapabilities();

@@ -153,6 +153,7 @@ namespace Galtarix.Eclipse.Toolkit
             // The static counter is not synchronized, so IDs are unique only when instances are
             // created on a single thread.
             m_MyInstanceId = m_numInstances++;
+            m_LicenseLevel = ToLicenseLevel(EclipseLicensing.GetSecurityManagerLicense());
 
             this.SettingsMode = settingsMode;
             DefaultName = "VrsSettingsManager";
@@ -2467,6 +2468,22 @@ namespace Galtarix.Eclipse.Toolkit
         }
 
         #endregion Convenience methods to set the settings state
+
+        /// <summary>
+        /// The image-processing level of a licence tier the library reports; tiers without image
+        /// processing give None.
+        /// </summary>
+        protected static LicenseLevel ToLicenseLevel(EclipseLicenseLevel level)
+        {
+            switch (level)
+            {
+                case EclipseLicenseLevel.VRSBasic: return LicenseLevel.Basic;
+                case EclipseLicenseLevel.VRSDesktop: return LicenseLevel.Desktop;
+                case EclipseLicenseLevel.VRSWorkgroup: return LicenseLevel.Workgroup;
+                case EclipseLicenseLevel.VRSProduction: return LicenseLevel.Production;
+                default: return LicenseLevel.None;
+            }
+        }
 
         /// <summary>
         /// Check that a VRS command's licensing requirements are satisfied by the driver settings.
