@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Licensing;
 using Galtarix.Eclipse.Toolkit.Pages;
@@ -29,8 +30,11 @@ namespace Galtarix.Tests
         [Fact]
         public void ScannerLicenceIsRefusedWithoutAPrompt()
         {
-            EclipseLicenseLevel scannerLevel;
-            Assert.False(ToolkitManager.GetScannerLicense("Scanner", out scannerLevel));
+            // A prompt would block the call; it must answer at once.
+            EclipseLicenseLevel scannerLevel = EclipseLicenseLevel.Unknown;
+            Task<bool> licensed = Task.Run(() => ToolkitManager.GetScannerLicense("Scanner", out scannerLevel));
+            Assert.True(licensed.Wait(30000));
+            Assert.False(licensed.Result);
             Assert.Equal(EclipseLicenseLevel.Desktop, scannerLevel);
             Assert.False(EclipseLicensing.LicenseCheckDuringScanning(EclipseLicenseLevel.Demo, out scannerLevel));
 
