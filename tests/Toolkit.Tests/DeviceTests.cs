@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Threading;
+using Device.StandIn;
+using Toolkit.AppTools;
+using Toolkit.DeviceEnumeration;
+using Toolkit.EWS.Xml.Static;
+using Toolkit.Streams;
+using Toolkit.XML;
+using Xunit;
+
+namespace Toolkit.Tests
+{
+	/// <summary>
+	/// Devices found from the printer list and read over their connection, with the device
+	/// stand-in answering on the port.
+	/// </summary>
+	public class DeviceTests : IDisposable
+	{
+		private const string Driver = "Vellora CM2600 Series PCL 6";
+		private readonly string _productDir;
+
+		public DeviceTests()
+		{
+			// A copy of the product folder whose device map can be changed by a test; by default
+			// it is the stand-in's map.
+			string source = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "CM2600");
+			_productDir = Path.Combine(Path.GetTempPath(), "CM2600-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(_productDir);
+			foreach (string file in Directory.GetFiles(source))
+				File.Copy(file, Path.Combine(_productDir, Path.GetFileName(file)));
+			File.Copy(Path.Combine(source, "CM2600_standin.xml"), Path.Combine(_productDir, "CM2600.xml"), true);
+			File.Delete(Path.Combine(_productDir, "CM2600_standin.xml"));
+		}
+
+		public void Dispose()
+		{
+			EmbeddedWebServer.Offline = false;
+			Directory.Delete(_productDir, true);
+		}
+
+		private ClientDevice NewDevice()
+		{
+			return new ClientDevice(_productDir, new DeviceInfo("CM2600", Driver, "Vellora CM2600 MFP", "USB001"));
+		}
+
+		private string ProductPage()
+		{
+			return File.ReadAllText(Path.Combine(EmbeddedWebServer.PagesDirectory, "ProductInformation.xml"));
+		}
+
+		[Fact]
+		public void DeviceReadsItsProductInformationFromTheDevice()
+		{
+			ClientDevice device = NewDevice();
+
+			Assert.IsType<USBBulkDeviceConnection>(device["DeviceConnection"]);
+			Assert.Contains("<ProductName>" + device.Model + "</ProductName>", ProductPage());
+			Assert.True(device.HasDeviceEstablishedConnection);
+		}
+
+		[Fact]
+		public void OnlyPrintersWithAListedDriverBecomeDevices()
+		{
+			DeviceEnumList list = new DeviceEnumList();
+
+			Assert.Equal(1, list[false].Count);
+			Assert.Equal(Driver, list["USB001"].DriverName);
+			Assert.Null(list["LPT1:"]);
+		}
+
+		[Fact]
+		public void ConnectionTypeChoosesTheConnection()
+		{
+			string map = Path.Combine(_productDir, "CM2600.xml");
+			File.WriteAllText(map, File.ReadAllText(map).Replace(">usb<", ">file<"));
+			Directory.CreateDirectory(Path.Combine(_productDir, "dev"));
+			File.WriteAllText(Path.Combine(_productDir, "dev", "ProductInformation.xml"),
+				"<ProductInformation><ProductName>From File</ProductName></ProductInformation>");
+
+			ClientDevice device = NewDevice();
+
+			Assert.IsType<FileDeviceConnection>(device["DeviceConnection"]);
+			Assert.Equal("From File", device.Model);
+		}
+
+		[Fact]
+		public void DeviceDataMadeBeforeItsConnectionCannotRead()
+		{
+			// The connection list moved behind the object list: DynamicDeviceXML is made while
+			// there is no DeviceConnection yet.
+			string map = Path.Combine(_productDir, "CM2600.xml");
+			string text = File.ReadAllText(map);
+			int start = text.IndexOf("<ConnectionList>");
+			int end = text.IndexOf("</ConnectionList>") + "</ConnectionList>".Length;
+			string connections = text.Substring(start, end - start);
+			text = text.Remove(start, end - start).Replace("</DeviceMap>", connections + "</DeviceMap>");
+			File.WriteAllText(map, text);
+
+			ClientDevice device = NewDevice();
+
+			Assert.Equal("CM2600", device.Model);
+			Assert.False(device.HasDeviceEstablishedConnection);
+		}
+
+		[Fact]
+		public void OfflineDeviceIsPolledUntilItAnswersAgain()
+		{
+			ClientDevice device = NewDevice();
+			DynamicData data = (DynamicData)device["DynamicDeviceXML"];
+			ManualResetEvent back = new ManualResetEvent(false);
+			data.DeviceConnected += delegate { back.Set(); };
+			string error;
+
+			EmbeddedWebServer.Offline = true;
+			Assert.Null(AppUtilities.GetDynamicObject(device, "ProductInformation", out error));
+			Assert.Equal("904", error);
+			Assert.False(data.DidDeviceConnect);
+
+			EmbeddedWebServer.Offline = false;
+			Assert.True(back.WaitOne(15000));
+			Assert.True(data.DidDeviceConnect);
+			Assert.IsType<ProductInformation>(AppUtilities.GetDynamicObject(device, "ProductInformation", out error));
+		}
+	}
+}
