@@ -57,8 +57,9 @@ case "${1:-}" in
     exit $status ;;
   run)
     need
-    build src/Toolkit/Toolkit.csproj
-    export TOOLKIT_PREFERENCES="$root/stubs/run-preferences.xml"
+    build src/Toolkit/Toolkit.csproj stubs/Device/Device.csproj
+    cp stubs/Device/bin/Debug/Device.StandIn.dll src/Toolkit/bin/Debug/
+    export TOOLKIT_PREFERENCES="$root/stubs/run-preferences.xml" DEVICE_PAGES="$root/stubs/Device/pages"
     cd src/Toolkit/bin/Debug && gui mono Toolkit.exe ;;
   scan-example)
     echo "The scanning library's example has not landed yet." >&2; exit 1 ;;

@@ -29,8 +29,8 @@ namespace Toolkit.Tests
 			Directory.CreateDirectory(_productDir);
 			foreach (string file in Directory.GetFiles(source))
 				File.Copy(file, Path.Combine(_productDir, Path.GetFileName(file)));
-			File.Copy(Path.Combine(source, "CM2600_standin.xml"), Path.Combine(_productDir, "CM2600.xml"), true);
-			File.Delete(Path.Combine(_productDir, "CM2600_standin.xml"));
+			File.Copy(Path.Combine(source, "CM2600_StandIn.xml"), Path.Combine(_productDir, "CM2600.xml"), true);
+			File.Delete(Path.Combine(_productDir, "CM2600_StandIn.xml"));
 		}
 
 		public void Dispose()

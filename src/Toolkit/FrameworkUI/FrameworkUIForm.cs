@@ -191,8 +191,6 @@ namespace Toolkit.FrameworkUI
             _devEnumList = (DeviceEnumList)modules["Enumeration"];
             _moduleDisposed = false;
 
-            InitializeDeviceListControl();
-
             InitializeOtherLinksControl();
 
             InitializeToolBar();
@@ -212,6 +210,10 @@ namespace Toolkit.FrameworkUI
                     _frameworkTimer.Interval = 5000;
                 }
             }
+
+            // Last, because filling the list may already draw the first connected device's page,
+            // which needs the links panel, the toolbar and the timer.
+            InitializeDeviceListControl();
 
             RefreshMemory();
         }
