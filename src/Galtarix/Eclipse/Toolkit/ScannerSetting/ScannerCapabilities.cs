@@ -8,7 +8,7 @@ namespace Galtarix.Eclipse.Toolkit.ScannerSetting
     /// <summary>
     /// What a scanner can do: the values each scanner setting may take on it.
     /// </summary>
-    public class ScannerCapabilities
+    public partial class ScannerCapabilities
     {
         /// <summary>
         /// How a resolution the scanner lacks was replaced.
