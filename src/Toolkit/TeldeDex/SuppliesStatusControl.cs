@@ -56,6 +56,18 @@ namespace Toolkit.TeldeDex
 			Incompatible = 10
 		}
 
+		/// <summary>
+		/// The supplies the page has a section for.
+		/// </summary>
+		public enum Supplies
+		{
+			Black,
+			Cyan,
+			Magenta,
+			Yellow,
+			ImagingDrum
+		}
+
 		public SuppliesStatusControl()
 		{
 			this.InitializeComponent();			
