@@ -21,6 +21,8 @@ native() { # the C stand-ins (stubs/imaging, stubs/GaltarixVrs), copied beside t
   gcc -shared -fPIC -O2 -o stubs/GaltarixVrs/bin/libkernel32.so stubs/GaltarixVrs/kernel32.c
   mkdir -p stubs/KSecMgr/bin # the security manager stand-in, which finds no licence
   gcc -shared -fPIC -O2 -o stubs/KSecMgr/bin/libKSecMgr.so stubs/KSecMgr/ksecmgr.c
+  mkdir -p stubs/ScannerConfig/bin # the scanner configuration stand-in, which finds one scanner
+  gcc -shared -fPIC -O2 -o stubs/ScannerConfig/bin/libScannerConfig.so stubs/ScannerConfig/scannerconfig.c
 }
 
 build() {

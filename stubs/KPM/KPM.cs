@@ -6,7 +6,7 @@ using System.Text;
 
 namespace Galtarix.Eclipse.Toolkit
 {
-    public class KPM
+    public partial class KPM
     {
         /// <summary>
         /// Handle of the driver's global settings bag; 0, none, without a driver.

@@ -132,5 +132,90 @@ namespace Galtarix.Eclipse.Toolkit
         {
             return EclipseLicensing.GetReservedScannerLicenseLevel();
         }
+
+        private static string m_ImageFolder = Path.Combine(Path.GetTempPath(), "Galtarix", "Images");
+        private static string m_TempImageFolder = Path.Combine(Path.GetTempPath(), "Galtarix", "Scan");
+        private static string m_AdhocImageFolder = Path.Combine(Path.GetTempPath(), "Galtarix", "Adhoc");
+        private static int m_PollingInterval = 2;
+
+        /// <summary>
+        /// Folder of the images kept between scans (the last page for a rescan).
+        /// </summary>
+        public static string ImageFolder
+        {
+            get { Directory.CreateDirectory(m_ImageFolder); return m_ImageFolder; }
+            set { m_ImageFolder = value; }
+        }
+
+        /// <summary>
+        /// Folder a scan writes its images to; emptied when a scan starts.
+        /// </summary>
+        public static string TempImageFolder
+        {
+            get { return m_TempImageFolder; }
+            set { m_TempImageFolder = value; }
+        }
+
+        /// <summary>
+        /// Folder of the images of an ad hoc scan.
+        /// </summary>
+        public static string AdhocImageFolder
+        {
+            get { return m_AdhocImageFolder; }
+            set { m_AdhocImageFolder = value; }
+        }
+
+        /// <summary>
+        /// Profile of the ad hoc scan in progress (3 black and white, another positive one
+        /// colour); 0 for none.
+        /// </summary>
+        public static int CurrentAdhocProfile { get; set; }
+
+        /// <summary>
+        /// Seconds between looks into a folder that is waited on for new files.
+        /// </summary>
+        public static int PollingInterval
+        {
+            get { return m_PollingInterval; }
+            set { m_PollingInterval = value; }
+        }
+
+        /// <summary>
+        /// The host's settings object while the library runs inside the capture host.
+        /// </summary>
+        public static Galtarix.CondorCentral.ICondorAll CondorSettings { get; set; }
+
+        /// <summary>
+        /// The host's error-trap settings while the library runs inside the capture host.
+        /// </summary>
+        public static Galtarix.TrapSettings.TrapSet TrapSettings { get; set; }
+
+        /// <summary>
+        /// True when the licence is a software licence (activated), not a hardware key.
+        /// </summary>
+        public static bool UsingSoftwareLicense { get; set; }
+
+        /// <summary>
+        /// The host's control whose thread shows the library's dialogs; null for none.
+        /// </summary>
+        public static System.Windows.Forms.Control CurrentControl { get; set; }
+
+        /// <summary>
+        /// True when the caller is not on the thread of CurrentControl.
+        /// </summary>
+        public static bool InvokeRequired
+        {
+            get { return CurrentControl != null && CurrentControl.InvokeRequired; }
+        }
+
+        public static object Invoke(Delegate method)
+        {
+            return CurrentControl.Invoke(method);
+        }
+
+        public static IAsyncResult BeginInvoke(Delegate method)
+        {
+            return CurrentControl.BeginInvoke(method);
+        }
     }
 }

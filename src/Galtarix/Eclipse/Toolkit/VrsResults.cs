@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Galtarix.Eclipse.Toolkit.Pages;
-using Galtarix.Eclipse.Toolkit.Interfaces;
 
 
 namespace Galtarix.Eclipse.Toolkit

@@ -31,6 +31,22 @@ namespace Galtarix.Eclipse.Toolkit.Pages
             CompressionFormat = (Storage.CompressionFormat)Attribute(hid, ImageStorage.ImageAttributesType.KIA_dwCMPFMT);
         }
 
+        /// <summary>
+        /// The values that image processing reported for its output image (the inverse of
+        /// VrsResults.UpdateImageInfo).
+        /// </summary>
+        public ImageInfo(VrsResults results)
+        {
+            Width = results.ImageWidth;
+            Height = results.ImageHeight;
+            HorizontalDPI = results.ImageHDPI;
+            VerticalDPI = results.ImageVDPI;
+            BitsPerSample = results.ImageBitsPerSample;
+            SamplesPerPixel = results.ImageSamplesPerPixel;
+            DataSize = results.ImageDataSize;
+            CompressionFormat = results.ImageCompressionFormat;
+        }
+
         private static int Attribute(int hid, ImageStorage.ImageAttributesType attribute)
         {
             return ImageStorage.GetImageAttribute(hid, (int)attribute);

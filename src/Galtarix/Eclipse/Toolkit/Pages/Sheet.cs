@@ -1,4 +1,3 @@
-using Galtarix.Logging;
 
 namespace Galtarix.Eclipse.Toolkit.Pages;
 
