@@ -13,21 +13,34 @@ namespace Galtarix.Tests
         public void BoundControlChangesSettingsAndCommandString()
         {
             VrsSettingsManager manager = new VrsSettingsManager(SettingsMode.Scanning);
-            manager.RawColor.Value = ColorMode.Color;
-            manager.OutputColor.Value = ColorMode.Color;
+            Form form = new Form();
             CheckBox box = new CheckBox();
+            TrackBar bar = new TrackBar();
+            bar.Maximum = 100;
+            form.Controls.Add(box);
+            form.Controls.Add(bar);
             manager.AutoCrop.AddControl(box, delegate(object s, ChangedEventArgs e)
             {
                 box.Enabled = manager.AutoCrop.Enabled;
                 box.Checked = manager.AutoCrop.Value;
             });
+            manager.HalftoneDensity.AddControl(bar, delegate(object s, ChangedEventArgs e) { bar.Value = manager.HalftoneDensity.Value; });
+            box.CheckedChanged += delegate { manager.AutoCrop.Value = box.Checked; };
+            bar.ValueChanged += delegate { manager.HalftoneDensity.Value = bar.Value; };
             // The stand-in security manager finds no licence, so the control shows it disabled.
             Assert.False(box.Enabled);
 
-            manager.AutoCrop.Value = true;
-            Assert.True(box.Checked);
+            box.Checked = true;
+            bar.Value = 7;
+            Assert.True(manager.AutoCrop.Value);
             Assert.Equal(1, manager.VrsCmdSettings.AutoCrop);
-            Assert.Contains("AutoCrop=1\n", manager.VrsCmdSettings.ToVrsCmdString());
+            string command = manager.VrsCmdSettings.ToVrsCmdString();
+            Assert.Contains("AutoCrop=1\n", command);
+            Assert.Contains("HalftoneDensity=7\n", command);
+
+            manager.AutoCrop.Value = false;
+            Assert.False(box.Checked);
+            form.Dispose();
         }
     
         [Fact]
