@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using Tools.Utilities;
+using Tools.Enumeration;
 using Toolkit.AppTools;
 using Toolkit.AppConstants;
 using Toolkit.XML;
