@@ -1,11 +1,14 @@
 using System;
+using System.Collections.Specialized;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 using Device.StandIn;
 using Toolkit.AppTools;
 using Toolkit.DeviceEnumeration;
 using Toolkit.EWS.Xml.Static;
 using Toolkit.Streams;
+using Toolkit.TeldeDex;
 using Toolkit.XML;
 using Xunit;
 
@@ -121,6 +124,56 @@ namespace Toolkit.Tests
 			Assert.True(back.WaitOne(15000));
 			Assert.True(data.DidDeviceConnect);
 			Assert.IsType<ProductInformation>(AppUtilities.GetDynamicObject(device, "ProductInformation", out error));
+		}
+
+		private static Control Find(Control page, string name)
+		{
+			Control[] found = page.Controls.Find(name, true);
+			return found.Length > 0 ? found[0] : null;
+		}
+
+		[Fact]
+		public void DefaultPageShowsTheDeviceStatusAndItsGauges()
+		{
+			ClientDevice device = NewDevice();
+			ViewProcessor view = new ViewProcessor(device, "Vellora CM2600 MFP (USB001)");
+			device.Add("ViewProcessor", view);
+			Assert.True(view.InitializeView(device.ModelName));
+
+			DeviceStatusControl page = Assert.IsType<DeviceStatusControl>(view.GetPageObject("DefaultPage"));
+
+			Assert.Null(page.RetrieveError());
+			// Two status codes (ready, toner low) fill the first and third line; the middle one goes.
+			Assert.Equal("Ready", Find(page, "lblStatusMsg1").Text);
+			Assert.Equal("Toner low", Find(page, "lblStatusMsg3").Text);
+			Assert.Null(Find(page, "lblStatusMsg2"));
+			Assert.Equal((int)(Find(page, "pnlMagentaBorder").Height * 8 / 100m), Find(page, "lblMagenta").Height);
+			Assert.Equal("CL24-M", Find(page, "lblDynMagentaPartNo").Text);
+		}
+
+		[Fact]
+		public void RefreshShowsALevelChangedOnTheDevice()
+		{
+			ClientDevice device = NewDevice();
+			device.Add("ViewProcessor", new ViewProcessor(device, "Vellora CM2600 MFP (USB001)"));
+			DeviceStatusControl page = new DeviceStatusControl(device);
+			NameValueCollection level = new NameValueCollection();
+			level["BlackSupply.PercentRemaining"] = "30";
+			string error;
+			try
+			{
+				Assert.True(AppUtilities.SetDynamicElements(device, level, "DeviceStatusPage", out error));
+
+				page.RefreshSettings();
+
+				Assert.Equal("30%", Find(page, "lblDynBlackToner").Text);
+				Assert.Equal((int)(Find(page, "pnlBlackBorder").Height * 30 / 100m), Find(page, "blackCartridgeLabel").Height);
+			}
+			finally
+			{
+				level["BlackSupply.PercentRemaining"] = "72";
+				AppUtilities.SetDynamicElements(device, level, "DeviceStatusPage", out error);
+			}
 		}
 	}
 }
