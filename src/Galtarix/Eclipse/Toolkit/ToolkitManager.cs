@@ -148,6 +148,14 @@ namespace Galtarix.Eclipse.Toolkit
         }
 
         /// <summary>
+        /// Folder of the library's own data, such as the scanner profiles.
+        /// </summary>
+        public static string ApplicationDataDirectory
+        {
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ApplicationName); }
+        }
+
+        /// <summary>
         /// Folder a scan writes its images to; emptied when a scan starts.
         /// </summary>
         public static string TempImageFolder
