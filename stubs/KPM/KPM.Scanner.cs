@@ -1,7 +1,10 @@
 // Stand-in for the scanner driver's process-module wrapper (KPM): the source-module members the
 // scanner source calls, driving one stand-in scanner. The scanner's feeder holds the image files
 // (.tif, .tiff, .bmp) of the folder named by the GALTARIX_SCANNER_FEEDER environment variable,
-// in name order, one sheet (front side) each; a batch start loads it again. A file whose name
+// in name order, one sheet each; a batch start loads it again. With duplex on (setting 1), the
+// request after a front gives the sheet's back: the file of the same name with ".back" before
+// its extension, or no image when there is none. While the rescan flag (setting 2061) is on, a
+// request gives the last sheet fed again, its front or back as setting 2075 (front side) says. A file whose name
 // holds ".jam." jams on its first feed (status -38) and feeds on the next request. While a file
 // named "in-use" lies in the folder, the scanner is reserved by another program (status -41).
 // Settings are kept per settings bag and read back as written; nothing else is processed.
@@ -30,6 +33,8 @@ namespace Galtarix.Eclipse.Toolkit
         private static int s_NextSheet;
         private static int s_JammedSheet = -1;
         private static int s_ImageHandle;
+        private static string s_BackPending;
+        private static string s_LastSheet;
         private static readonly Dictionary<string, object> s_BagSettings = new Dictionary<string, object>();
 
         /// <summary>
@@ -104,6 +109,7 @@ namespace Galtarix.Eclipse.Toolkit
                     return 0;
                 case 2:
                     DropImage();
+                    s_BackPending = null;
                     return 0;
                 case 6:
                 case 12:
@@ -131,6 +137,21 @@ namespace Galtarix.Eclipse.Toolkit
                 return 0;
 
             DropImage();
+            int flag;
+            if (s_SimpleSettings.TryGetValue(2061, out flag) && flag == 1 && s_LastSheet != null)
+            {
+                string side = (s_SimpleSettings.TryGetValue(2075, out flag) && flag == 0) ? BackOf(s_LastSheet) : s_LastSheet;
+                if (File.Exists(side))
+                    ImageStorage.OpenImage(side, ref s_ImageHandle);
+                return ScannerStatus(0);
+            }
+            if (s_BackPending != null)
+            {
+                if (File.Exists(s_BackPending))
+                    ImageStorage.OpenImage(s_BackPending, ref s_ImageHandle);
+                s_BackPending = null;
+                return ScannerStatus(0);
+            }
             if (s_NextSheet >= s_Feeder.Count)
             {
                 return ScannerStatus(0);
@@ -143,6 +164,9 @@ namespace Galtarix.Eclipse.Toolkit
             }
             ImageStorage.OpenImage(sheet, ref s_ImageHandle);
             s_NextSheet++;
+            s_LastSheet = sheet;
+            if (s_SimpleSettings.TryGetValue(1, out flag) && flag == 1)
+                s_BackPending = BackOf(sheet);
             return ScannerStatus(0);
         }
 
@@ -268,6 +292,11 @@ namespace Galtarix.Eclipse.Toolkit
             return status;
         }
 
+        private static string BackOf(string sheet)
+        {
+            return Path.Combine(Path.GetDirectoryName(sheet), Path.GetFileNameWithoutExtension(sheet) + ".back" + Path.GetExtension(sheet));
+        }
+
         private static string BagKey(IntPtr bag, string name, string attribute)
         {
             return bag + "|" + name + "|" + attribute;
@@ -278,11 +307,12 @@ namespace Galtarix.Eclipse.Toolkit
             string folder = Environment.GetEnvironmentVariable(FeederVariable);
             string[] kinds = { ".tif", ".tiff", ".bmp" };
             s_Feeder = Directory.GetFiles(folder)
-                .Where(file => kinds.Contains(Path.GetExtension(file).ToLowerInvariant()))
+                .Where(file => kinds.Contains(Path.GetExtension(file).ToLowerInvariant()) && !file.Contains(".back."))
                 .OrderBy(file => file, StringComparer.Ordinal)
                 .ToList();
             s_NextSheet = 0;
             s_JammedSheet = -1;
+            s_BackPending = null;
             ScannerStatus(0);
             DropImage();
         }

@@ -18,6 +18,26 @@ namespace KfxConfigIO
             return Load().TryGetValue(section + "|" + key, out value) ? value : null;
         }
 
+        /// <summary>
+        /// The value of key in section into value; a key that is not configured raises
+        /// KCIOException. The last argument, if given, is not used.
+        /// </summary>
+        public static void GetConfigParamStr(string section, string key, out string value, object unused = null)
+        {
+            value = GetConfigParamStr(section, key);
+            if (value == null)
+                throw new KfxConfigIOcls.Exception.KCIOException(section + "|" + key + " is not configured");
+        }
+
+        /// <summary>
+        /// The number configured for key in section; 0 when none is.
+        /// </summary>
+        public static int GetConfigParamInt(string section, string key)
+        {
+            int value;
+            return int.TryParse(GetConfigParamStr(section, key), out value) ? value : 0;
+        }
+
         private static Dictionary<string, string> Load()
         {
             Dictionary<string, string> values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -32,6 +52,20 @@ namespace KfxConfigIO
                 }
             }
             return values;
+        }
+    }
+}
+
+namespace KfxConfigIOcls.Exception
+{
+    /// <summary>
+    /// A value the configuration store does not hold.
+    /// </summary>
+    public class KCIOException : System.Exception
+    {
+        public KCIOException(string message)
+            : base(message)
+        {
         }
     }
 }

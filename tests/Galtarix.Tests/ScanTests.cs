@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Pages;
+using Galtarix.Eclipse.Toolkit.ScannerSetting;
 using Galtarix.Eclipse.Toolkit.Storage;
 using Galtarix.Eclipse.Toolkit.Workflows;
 using Xunit;
@@ -22,7 +24,40 @@ namespace Galtarix.Tests
 
         public void Dispose()
         {
+            if (m_Manager != null)
+                m_Manager.Close();
             Directory.Delete(m_Folder, true);
+        }
+
+        private ScanManager m_Manager;
+        private readonly List<int> m_ScanErrors = new List<int>();
+
+        /// <summary>
+        /// Loads the stand-in scanner's feeder with the named sheets and opens a scan manager that
+        /// prefers that scanner and asks nothing.
+        /// </summary>
+        private ScanManager OpenWithFeeder(params string[] sheets)
+        {
+            string feeder = Path.Combine(m_Folder, "feeder");
+            foreach (string sheet in sheets)
+                MakePage(feeder, sheet);
+            Directory.CreateDirectory(feeder);
+            Environment.SetEnvironmentVariable(KPM.FeederVariable, feeder);
+            ScanManager.QuietScannerSelection = true;
+            m_Manager = ScanManager.Open();
+            m_Manager.PreferredScannerName = "Stand-in Feeder Scanner";
+            m_Manager.ScanError += (sender, args) => { m_ScanErrors.Add(args.KerrCode); args.Cancel = true; };
+            return m_Manager;
+        }
+
+        /// <summary>Starts the reserved scanner and takes sheets until it has no more.</summary>
+        private static List<Sheet> ScanAll(ScannerSource scanner)
+        {
+            List<Sheet> sheets = new List<Sheet>();
+            scanner.Start();
+            for (Sheet sheet = scanner.GetSheet(); sheet != null; sheet = scanner.GetSheet())
+                sheets.Add(sheet);
+            return sheets;
         }
 
         /// <summary>Writes a small colour BMP page into the folder and returns its path.</summary>
@@ -60,6 +95,44 @@ namespace Galtarix.Tests
             }
 
             public InputConnector Input { get; private set; }
+        }
+
+        [Fact]
+        public void ManagerFindsAndReservesTheStandInScanner()
+        {
+            ScanManager manager = OpenWithFeeder();
+            List<string> reserved = new List<string>();
+            manager.ScannerReserved += (sender, args) => reserved.Add(args.ScannerName);
+
+            Assert.Equal(ScanStatus.Reserved, manager.FindScanner());
+            Assert.Equal(new[] { "Stand-in Feeder Scanner" }, reserved);
+            Assert.True(manager.CurrentScanner.IsReserved());
+            Assert.Contains(manager.ScannerList, info => info.ScannerName == "FolderScan");
+
+            ScannerSource scanner = manager.CurrentScanner;
+            manager.Close();
+            m_Manager = null;
+            Assert.False(scanner.IsReserved());
+        }
+
+        [Fact]
+        public void BatchScanGivesDemoPagesWithEvents()
+        {
+            ScanManager manager = OpenWithFeeder("1.bmp", "2.bmp", "3.bmp");
+            Assert.Equal(ScanStatus.Reserved, manager.FindScanner());
+            manager.ScannerSettings.BatchMode = true;
+            int available = 0;
+            manager.SheetAvailable += (sender, args) => available++;
+
+            List<Sheet> sheets = ScanAll(manager.CurrentScanner);
+
+            Assert.Equal(3, sheets.Count);
+            Assert.Equal(3, available);
+            Page page = sheets[2].Front;
+            Assert.Equal(EclipseLicenseLevel.Demo, page.EclipseLicenseLevel);
+            Assert.Equal(40, page.MasterImage.ImageInfo.Width);
+            Assert.Equal(ColorMode.Color, page.MasterImage.ColorMode);
+            Assert.Empty(m_ScanErrors);
         }
 
         [Fact]

@@ -2434,11 +2434,11 @@ namespace Galtarix.Eclipse.Toolkit {
                         Galtarix.Eclipse.Toolkit.Pages.Page page = new Galtarix.Eclipse.Toolkit.Pages.Page();
                         page.TypeOf = frontOrBack;
                         page.MasterImage = image;
-                        // Any level other than Demo marks the page as Full. The image gets the
-                        // same level as its licence validator.
+                        // The page is marked Demo without a licence, else with the level found. The
+                        // image gets the same level as its licence validator.
                         page.EclipseLicenseLevel = (m_EclipseLicenseLevel == EclipseLicenseLevel.Demo)
-                                                                                        ? Galtarix.Eclipse.Toolkit.Pages.Page.EclipseLicenseLevelType.Demo
-                                                                                        : Galtarix.Eclipse.Toolkit.Pages.Page.EclipseLicenseLevelType.Full;
+                                                                                        ? EclipseLicenseLevel.Demo
+                                                                                        : m_EclipseLicenseLevel;
 
                         // install license level checker
                         image.SetLicenseValidator(page.EclipseLicenseLevel);

@@ -118,6 +118,15 @@ namespace Galtarix.Eclipse.Toolkit
                 handler(sender, args);
         }
 
+        /// <summary>
+        /// Raises a plain event: calls the handler, if any, with sender and args.
+        /// </summary>
+        public static void RaiseEvent(EventHandler handler, object sender, EventArgs args)
+        {
+            if (handler != null)
+                handler(sender, args);
+        }
+
         public static EclipseLicenseLevel GetLicenseLevel(bool forceCheck)
         {
             return EclipseLicensing.GetLicenseLevel(forceCheck);
@@ -156,11 +165,12 @@ namespace Galtarix.Eclipse.Toolkit
         }
 
         /// <summary>
-        /// Folder a scan writes its images to; emptied when a scan starts.
+        /// Folder a scan writes its images to, and the driver its settings; emptied when a scan
+        /// starts.
         /// </summary>
         public static string TempImageFolder
         {
-            get { return m_TempImageFolder; }
+            get { Directory.CreateDirectory(m_TempImageFolder); return m_TempImageFolder; }
             set { m_TempImageFolder = value; }
         }
 
@@ -172,6 +182,21 @@ namespace Galtarix.Eclipse.Toolkit
             get { return m_AdhocImageFolder; }
             set { m_AdhocImageFolder = value; }
         }
+
+        /// <summary>
+        /// The host's id, handed to the processing servers it starts; empty for none.
+        /// </summary>
+        public static string CallerId { get; set; } = string.Empty;
+
+        /// <summary>
+        /// How many processing servers run: one a processor unless set.
+        /// </summary>
+        public static int VrsProcessorCount { get; set; } = VRS.DefaultVrsProcessorCount;
+
+        /// <summary>
+        /// Seconds a sheet may wait for its processing results; 0 waits without end.
+        /// </summary>
+        public static int ImageProcessorTimeout { get; set; } = 300;
 
         /// <summary>
         /// Profile of the ad hoc scan in progress (3 black and white, another positive one
@@ -204,6 +229,16 @@ namespace Galtarix.Eclipse.Toolkit
         public static bool UsingSoftwareLicense { get; set; }
 
         /// <summary>
+        /// Checks the software licence before a batch; a licence that does not hold stops it.
+        /// </summary>
+        public static void CheckSoftwareLicense()
+        {
+            if (!EclipseLicensing.GetScannerLicense(ScannerSource.CurrentScanner.Name, out EclipseLicenseLevel level))
+                throw new ToolkitException(ScannerSource.CurrentScanner, Resources.LicenseErrorCaption);
+        }
+
+
+        /// <summary>
         /// The host's control whose thread shows the library's dialogs; null for none.
         /// </summary>
         public static System.Windows.Forms.Control CurrentControl { get; set; }
@@ -224,6 +259,14 @@ namespace Galtarix.Eclipse.Toolkit
         public static IAsyncResult BeginInvoke(Delegate method)
         {
             return CurrentControl.BeginInvoke(method);
+        }
+
+        /// <summary>
+        /// The dialog that shows a scanner fault while auto resolve waits for it to clear.
+        /// </summary>
+        public static System.Windows.Forms.Form CreateAutoResolveDialog(AutoResolveDialogManager manager)
+        {
+            return new AutoResolveDialog(manager);
         }
     }
 }

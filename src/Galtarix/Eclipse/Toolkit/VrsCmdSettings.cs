@@ -223,6 +223,56 @@ namespace Galtarix.Eclipse.Toolkit
         }
 
         /// <summary>
+        /// Marks the settings as those of a scan, as against a correction of pages already
+        /// scanned.
+        /// </summary>
+        public void SetScanningMode(ScannerCapabilities scannerCapabilities)
+        {
+            SettingsMode = SettingsMode.Scanning;
+        }
+
+        /// <summary>
+        /// Writes each setting that has a driver id and a value to the driver's source module:
+        /// numbers (mapped into the driver's range where the setting says so), flags and enum
+        /// values as simple settings, text as string settings.
+        /// </summary>
+        public void PushDown2KPM(int sourceKPM)
+        {
+            foreach (VrsCmdSettingInfo info in VrsCmdSettingInfo.Dictionary.Values)
+            {
+                object value = info.GetValue(this);
+                if (info.KpmID == 0 || value == null)
+                    continue;
+                if (value is string)
+                    KPM.SetSettingStringToKPM(sourceKPM, info.KpmID, (string)value, info.KpmString);
+                else if (value is int || value is Enum || value is bool)
+                {
+                    int number = Convert.ToInt32(value, CultureInfo.InvariantCulture);
+                    KPM.SetSimpleSetting(sourceKPM, info.KpmID, info.NeedMapWhenPushDown2KPM ? info.ToCpsValue(number) : number, info.KpmString);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Starts a scan's page annotation: the page index counts on from the pages the source
+        /// has delivered.
+        /// </summary>
+        public void GetAnnotationSettings(ScannerSource scannerSource)
+        {
+            AnnotationPageIndexStartValue = scannerSource.PageCount;
+        }
+
+        /// <summary>
+        /// The annotation of the page being made: its text takes the page index ({0}) where it
+        /// asks for it.
+        /// </summary>
+        public void GetAnnotationText(ScannerSource scannerSource)
+        {
+            if (!string.IsNullOrEmpty(AnnotationString) && AnnotationString.Contains("{0}"))
+                AnnotationString = AnnotationString.Replace("{0}", ((AnnotationPageIndexStartValue ?? 0) + scannerSource.PageCount).ToString(CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>
         /// The command string for the processing server: one "Name=Value" line for each setting
         /// that is set, in setting-name order, then ScanDPI when set. A rectangle is written as
         /// "X,Y,Width,Height".
