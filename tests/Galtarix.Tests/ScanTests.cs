@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Pages;
 using Galtarix.Eclipse.Toolkit.ScannerSetting;
@@ -61,11 +63,11 @@ namespace Galtarix.Tests
         }
 
         /// <summary>Writes a small colour BMP page into the folder and returns its path.</summary>
-        private string MakePage(string folder, string name)
+        private string MakePage(string folder, string name, int width = 40)
         {
             Directory.CreateDirectory(folder);
             string file = Path.Combine(folder, name);
-            using (Bitmap page = new Bitmap(40, 30))
+            using (Bitmap page = new Bitmap(width, 30))
             {
                 using (Graphics graphics = Graphics.FromImage(page))
                 {
@@ -133,6 +135,132 @@ namespace Galtarix.Tests
             Assert.Equal(40, page.MasterImage.ImageInfo.Width);
             Assert.Equal(ColorMode.Color, page.MasterImage.ColorMode);
             Assert.Empty(m_ScanErrors);
+        }
+
+        [Fact]
+        public void JammedSheetRaisesTheAutoResolveDialogAndScanningGoesOn()
+        {
+            ScanManager manager = OpenWithFeeder("1.bmp", "2.jam.bmp", "3.bmp");
+            List<AutoResolveArgs> started = new List<AutoResolveArgs>(), finished = new List<AutoResolveArgs>();
+            manager.AutoResolveStarted += (sender, args) => started.Add(args);
+            manager.AutoResolveFinished += (sender, args) => finished.Add(args);
+            Assert.Equal(ScanStatus.Reserved, manager.FindScanner());
+            manager.ScannerSettings.BatchMode = true;
+            manager.ScannerSettings.PaperJamAction = ErrorAction.AutoResolve;
+
+            // The dialogs show on this thread's control while the scan runs on another.
+            bool dialogSeen = false;
+            List<Sheet> sheets = null;
+            using (Control host = new Control())
+            using (System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer { Interval = 10 })
+            {
+                host.CreateControl();
+                ToolkitManager.CurrentControl = host;
+                watch.Tick += delegate { dialogSeen |= Application.OpenForms.OfType<AutoResolveDialog>().Any(); };
+                watch.Start();
+                try
+                {
+                    Thread scan = new Thread(() => sheets = ScanAll(manager.CurrentScanner));
+                    scan.Start();
+                    while (!scan.Join(20))
+                        Application.DoEvents();
+                }
+                finally
+                {
+                    ToolkitManager.CurrentControl = null;
+                }
+            }
+
+            Assert.True(dialogSeen);
+            Assert.Equal(-38, Assert.Single(started).AutoResolveItem.ErrorCode);
+            Assert.False(Assert.Single(finished).Canceled);
+            Assert.Equal(3, sheets.Count);
+            Assert.Empty(m_ScanErrors);
+        }
+
+        [Fact]
+        public void RescanOfTheLastPageReplacesIt()
+        {
+            ScanManager manager = OpenWithFeeder("1.bmp");
+            MakePage(Path.Combine(m_Folder, "feeder"), "2.bmp", 60);
+            Assert.Equal(ScanStatus.Reserved, manager.FindScanner());
+            manager.ScannerSettings.BatchMode = false;
+            Sheet sheet = Assert.Single(ScanAll(manager.CurrentScanner));
+
+            Page rescanned = manager.CurrentScanner.RescanLastPageScanned(new VrsCmdSettings());
+            sheet.Front = rescanned;
+
+            Assert.Same(sheet, rescanned.OfSheet);
+            Assert.Equal(40, rescanned.MasterImage.ImageInfo.Width);
+            Assert.Equal(Path.Combine(ToolkitManager.ImageFolder, "FrontLastPageMaster.tif"), rescanned.MasterImage.Filename);
+            Assert.Equal(EclipseLicenseLevel.Demo, rescanned.EclipseLicenseLevel);
+
+            // Without a last page there is nothing to rescan.
+            ScanManager.ClearLastPageScanned();
+            Assert.Null(manager.CurrentScanner.RescanLastPageScanned(new VrsCmdSettings()));
+        }
+
+        /// <summary>Reserves the folder source for a folder of the named pages.</summary>
+        private ScanManager OpenFolderImport(params string[] files)
+        {
+            ScanManager manager = OpenWithFeeder();
+            FolderScan folder = new FolderScan { Folder = Path.Combine(m_Folder, "import") };
+            foreach (string file in files)
+                MakePage(folder.Folder, file);
+            manager.FolderScan = folder;
+            manager.PreferredScannerName = "FolderScan";
+            Assert.Equal(ScanStatus.Reserved, manager.FindScanner());
+            manager.ScannerSettings.BatchMode = true;
+            manager.ScannerSettings.Sides = Sides.SingleSided;
+            return manager;
+        }
+
+        [Fact]
+        public void FolderImportGivesASheetPerFile()
+        {
+            ScanManager manager = OpenFolderImport("b.bmp", "a.bmp", "notes.txt");
+
+            List<Sheet> sheets = ScanAll(manager.CurrentScanner);
+
+            Assert.Equal(new[] { "a.bmp", "b.bmp" }, sheets.Select(sheet => Path.GetFileName(sheet.Front.InputFilePath)));
+            Assert.All(sheets, sheet => Assert.Equal(EclipseLicenseLevel.Demo, sheet.Front.EclipseLicenseLevel));
+            Assert.Equal(40, sheets[1].Front.MasterImage.ImageInfo.Width);
+            Assert.True(sheets[1].Front.InputFolderLastPage);
+            // The end of the folder is reported as out of paper.
+            Assert.Equal(new[] { -37 }, m_ScanErrors);
+        }
+
+        [Fact]
+        public void FolderImportIsThrottledByLicenceLevelAndFeederSpeed()
+        {
+            // Without a licence (Demo) the import is not held back.
+            ScanManager manager = OpenFolderImport("a.bmp");
+            System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+            Assert.Single(ScanAll(manager.CurrentScanner));
+            Assert.True(clock.Elapsed.TotalSeconds < 2);
+
+            // The slow feeder speed imports at half the Desktop rate, one image in 4 s.
+            manager.FolderScan.Reset();
+            manager.ScannerSettings.FeederSpeed = FeederSpeed.Slow;
+            clock.Restart();
+            Assert.Single(ScanAll(manager.CurrentScanner));
+            Assert.True(clock.Elapsed.TotalSeconds >= 3.5);
+        }
+
+        [Fact]
+        public void ReserveFailsForAScannerInUseOrNotFound()
+        {
+            ScanManager manager = OpenWithFeeder();
+            File.WriteAllText(Path.Combine(m_Folder, "feeder", "in-use"), "");
+            List<string> failed = new List<string>();
+            manager.ReserveScannerFailed += (sender, args) => failed.Add(args.ScannerName);
+
+            Assert.Equal(ScanStatus.ScannerInUse, manager.FindScanner());
+            Assert.Equal(new[] { "Stand-in Feeder Scanner" }, failed);
+            Assert.False(manager.CurrentScanner != null && manager.CurrentScanner.IsReserved());
+
+            manager.PreferredScannerName = "No Such Scanner";
+            Assert.Equal(ScanStatus.NotFound, manager.FindScanner());
         }
 
         [Fact]
