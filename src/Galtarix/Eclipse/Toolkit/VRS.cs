@@ -100,7 +100,15 @@ namespace Galtarix.Eclipse.Toolkit
         {
             // Set the process priority, since there may be multiple VRS Servers (EC007103)
             m_strPid = Process.GetCurrentProcess().Id.ToString();
-            Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.High;
+            try
+            {
+                Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.High;
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                // Raising the priority needs rights the user may lack; processing goes on without.
+                ToolkitManager.LogAppend("Process priority not raised: " + ex.Message);
+            }
 
             // Try an IPC implementation
 

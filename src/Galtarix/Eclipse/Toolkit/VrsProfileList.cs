@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Galtarix.CondorCentral;
 using System.IO;
-using Galtarix.Eclipse.Toolkit.Interfaces;
 
 namespace Galtarix.Eclipse.Toolkit
 {

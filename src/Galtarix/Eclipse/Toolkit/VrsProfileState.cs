@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Galtarix.Eclipse.Toolkit.Controllers;
-using Galtarix.Eclipse.Toolkit.Interfaces;
 
 namespace Galtarix.Eclipse.Toolkit
 {

@@ -19,8 +19,8 @@ namespace Galtarix.Eclipse.Toolkit
     /// <summary>
     /// The sheets waiting for the processing servers of this process: the sender queues a request,
     /// a server takes it and sends its response back, and the sender waits for the response of
-    /// its sheet. A server that exits while a sender waits is restarted. The last queue made is
-    /// the one the servers reach (Instance).
+    /// its sheet. A server that exits while a sender waits is restarted, and the sheet it held is
+    /// answered as failed. The last queue made is the one the servers reach (Instance).
     /// </summary>
     public class VrsQueue
     {
@@ -33,7 +33,14 @@ namespace Galtarix.Eclipse.Toolkit
         private readonly Queue<VrsRequest> m_Requests = new Queue<VrsRequest>();
         private readonly Dictionary<ulong, VrsRequest> m_Pending = new Dictionary<ulong, VrsRequest>();
         private readonly Dictionary<ulong, VrsResponse> m_Responses = new Dictionary<ulong, VrsResponse>();
+        private readonly Dictionary<ulong, int> m_TakenBy = new Dictionary<ulong, int>();
         private const int c_ServerWait = 1000;
+
+        /// <summary>
+        /// Status of a sheet whose server exited before answering: the driver's "imaging
+        /// operation failed".
+        /// </summary>
+        public const int ServerExitedStatus = -1;
 
         public ServerRestartDelegate ServerRestart;
         public IsActiveServerDelegate IsActiveServer;
@@ -73,7 +80,9 @@ namespace Galtarix.Eclipse.Toolkit
                         return null;
                     Monitor.Wait(m_Lock, c_ServerWait);
                 }
-                return m_Requests.Dequeue();
+                VrsRequest request = m_Requests.Dequeue();
+                m_TakenBy[request.SheetSerialNumber] = processId;
+                return request;
             }
         }
 
@@ -88,6 +97,7 @@ namespace Galtarix.Eclipse.Toolkit
                 if (!m_Pending.TryGetValue(response.SheetSerialNumber, out request))
                     return;
                 m_Pending.Remove(response.SheetSerialNumber);
+                m_TakenBy.Remove(response.SheetSerialNumber);
                 response.VrsRequest = request;
                 m_Responses[response.SheetSerialNumber] = response;
                 Monitor.PulseAll(m_Lock);
@@ -100,19 +110,38 @@ namespace Galtarix.Eclipse.Toolkit
         public VrsResponse ReceiveResponse(Sheet sheet, int timeout)
         {
             DateTime end = (timeout > 0) ? DateTime.Now.AddSeconds(timeout) : DateTime.MaxValue;
-            lock (m_Lock)
+            while (true)
             {
-                VrsResponse response;
-                while (!m_Responses.TryGetValue(sheet.SerialNumber, out response))
+                lock (m_Lock)
                 {
+                    VrsResponse response;
+                    if (m_Responses.TryGetValue(sheet.SerialNumber, out response))
+                    {
+                        m_Responses.Remove(sheet.SerialNumber);
+                        return response;
+                    }
                     if (DateTime.Now >= end)
                         throw new ToolkitException(this, Resources.SheetResponseMismatchException);
-                    if (ServerExited != null && ServerExited() && ServerRestart != null)
-                        ServerRestart();
                     Monitor.Wait(m_Lock, c_ServerWait);
                 }
-                m_Responses.Remove(sheet.SerialNumber);
-                return response;
+                // Restarting takes the lock that VRS holds while it queues a sheet, so it is done
+                // outside this queue's lock.
+                if (ServerExited != null && ServerExited())
+                {
+                    if (ServerRestart != null)
+                        ServerRestart();
+                    lock (m_Lock)
+                    {
+                        foreach (KeyValuePair<ulong, int> taken in new List<KeyValuePair<ulong, int>>(m_TakenBy))
+                        {
+                            if (IsActiveServer != null && !IsActiveServer(taken.Value))
+                            {
+                                m_TakenBy.Remove(taken.Key);
+                                SendResponse(new VrsResponse(string.Empty, ServerExitedStatus) { SheetSerialNumber = taken.Key }, taken.Value);
+                            }
+                        }
+                    }
+                }
             }
         }
 
