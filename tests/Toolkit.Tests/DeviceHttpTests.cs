@@ -13,7 +13,7 @@ namespace Toolkit.Tests
 	/// </summary>
 	public class DeviceHttpTests
 	{
-		private class ScriptedConnection : DeviceConnection
+		internal class ScriptedConnection : DeviceConnection
 		{
 			private readonly Queue<string> _replies;
 			public readonly List<string> Requests = new List<string>();
@@ -44,7 +44,7 @@ namespace Toolkit.Tests
 			}
 		}
 
-		private class ReplyStream : MemoryStream
+		internal class ReplyStream : MemoryStream
 		{
 			private readonly List<string> _requests;
 
