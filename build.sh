@@ -64,7 +64,10 @@ case "${1:-}" in
     export TOOLKIT_PREFERENCES="$root/stubs/run-preferences.xml" DEVICE_PAGES="$root/stubs/Device/pages"
     cd src/Toolkit/bin/Debug && gui mono Toolkit.exe ;;
   scan-example)
-    echo "The scanning library's example has not landed yet." >&2; exit 1 ;;
+    need
+    native
+    build examples/ScanExample/ScanExample.csproj
+    cd examples/ScanExample/bin/Debug && gui mono ScanExample.exe ;;
   pritebex-example)
     need
     build examples/PritebexExample/PritebexExample.csproj
