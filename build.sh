@@ -59,8 +59,8 @@ case "${1:-}" in
     exit $status ;;
   run)
     need
-    build src/Toolkit/Toolkit.csproj stubs/Device/Device.csproj
-    cp stubs/Device/bin/Debug/Device.StandIn.dll src/Toolkit/bin/Debug/
+    build src/Toolkit/Toolkit.csproj stubs/Device/Device.csproj stubs/ScanApp/ScanApp.csproj
+    cp stubs/Device/bin/Debug/Device.StandIn.dll stubs/ScanApp/bin/Debug/scan.exe src/Toolkit/bin/Debug/
     export TOOLKIT_PREFERENCES="$root/stubs/run-preferences.xml" DEVICE_PAGES="$root/stubs/Device/pages"
     cd src/Toolkit/bin/Debug && gui mono Toolkit.exe ;;
   scan-example)

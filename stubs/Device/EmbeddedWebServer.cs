@@ -5,6 +5,10 @@
 // a page it lacks. The pages folder is DEVICE_PAGES, else "pages" beside this assembly; a page
 // file changed on disk is read again. While Offline is set, or a file named "offline" lies in the
 // pages folder, the device does not answer.
+// Received faxes: the image files RCV_FAX/<FileHandle>/<page>.* of the pages folder, listed in
+// FaxUploadList.xml; GET /RFA/RCV_FAX/<FileHandle>/<page> answers one page as
+// <FaxPage><Data>base64 of the file</Data></FaxPage>, and a POST of FaxUploaded=<FileHandle> with
+// PageUploaded=<its last page> takes the fax off the upload list.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -129,22 +133,61 @@ namespace Device.StandIn
 			string method = requestLine[0];
 			string uri = requestLine.Length > 1 ? requestLine[1] : "/";
 			string name = uri.Split('?')[0];
+			if (method == "GET" && name.StartsWith(FaxPath))
+				return FaxPage(name.Substring(FaxPath.Length));
 			name = name.Substring(name.LastIndexOf('/') + 1);
 			Page page = name.Length > 0 ? LoadPage(name) : null;
 
 			if (method == "POST")
 			{
+				string uploaded = null, pageUploaded = null;
 				foreach (string pair in body.Split('&'))
 				{
 					int eq = pair.IndexOf('=');
-					if (eq > 0)
-						Apply(page, pair.Substring(0, eq), Uri.UnescapeDataString(pair.Substring(eq + 1).Trim()));
+					if (eq <= 0)
+						continue;
+					string key = pair.Substring(0, eq), value = Uri.UnescapeDataString(pair.Substring(eq + 1).Trim());
+					if (key == "FaxUploaded")
+						uploaded = value;
+					else if (key == "PageUploaded")
+						pageUploaded = value;
+					else
+						Apply(page, key, value);
 				}
+				if (uploaded != null)
+					FaxUploaded(uploaded, pageUploaded);
 				return Reply("200 OK", string.Empty);
 			}
 			if (page == null)
 				return Reply("404 Not Found", string.Empty);
 			return Reply("200 OK", page.Document.OuterXml);
+		}
+
+		private const string FaxPath = "/RFA/RCV_FAX/";
+
+		/// <summary>One page of a received fax, "<FileHandle>/<page>"; 404 when there is none.</summary>
+		private static byte[] FaxPage(string handleAndPage)
+		{
+			string[] parts = handleAndPage.Split('/');
+			string dir = Path.Combine(Path.Combine(PagesDirectory, "RCV_FAX"), parts[0]);
+			string[] files = parts.Length == 2 && Directory.Exists(dir) ? Directory.GetFiles(dir, parts[1] + ".*") : new string[0];
+			if (files.Length == 0)
+				return Reply("404 Not Found", string.Empty);
+			return Reply("200 OK", "<FaxPage><Data>" + Convert.ToBase64String(File.ReadAllBytes(files[0])) + "</Data></FaxPage>");
+		}
+
+		/// <summary>Once the last page of a fax is confirmed, the fax leaves the upload list.</summary>
+		private static void FaxUploaded(string fileHandle, string pageUploaded)
+		{
+			Page list = LoadPage("FaxUploadList.xml");
+			if (list == null)
+				return;
+			foreach (XmlNode fax in list.Document.SelectNodes("//NewFax"))
+			{
+				XmlNode handle = fax.SelectSingleNode("FileHandle"), last = fax.SelectSingleNode("LastPageInMemory");
+				if (handle != null && handle.InnerText == fileHandle && last != null && last.InnerText == pageUploaded)
+					fax.ParentNode.RemoveChild(fax);
+			}
 		}
 
 		/// <summary>

@@ -146,8 +146,8 @@ namespace Toolkit.FaxUtilities
 
 			this.m_faxImageData = AppUtilities.GetRawData(this.m_device, requestFaxPage, out readError);
 			
-			// This assumes GetRawData always sets readError. A null value would throw here.
-			if (readError.Equals("OK"))
+			// A good read leaves readError null.
+			if (readError == null)
 			{
 				return true;
 			}

@@ -228,6 +228,11 @@ namespace Toolkit.FaxUtilities
     }
 
     /// <summary>
+    /// Raised by IncomingFaxFactory when a received fax has been uploaded to the PC
+    /// </summary>
+    public delegate void FaxUploadedEventHandler(object sender, FaxUploadedEventArgs e);
+
+    /// <summary>
     /// Class for event data that must include address of device that as uploaded fax log entry
     /// </summary>
     public class FaxUploadedEventArgs : EventArgs

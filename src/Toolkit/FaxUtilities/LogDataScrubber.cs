@@ -218,7 +218,7 @@ namespace Toolkit.FaxUtilities
 			{
 				DebugOutput.WriteLine("LogDataScrubber: Analyzing Fax Log Entry: " + 
 					" DeviceFaxLogID 0x03d " + (String)faxLogEntry.DeviceFaxLogID.ToString() + 
-					", SWFaxLogID 0x03d " + (String)faxLogEntry.SWFaxLogID.ToString() + 
+					", SWFaxLogID 0x03d " + faxLogEntry.SWFaxLogID + 
 					", TimeDate 0x03d " + (String)faxLogEntry.TimeDate.ToString(), 5);
 				// A value of -1 or zero turns the day rule off.
 				if (m_numDays != -1 && m_numDays > 0)
