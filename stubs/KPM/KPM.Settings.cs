@@ -45,4 +45,13 @@ namespace Galtarix.Eclipse.Toolkit
             return VrsCmdSettings.ColorModeToInt(colorMode);
         }
     }
+
+    /// <summary>
+    /// Driver setting ids the imprinter settings read and write.
+    /// </summary>
+    public static class KPM_SET
+    {
+        public const int KPM_SET_lCOUNTERSTARTNUMBER = 2412;
+        public const int KPM_SET_lCOUNTERINCVALUE = 2414;
+    }
 }

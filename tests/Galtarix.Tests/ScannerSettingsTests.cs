@@ -1,4 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.ScannerSetting;
 using Xunit;
 
@@ -6,29 +11,95 @@ namespace Galtarix.Tests
 {
     public class ScannerSettingsTests
     {
+        /// <summary>A scanner that can do everything except some resolutions and paper sizes.</summary>
         private static ScannerCapabilities Capabilities()
         {
             ScannerCapabilities capabilities = new ScannerCapabilities();
-            capabilities.NonColorDPICaps = new List<int> { 150, 300, 600 };
+            capabilities.SetAllCaps();
+            capabilities.ScannerName = "scanner 1";
+            capabilities.NonColorDPICaps = new List<int> { 150, 300, 400 };
             capabilities.PaperSizeCaps = new List<PaperSize> { PaperSize.Legal, PaperSize.A4, PaperSize.A5 };
+            capabilities.FeederCaps = new List<Feeder> { Feeder.Flatbed };
             return capabilities;
         }
 
-        [Fact]
-        public void DpiConflictTakesNearestAndSaysWhichWay()
+        /// <summary>
+        /// Fits the settings with prompts, answering each prompt with the given result; returns
+        /// the prompt texts.
+        /// </summary>
+        private static List<string> FitAsking(ScannerSettings settings, DialogResult answer, out bool accepted)
         {
-            ScannerCapabilities capabilities = Capabilities();
-            ScannerCapabilities.DPIConflictIndicator indicator = ScannerCapabilities.DPIConflictIndicator.Closest;
-            Assert.Equal(150, capabilities.GetClosestNonColorDPI(75, ref indicator));
-            Assert.Equal(ScannerCapabilities.DPIConflictIndicator.NearestHigher, indicator);
-            Assert.Equal(600, capabilities.GetClosestNonColorDPI(1200, ref indicator));
-            Assert.Equal(ScannerCapabilities.DPIConflictIndicator.NearestLower, indicator);
-            Assert.Equal(300, capabilities.GetClosestNonColorDPI(240, ref indicator));
-            Assert.Equal(ScannerCapabilities.DPIConflictIndicator.Closest, indicator);
+            List<string> prompts = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    // Mono's message box keeps its text in this field; elsewhere the caption is taken.
+                    System.Reflection.FieldInfo text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    prompts.Add(text != null ? (string)text.GetValue(form) : form.Text);
+                    form.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            try
+            {
+                accepted = settings.CustomizeSettingsForScanner(Capabilities(), true);
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return prompts;
         }
 
         [Fact]
-        public void PaperSizeConflictPicksTheReplacement()
+        public void CustomizeFitsSettingsToScanner()
+        {
+            ScannerSettings settings = new ScannerSettings();
+            settings.NonColorDPI = 240;
+            settings.PaperSize = PaperSize.A3;
+
+            Assert.True(settings.CustomizeSettingsForScanner(Capabilities(), false));
+            Assert.Equal(300, settings.NonColorDPI);
+            Assert.Equal(PaperSize.A4, settings.PaperSize);
+            Assert.Equal(Feeder.Flatbed, settings.Feeder);
+            Assert.Equal(Sides.SingleSided, settings.Sides);
+        }
+
+        [Fact]
+        public void AskingPromptsAndCancelKeepsSettings()
+        {
+            ScannerSettings settings = new ScannerSettings();
+            settings.NonColorDPI = 600;
+            bool accepted;
+            List<string> prompts = FitAsking(settings, DialogResult.Cancel, out accepted);
+
+            Assert.False(accepted);
+            Assert.Contains("next lower resolution, 400 dpi", Assert.Single(prompts));
+            Assert.Equal(600, settings.NonColorDPI);
+        }
+
+        [Fact]
+        public void DpiConflictBranches()
+        {
+            foreach (var check in new[] { Tuple.Create(75, 150, "next higher"), Tuple.Create(200, 150, "nearest"), Tuple.Create(600, 400, "next lower") })
+            {
+                ScannerSettings settings = new ScannerSettings();
+                settings.NonColorDPI = check.Item1;
+                settings.Feeder = Feeder.Flatbed;
+                settings.Sides = Sides.SingleSided;
+                bool accepted;
+                List<string> prompts = FitAsking(settings, DialogResult.OK, out accepted);
+                Assert.True(accepted);
+                Assert.Equal(check.Item2, settings.NonColorDPI);
+                Assert.Contains(check.Item3, prompts.Single(p => p.Contains("dpi")));
+            }
+        }
+
+        [Fact]
+        public void PaperSizeConflictBranches()
         {
             ScannerCapabilities capabilities = Capabilities();
             ScannerCapabilities.PaperSizeConflictIndicator indicator = ScannerCapabilities.PaperSizeConflictIndicator.SizeOK;
@@ -41,6 +112,58 @@ namespace Galtarix.Tests
             capabilities.PaperSizeCaps.Remove(PaperSize.A4);
             Assert.Equal(PaperSize.A5, capabilities.GetClosestPaperSize(PaperSize.A4, ref indicator));
             Assert.Equal(ScannerCapabilities.PaperSizeConflictIndicator.UseA5ForA3A4, indicator);
+        }
+
+        [Fact]
+        public void SettingsRoundTripThroughBothSerializers()
+        {
+            ScannerSettings settings = new ScannerSettings();
+            settings.PaperSize = PaperSize.A4;
+            settings.OutputColorMode = ColorMode.Color;
+            settings.ImprinterPrefix = "batch";
+            settings.DriverSettings = "driver";
+            string file = Path.GetTempFileName();
+            try
+            {
+                TextSerializer.WriteFile(file, "Settings", settings);
+                Assert.True(settings.Equals(TextDeserializer.ReadFile<ScannerSettings>(file, "Settings")));
+                BinarySerializer.WriteFile(file, "Settings", settings);
+                ScannerSettings back = BinaryDeserializer.ReadFile<ScannerSettings>(file, "Settings");
+                Assert.True(settings.Equals(back));
+                back.Sides = Sides.SingleSided;
+                Assert.False(settings.Equals(back));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    
+        [Fact]
+        public void ImprinterSettingsAreKeptPerScanner()
+        {
+            string name = "imprinter test " + Guid.NewGuid().ToString("N");
+            ScannerSource scanner = new ScannerSource(new ScannerInfo(name, "driver", ScannerInfo.ScannerDriverType.ISIS, name, true, true, true, true));
+            ScannerSource other = new ScannerSource(new ScannerInfo(name + " other", "driver", ScannerInfo.ScannerDriverType.ISIS, name, true, true, true, true));
+            string folder = Path.Combine(ToolkitManager.ApplicationDataDirectory, "Scanners", "Profiles");
+            try
+            {
+                ImprinterSettings settings = ImprinterSettings.GetInstance(scanner);
+                Assert.Equal(name, settings.ScannerName);
+                settings.NextCounterValue = 42;
+                ImprinterSettings.SaveSetting(scanner);
+
+                Assert.NotSame(settings, ImprinterSettings.GetInstance(other));
+                ImprinterSettings again = ImprinterSettings.GetInstance(scanner);
+                Assert.NotSame(settings, again);
+                Assert.Equal(42, again.NextCounterValue);
+            }
+            finally
+            {
+                foreach (string scannerName in new[] { name, name + " other" })
+                    if (Directory.Exists(Path.Combine(folder, scannerName)))
+                        Directory.Delete(Path.Combine(folder, scannerName), true);
+            }
         }
     }
 }

@@ -130,7 +130,7 @@ namespace Galtarix.Eclipse.Toolkit.ScannerSetting
         {
             // For example, a scanner named "S1" reads
             // "<AppData>\Scanners\Profiles\S1\ImprinterSettings.xml".
-            string fileName = string.Format("{0}\\{1}\\{2}\\{3}", ToolkitManager.ApplicationDataDirectory, @"Scanners\Profiles", scannerSource.Name, "ImprinterSettings.xml");
+            string fileName = System.IO.Path.Combine(ToolkitManager.ApplicationDataDirectory, "Scanners", "Profiles", scannerSource.Name, "ImprinterSettings.xml");
             try
             {
                 _imprinterSetting = TextDeserializer.ReadFile<ImprinterSettings>(fileName, "ImprinterSettings");
@@ -199,9 +199,10 @@ namespace Galtarix.Eclipse.Toolkit.ScannerSetting
                                 KPM_SET.KPM_SET_lCOUNTERSTARTNUMBER, ref value, "KPM_SET_lCOUNTERSTARTNUMBER");
                         _imprinterSetting.NextCounterValue = value;
                     }
-                    string fileName = string.Format("{0}\\{1}\\{2}\\{3}", ToolkitManager.ApplicationDataDirectory, @"Scanners\Profiles", scannerSource.Name, "ImprinterSettings.xml");
+                    string fileName = System.IO.Path.Combine(ToolkitManager.ApplicationDataDirectory, "Scanners", "Profiles", scannerSource.Name, "ImprinterSettings.xml");
                     // This writes under the element name that LoadSetting reads back; all failures
                     // here are swallowed, so a failed save leaves only the in-memory settings.
+                    System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(fileName));
                     TextSerializer.WriteFile(fileName, "ImprinterSettings", _imprinterSetting);
                 }
             }
