@@ -21,8 +21,9 @@ namespace Toolkit.Tests
 					|| type.GetMethod("InitializeComponent", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly) == null) continue;
 				// Throws when the resources are not named after the class (MissingManifestResourceException)
 				// or a key is missing (a null unboxed to Size, Point, bool ...).
-				// (not disposed: some views only dispose what their full constructor set up)
+				// (neither disposed nor finalized: some views only dispose what their full constructor set up)
 				Control view = (Control)Activator.CreateInstance(type);
+				GC.SuppressFinalize(view);
 				Assert.True(view.Controls.Count > 0 || view is ButtonBase, type.Name + " shows no controls");
 				built++;
 			}
