@@ -700,7 +700,9 @@ public class DeviceListControl : UserControl
         {
             if (UI.InitializeView(device.ModelName))
             {
-                deviceListTreeView.Nodes.Remove(devNode);
+                // The device node hangs under the all-printers node, not at the root: take it
+                // out of its own parent before adding it again.
+                devNode.Remove();
                 TreeNode allPrinters = deviceListTreeView.Nodes[0];
                 allPrinters.Nodes.Add(UI.NavigationItems);
             }
