@@ -164,6 +164,7 @@ namespace Toolkit.Tests
 			Assert.Contains("7310", texts);
 			Assert.Contains("Second floor copy room", texts);
 			Assert.Contains("Fine", texts);
+			Assert.Contains("Plain:\nNormal", texts);
 
 			EditPage("ConfigurationPage", "TotalPagesPrinted", "7311");
 			page.RefreshSettings();
@@ -232,12 +233,15 @@ namespace Toolkit.Tests
 
 			Field<ComboBox>(page, "comboBox_Tray1Size").SelectedItem = "Legal";
 			Field<ComboBox>(page, "comboBox_Bind").SelectedItem = "Short edge";
+			Field<ComboBox>(page, "comboBox_ManualFeed").SelectedItem = "On";
 			Click(page, "btnApply_Click");
 
 			Assert.Null(page.RetrieveError());
 			PaperHandling handling = (PaperHandling)Read(device, "PaperHandling");
 			Assert.Equal(2, handling.Tray1Size);
 			Assert.Equal(2, handling.Bind);
+			Assert.Equal(1, handling.ManualFeed);
+			Assert.Equal((sbyte)AccessoryControl.DuplexMode.ON, handling.Duplex);
 			page.RefreshSettings();
 			Assert.Equal("Legal", Field<ComboBox>(page, "comboBox_Tray1Size").Text);
 			Assert.Equal("Short edge", Field<ComboBox>(page, "comboBox_Bind").Text);
