@@ -22,7 +22,9 @@
 // XMLElementsToCollection turns a page object (an XmlSerializer class) into the name=value
 // pairs posted to the device: one pair per public field that holds a value, named by its
 // XmlElement/XmlAttribute name or else the field name (no path), valued as XML text (enums by
-// their XmlEnum name, bools as true/false). Fields left out: null values, XmlIgnore fields,
+// their XmlEnum name, bools as true/false). A non-empty name (the field holding the object, as
+// SendDynamicXMLElementsByType passes it) comes before the object's own fields as name.field,
+// so the fields of objects of one type (e.g. the modes of each media type) stay apart. Fields left out: null values, XmlIgnore fields,
 // the xxxSpecified flags, and fields whose xxxSpecified flag is false. Nested objects are
 // walked only when processSubTree is true. On failure error is "905", else null.
 using System;
@@ -194,7 +196,7 @@ namespace Tools.Utilities
             error = null;
             try
             {
-                AddFields(o, fields, nameValue, processSubTree);
+                AddFields(o, fields, nameValue, processSubTree, string.IsNullOrEmpty(name) ? string.Empty : name + ".");
             }
             catch (Exception e)
             {
@@ -203,7 +205,7 @@ namespace Tools.Utilities
             }
         }
 
-        private static void AddFields(object o, FieldInfo[] fields, NameValueCollection nameValue, bool processSubTree)
+        private static void AddFields(object o, FieldInfo[] fields, NameValueCollection nameValue, bool processSubTree, string prefix)
         {
             if (o == null)
             {
@@ -236,11 +238,11 @@ namespace Tools.Utilities
                     Type t = item.GetType();
                     if (t.IsPrimitive || t.IsEnum || item is string || item is decimal || item is DateTime)
                     {
-                        nameValue.Add(XmlName(fi), XmlText(item));
+                        nameValue.Add(prefix + XmlName(fi), XmlText(item));
                     }
                     else if (processSubTree)
                     {
-                        AddFields(item, t.GetFields(), nameValue, true);
+                        AddFields(item, t.GetFields(), nameValue, true, string.Empty);
                     }
                 }
             }
