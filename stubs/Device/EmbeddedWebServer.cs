@@ -4,7 +4,10 @@
 // POSTed name=value pairs to that XML, and answers with a status line and Content-Length; 404 for
 // a page it lacks. The pages folder is DEVICE_PAGES, else "pages" beside this assembly; a page
 // file changed on disk is read again. While Offline is set, or a file named "offline" lies in the
-// pages folder, the device does not answer.
+// pages folder, the device does not answer. Posted commands (value 1) act on the pages:
+// RestoreFactorySettings forgets every posted change (the page files are the factory settings),
+// RestorePrintModes those of the print modes page, and a calibration, print or cleaning command
+// shows as the device's first status (the code that StaticTree.xml gives its status name).
 // Received faxes: the image files RCV_FAX/<FileHandle>/<page>.* of the pages folder, listed in
 // FaxUploadList.xml; GET /RFA/RCV_FAX/<FileHandle>/<page> answers one page as
 // <FaxPage><Data>base64 of the file</Data></FaxPage>, and a POST of FaxUploaded=<FileHandle> with
@@ -151,7 +154,7 @@ namespace Device.StandIn
 						uploaded = value;
 					else if (key == "PageUploaded")
 						pageUploaded = value;
-					else
+					else if (!Command(key, value))
 						Apply(page, key, value);
 				}
 				if (uploaded != null)
@@ -188,6 +191,44 @@ namespace Device.StandIn
 				if (handle != null && handle.InnerText == fileHandle && last != null && last.InnerText == pageUploaded)
 					fax.ParentNode.RemoveChild(fax);
 			}
+		}
+
+		/// <summary>
+		/// The commands the device carries out, with the status each leaves on the device (null:
+		/// none, the pages go back to their files).
+		/// </summary>
+		private static readonly Dictionary<string, string> commands = new Dictionary<string, string>
+		{
+			{ "RestoreFactorySettings", null }, { "RestorePrintModes", null },
+			{ "CalibrateAll", "Calibrating" }, { "PQTroubleshooting", "Printing" }, { "BasicColor", "Printing" },
+			{ "PrintCleaningPage", "Printing" }, { "CleanPage", "Printing" }, { "CleaningMode", "Printing" },
+		};
+
+		/// <summary>
+		/// Carries out a posted command; false when the name is no command.
+		/// </summary>
+		private static bool Command(string name, string value)
+		{
+			name = name.Substring(name.LastIndexOf('+') + 1);
+			string status;
+			if (!commands.TryGetValue(name, out status))
+				return false;
+			if (value != "1")
+				return true;
+			if (name == "RestoreFactorySettings")
+				pages.Clear();
+			else if (name == "RestorePrintModes")
+				pages.Remove("PrintModes.xml");
+			else
+			{
+				Page tree = LoadPage("StaticTree.xml");
+				Page statusPage = LoadPage("DeviceStatusPage.xml");
+				XmlNode code = tree == null ? null : tree.Document.SelectSingleNode("//DeviceStatusSupport/" + status);
+				XmlNode first = statusPage == null ? null : statusPage.Document.SelectSingleNode("//StatusList/Status/Code");
+				if (code != null && first != null)
+					first.InnerText = code.InnerText;
+			}
+			return true;
 		}
 
 		/// <summary>
