@@ -66,6 +66,8 @@ namespace Toolkit.TeldeDex
         {
             this._theDevice = device;
             ViewProcessor vp = (ViewProcessor)device["ViewProcessor"];
+            _theDevice = device;
+            _resourceMgr = vp.StringFactory;
             this._resourceMgr = vp.StringFactory;
 
             CultureInfo currentCI = Thread.CurrentThread.CurrentUICulture;
