@@ -150,9 +150,10 @@ namespace Device.StandIn
 					if (eq <= 0)
 						continue;
 					string key = pair.Substring(0, eq), value = Uri.UnescapeDataString(pair.Substring(eq + 1).Trim());
-					if (key == "FaxUploaded")
+					string bare = key.Substring(key.LastIndexOf('+') + 1);
+					if (bare == "FaxUploaded")
 						uploaded = value;
-					else if (key == "PageUploaded")
+					else if (bare == "PageUploaded")
 						pageUploaded = value;
 					else if (!Command(key, value))
 						Apply(page, key, value);
@@ -185,7 +186,7 @@ namespace Device.StandIn
 			Page list = LoadPage("FaxUploadList.xml");
 			if (list == null)
 				return;
-			foreach (XmlNode fax in list.Document.SelectNodes("//NewFax"))
+			foreach (XmlNode fax in list.Document.SelectNodes("//NewFaxType"))
 			{
 				XmlNode handle = fax.SelectSingleNode("FileHandle"), last = fax.SelectSingleNode("LastPageInMemory");
 				if (handle != null && handle.InnerText == fileHandle && last != null && last.InnerText == pageUploaded)

@@ -63,6 +63,7 @@ namespace Toolkit.DeviceEnumeration
     /// (FaxMasterHostIDChangedNotification) and the list of received faxes waiting for upload
     /// (FaxUploadStateNeededNotification). An event is raised to its listeners when the value read
     /// differs from the one read before; the first read after registering counts as a change.
+    /// The first poll comes one period after the first listener registers.
     /// </summary>
     public class DeviceNotificationsHandler : IDeviceNotificationEventHandler, IDeviceObject
     {
@@ -91,7 +92,7 @@ namespace Toolkit.DeviceEnumeration
                 list.Add(listener);
                 m_lastValues.Remove(eventName);
                 if (m_timer == null)
-                    m_timer = new Timer(new TimerCallback(OnTimer), null, 0, m_pollSeconds * 1000L);
+                    m_timer = new Timer(new TimerCallback(OnTimer), null, m_pollSeconds * 1000L, m_pollSeconds * 1000L);
             }
             return true;
         }

@@ -768,7 +768,8 @@ namespace Toolkit.FaxUtilities
                         new StringBuilder(GetFaxDataPath(appName));
                     path.Append("_FaxLog.bin");
                     s = new FileStream(path.ToString(),FileMode.Create,FileAccess.Write,FileShare.None);
-                    formatter.Serialize(s,localFaxLog);
+                    // A plain copy: the synchronized wrapper itself cannot be serialized under Mono.
+                    formatter.Serialize(s,new Hashtable(localFaxLog));
                 }
                 catch (SerializationException ex)
                 {
