@@ -46,7 +46,10 @@ case "${1:-}" in
       runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
       name=$(basename "$t" .csproj)
       dll="$(dirname "$t")/bin/Debug/$name.dll"
-      out=$(cd "$(dirname "$dll")" && gui mono "$runner" "$name.dll" -noshadow -parallel none 2>&1) || status=1
+      # The runner runs from the tests' folder, so the program folder (Application.StartupPath)
+      # holds the data files the libraries ship, as it would beside a program.
+      cp -n "$(dirname "$runner")"/* "$(dirname "$dll")"/
+      out=$(cd "$(dirname "$dll")" && gui mono xunit.console.exe "$name.dll" -noshadow -parallel none 2>&1) || status=1
       echo "$out"
       line=$(echo "$out" | grep -E 'Total: [0-9]+' | tail -1)
       if [ -z "$line" ]; then status=1; continue; fi

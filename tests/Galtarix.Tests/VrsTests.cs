@@ -1,0 +1,180 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using Galtarix.Eclipse.Toolkit;
+using Galtarix.Eclipse.Toolkit.Pages;
+using Xunit;
+using Image = Galtarix.Eclipse.Toolkit.Pages.Image;
+using ImageFormat = System.Drawing.Imaging.ImageFormat;
+
+namespace Galtarix.Tests
+{
+    /// <summary>
+    /// Image processing through the processing server: the stand-in VrsServer.exe, started by VRS
+    /// from the host folder that the configuration names (stubs/VrsServer).
+    /// </summary>
+    public class VrsTests : IDisposable
+    {
+        private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "galtarix-vrs-" + Guid.NewGuid().ToString("N"));
+
+        public VrsTests()
+        {
+            Directory.CreateDirectory(m_Folder);
+            string root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(VrsTests).Assembly.Location), "../../../.."));
+            string config = Path.Combine(m_Folder, "host.cfg");
+            File.WriteAllText(config, @"KFXREGISTRY\Registry\HKEY_LOCAL_MACHINE\Software\Galtarix\Condor|Path=" + Path.Combine(root, "stubs", "VrsServer"));
+            Environment.SetEnvironmentVariable("KFXCONFIGIO_FILE", config);
+            ToolkitManager.VrsProcessorCount = 1;
+            VRS.LimitOneInstance = true;
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("KFXCONFIGIO_FILE", null);
+            Directory.Delete(m_Folder, true);
+        }
+
+        /// <summary>A page whose master image is the file, with its output and classifier names.</summary>
+        private Page MakePage(string input, bool load = true)
+        {
+            string name = Path.GetFileNameWithoutExtension(input);
+            Page page = new Page(load ? new Image(input) : new Image { Filename = input }, Page.ImageType.Master);
+            page.OutputImage = new Image { Filename = Path.Combine(m_Folder, name + "-out.tif") };
+            page.ClassifierImage = new Image { Filename = Path.Combine(m_Folder, name + "-class.tif") };
+            page.VrsCmdSettings = new VrsCmdSettings();
+            return page;
+        }
+
+        private string MakeImage(string name, int width, int height, Action<Graphics> draw)
+        {
+            string file = Path.Combine(m_Folder, name);
+            using (Bitmap bitmap = new Bitmap(width, height))
+            {
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    graphics.Clear(Color.White);
+                    draw(graphics);
+                }
+                bitmap.Save(file, ImageFormat.Bmp);
+            }
+            return file;
+        }
+
+        /// <summary>
+        /// A sheet that the server takes and then holds: the server is stopped while it waits for
+        /// a sheet, so it takes this one and processes none after it.
+        /// </summary>
+        private Sheet SendHeldSheet(VRS vrs)
+        {
+            // Once a sheet is processed the server is back waiting for the next.
+            vrs.ProcessSheet(new Sheet(MakePage(MakeImage("first.bmp", 40, 30, g => { }))));
+            System.Threading.Thread.Sleep(500);
+            foreach (int server in ServerIds())
+                Process.Start("kill", "-STOP " + server).WaitForExit();
+            Sheet sheet = new Sheet(MakePage(MakeImage("held.bmp", 40, 30, g => { })));
+            vrs.SendSheet(sheet);
+            System.Threading.Thread.Sleep(500);
+            return sheet;
+        }
+
+        /// <summary>The running stand-in servers of this process.</summary>
+        private static int[] ServerIds()
+        {
+            string me = " " + Process.GetCurrentProcess().Id + " ";
+            return Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(d => d.All(char.IsDigit)).Where(d =>
+            {
+                try { return File.ReadAllText("/proc/" + d + "/cmdline").Replace('\0', ' ').Contains("VrsServer.exe" + me); }
+                catch (IOException) { return false; }
+                catch (UnauthorizedAccessException) { return false; }
+            }).Select(int.Parse).ToArray();
+        }
+
+        [Fact]
+        public void ProcessedSheetComesBackWithMeasuredResultsAndOutputImages()
+        {
+            Page front = MakePage(MakeImage("front.bmp", 120, 80, g => g.FillRectangle(Brushes.Red, 10, 10, 60, 40)));
+            Page back = MakePage(MakeImage("back.bmp", 100, 60, g => { }));
+            Sheet sheet = new Sheet(front, back);
+
+            VRS.Instance.ProcessSheet(sheet);
+
+            Assert.Equal(new[] { 120, 80, 100, 60 }, new[] { front.VrsResults.ImageWidth, front.VrsResults.ImageHeight, back.VrsResults.ImageWidth, back.VrsResults.ImageHeight });
+            Assert.Equal(ColorMode.Color, front.VrsResults.ColorMode);
+            Assert.True(front.VrsResults.ColorDetectIsColor);
+            Assert.False(front.VrsResults.IsBlank);
+            Assert.False(back.VrsResults.ColorDetectIsColor);
+            Assert.True(back.VrsResults.IsBlank);
+            Assert.True(File.Exists(front.OutputImage.Pathname) && File.Exists(back.OutputImage.Pathname));
+            Assert.Equal(120, front.OutputImage.ImageInfo.Width);
+            Assert.Equal(0, front.Status);
+        }
+
+        [Fact]
+        public void ResultsXmlIsReadIntoThePagesResults()
+        {
+            VRS vrs = VRS.Instance;
+            Sheet held = SendHeldSheet(vrs);
+            Page page = MakePage(MakeImage("coded.bmp", 40, 30, g => { }));
+            Sheet sheet = new Sheet(page);
+            vrs.SendSheet(sheet);
+            VrsQueue.Instance.SendResponse(new VrsResponse(
+                "<VRS_results><page id='1'><ImageWidth>40</ImageWidth><ImageLength>30</ImageLength>" +
+                "<ImageSamplesPerPixel>1</ImageSamplesPerPixel><ImageBitsPerSample>1</ImageBitsPerSample>" +
+                "<patchcode>2</patchcode><patchorient>4</patchorient><FinalRotation>4</FinalRotation>" +
+                "<SkewAngleDetected>150</SkewAngleDetected><barcodenumfound>1</barcodenumfound>" +
+                "<barcode index='0'><text>A-17</text> <type>2</type> <xpos>12</xpos> <ypos>9</ypos> <direction>8</direction></barcode>" +
+                "<pageisblank>1</pageisblank></page></VRS_results>", 0) { SheetSerialNumber = sheet.SerialNumber }, 0);
+            vrs.ReceiveResponse(sheet);
+
+            VrsResults results = page.VrsResults;
+            Assert.Equal((PatchCodeType)2, results.PatchCode);
+            Assert.Equal(Orientation.Left, results.PatchCodeOrientation);
+            Assert.Equal(Rotation.Rotate_180, results.Rotation);
+            Assert.Equal(1.5, results.SkewAngleDetected);
+            Assert.Equal(ColorMode.BW, results.ColorMode);
+            Assert.True(results.IsBlank);
+            BarcodeDetected barcode = Assert.Single(results.BarcodesDetected);
+            Assert.Equal("A-17", barcode.Value);
+            Assert.Equal((BarcodeTypeFlags)2, barcode.BarcodeType);
+            Assert.Equal(new[] { 12, 9 }, new[] { barcode.X, barcode.Y });
+            Assert.Equal(Orientation.Right, barcode.Direction);
+
+            foreach (int server in ServerIds())
+                Process.GetProcessById(server).Kill();
+            vrs.ReceiveResponse(held);
+        }
+
+        [Fact]
+        public void CancelledSheetsStopAndTheSheetOfAnExitedServerFails()
+        {
+            VRS vrs = VRS.Instance;
+            Sheet held = SendHeldSheet(vrs);
+            Sheet[] waiting = { new Sheet(MakePage(MakeImage("a.bmp", 40, 30, g => { }))), new Sheet(MakePage(MakeImage("b.bmp", 40, 30, g => { }))) };
+            foreach (Sheet sheet in waiting)
+                vrs.SendSheet(sheet);
+
+            vrs.CancelSheetsQueuedForProcessing();
+            foreach (Sheet sheet in waiting)
+            {
+                vrs.ReceiveResponse(sheet);
+                Assert.True(sheet.ProcessingCancelled);
+                Assert.Null(sheet.Front.VrsResults);
+            }
+
+            int[] servers = ServerIds();
+            foreach (int server in servers)
+                Process.GetProcessById(server).Kill();
+            vrs.ReceiveResponse(held);
+            Page page = held.Front;
+            Assert.Equal(VrsQueue.ServerExitedStatus, page.Status);
+            Assert.Equal(ToolkitManager.StatusToErrorText(VrsQueue.ServerExitedStatus), page.StatusMessage);
+            Assert.True(File.Exists(page.OutputImage.Pathname));
+            Assert.Equal(1750, page.VrsResults.ImageWidth);
+            // The server that exited was replaced.
+            Assert.Single(ServerIds());
+            Assert.DoesNotContain(ServerIds()[0], servers);
+        }
+    }
+}
