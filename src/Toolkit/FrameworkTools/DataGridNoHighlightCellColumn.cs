@@ -1,45 +1,70 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
+using System.Windows.Forms; // DataGridTextBoxColumn
+using System.Drawing; // for Graphics, Rectangle, Brush
 
 namespace Toolkit.FrameworkTools
 {
     /// <summary>
-    /// A read-only text column that neither shows an editor nor highlights the current row: every
-    /// cell is painted with the row's own colours.
+    /// Subclassed DataGridTextBoxColumn that doesn't display the cursor when the cell has focus.  Perhaps
+    /// it would be possible to subclass DataGrid and make the CurrentCell readonly, but you can't trash
+    /// the CurrentCell like you can with DataGridColumnStyle.
     /// </summary>
     public class DataGridNoHighlightCellColumn : DataGridTextBoxColumn
     {
-        protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string instantText, bool cellIsVisible)
-        {
-        }
+	    /// <summary>
+	    /// Leaving Edit empty means the text box and cursor never appear, so the cell cannot be
+	    /// edited through the grid.
+	    /// </summary>
+	    protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string instantText, bool cellIsVisible)
+	    {
+		    // nothing
+	    }
 
         protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, Brush backBrush, Brush foreBrush, bool alignToRight)
         {
-            g.FillRectangle(backBrush, bounds);
-            string text = GetText(GetColumnValueAtRow(source, rowNum));
-            Font font = DataGridTableStyle.DataGrid.Font;
-            if (alignToRight)
+            // The column paints itself because no editor is ever shown; the current row is drawn
+            // with the selection colours.
+            object cellValue = GetColumnValueAtRow(source, rowNum);
+
+            if (DataGridTableStyle.DataGrid.CurrentRowIndex == rowNum)
             {
-                using (StringFormat format = new StringFormat())
+                // Brushes and StringFormat objects are made on every paint and never disposed.
+                g.FillRectangle(new SolidBrush(DataGridTableStyle.SelectionBackColor), bounds);
+
+                if (alignToRight)
                 {
-                    format.Alignment = StringAlignment.Far;
-                    g.DrawString(text, font, foreBrush, bounds, format);
+                    StringFormat strFmt = new StringFormat();
+                    strFmt.Alignment = StringAlignment.Far;
+                    // Right alignment also moves the text to the bottom of the cell, unlike the
+                    // 2-pixel inset for left-aligned text.
+                    strFmt.LineAlignment = StringAlignment.Far;
+
+                    g.DrawString(Convert.ToString(cellValue), DataGridTableStyle.DataGrid.Font, new SolidBrush(DataGridTableStyle.SelectionForeColor), bounds, strFmt);
+                }
+                else
+                {
+                    // Text starts 2 pixels in from the top-left corner, so it does not touch the
+                    // cell border.
+                    g.DrawString(Convert.ToString(cellValue), DataGridTableStyle.DataGrid.Font, new SolidBrush(DataGridTableStyle.SelectionForeColor), bounds.X + 2, bounds.Y + 2);
                 }
             }
             else
             {
-                g.DrawString(text, font, foreBrush, bounds.X + 2, bounds.Y + 2);
-            }
-        }
+                g.FillRectangle(backBrush, bounds);
 
-        private string GetText(object value)
-        {
-            if (value == null || value == DBNull.Value)
-                return NullText;
-            if (value is IFormattable && Format != null && Format.Length > 0)
-                return ((IFormattable)value).ToString(Format, FormatInfo);
-            return Convert.ToString(value);
+                if (alignToRight)
+                {
+                    StringFormat strFmt = new StringFormat();
+                    strFmt.Alignment = StringAlignment.Far;
+                    strFmt.LineAlignment = StringAlignment.Far;
+
+                    g.DrawString(Convert.ToString(cellValue), DataGridTableStyle.DataGrid.Font, foreBrush, bounds, strFmt);
+                }
+                else
+                {
+                    g.DrawString(Convert.ToString(cellValue), DataGridTableStyle.DataGrid.Font, foreBrush, bounds.X + 2, bounds.Y + 2);
+                }
+            }
         }
     }
 }
