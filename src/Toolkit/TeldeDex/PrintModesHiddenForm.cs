@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using Toolkit.AppTools;
 using Toolkit.DeviceEnumeration;
@@ -22,12 +21,12 @@ namespace Toolkit.TeldeDex
         {
             _device = device;
             _printModesControl = new PrintModesControl(device);
+            ClientSize = _printModesControl.Size;
             _printModesControl.Dock = DockStyle.Fill;
             Controls.Add(_printModesControl);
 
             ViewProcessor proc = (ViewProcessor)device["ViewProcessor"];
             Text = proc.StringFactory.GetString("res_Print_Modes") + " - " + device.FriendlyName;
-            ClientSize = new Size(_printModesControl.Width, _printModesControl.Height);
             StartPosition = FormStartPosition.CenterParent;
             ShowInTaskbar = false;
             MinimizeBox = false;
