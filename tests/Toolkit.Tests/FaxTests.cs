@@ -1,6 +1,10 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Reflection;
+using EventInfo = Toolkit.DeviceEnumeration.EventInfo;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -8,6 +12,7 @@ using Device.StandIn;
 using Toolkit.AppTools;
 using Toolkit.DeviceEnumeration;
 using Toolkit.FaxUtilities;
+using Toolkit.FrameworkTools;
 using Toolkit.TeldeDex;
 using Xunit;
 
@@ -306,6 +311,34 @@ namespace Toolkit.Tests
 			Assert.Equal(2, rows.Count);
 			Assert.Equal("5550163", rows[0]["FaxNumber"]);   // newest first
 			Assert.Equal("Busy", rows[0]["Result"]);
+		}
+
+		[Fact]
+		public void SendLogPrintsItsRowsOnAPage()
+		{
+			FaxSendLogControl page = new FaxSendLogControl(NewDevice(), new Hashtable());
+			BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+			Func<string, object> field = name => typeof(FaxSendLogControl).GetField(name, any).GetValue(page);
+			// what the print dialog's OK sets up before the document prints
+			DataGridPrinter printer = new DataGridPrinter((DataGrid)field("dataFaxSendLog"), (PrintDocument)field("printDocument"),
+				(DataGridTableStyle)field("dataGridTableStyleSendLog"), (DataTable)field("faxSendLogTable"), null);
+			typeof(FaxSendLogControl).GetField("m_dataGridPrinter", any).SetValue(page, printer);
+
+			using (Bitmap sheet = new Bitmap(850, 1100))
+			using (Graphics g = Graphics.FromImage(sheet))
+			{
+				g.Clear(Color.White);
+				PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(40, 40, 770, 1020), new Rectangle(0, 0, 850, 1100), null);
+				typeof(FaxSendLogControl).GetMethod("printDocument_PrintPage", any).Invoke(page, new object[] { null, e });
+
+				Assert.False(e.HasMorePages);
+				Assert.Equal(2, printer.RowCount);
+				int inked = 0;
+				for (int y = 100; y < 160; y++)
+					for (int x = 40; x < 800; x++)
+						if (sheet.GetPixel(x, y).R < 100) inked++;
+				Assert.True(inked > 50);
+			}
 		}
 
 		[Fact]

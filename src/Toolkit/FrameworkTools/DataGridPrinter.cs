@@ -8,8 +8,8 @@ using System.Windows.Forms;
 namespace Toolkit.FrameworkTools
 {
     /// <summary>
-    /// Prints the rows of a data grid's table in the order its view shows them, one page per
-    /// DrawDataGrid call: a header row with the column styles' header texts, then the cells. Columns
+    /// Prints the rows of a data grid's table in the order its view shows them, one page (the
+    /// graphics' visible area) per DrawDataGrid call: a header row with the column styles' header texts, then the cells. Columns
     /// whose mapping names are in columnsToIgnore are left out. RowCount is the first row still to
     /// print, so a printout that spans pages resumes from it.
     /// </summary>
@@ -57,7 +57,7 @@ namespace Toolkit.FrameworkTools
             if (columns.Count == 0)
                 return false;
 
-            Rectangle page = m_printDocument.DefaultPageSettings.Bounds;
+            Rectangle page = Rectangle.Truncate(g.VisibleClipBounds);
             int columnWidth = (page.Width - 2 * TopMargin) / columns.Count;
             DataView view = m_dataGrid.DataSource as DataView;
             if (view == null || view.Table != m_table)
