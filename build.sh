@@ -19,6 +19,8 @@ native() { # the C stand-ins (stubs/imaging, stubs/GaltarixVrs), copied beside t
   done
   mkdir -p stubs/GaltarixVrs/bin
   gcc -shared -fPIC -O2 -o stubs/GaltarixVrs/bin/libkernel32.so stubs/GaltarixVrs/kernel32.c
+  mkdir -p stubs/AutoProfile/bin # the auto-profile DLL, its data in GALTARIX_AUTOPROFILE_FOLDER
+  gcc -shared -fPIC -O2 -o stubs/AutoProfile/bin/libAutoProfileUtil.so stubs/AutoProfile/autoprofile.c stubs/imaging/image.c -ltiff
   mkdir -p stubs/KSecMgr/bin # the security manager stand-in, which finds no licence
   gcc -shared -fPIC -O2 -o stubs/KSecMgr/bin/libKSecMgr.so stubs/KSecMgr/ksecmgr.c
   mkdir -p stubs/ScannerConfig/bin # the scanner configuration stand-in, which finds one scanner

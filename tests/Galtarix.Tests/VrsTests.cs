@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Pages;
+using Galtarix.Eclipse.Toolkit.Workflows;
 using Xunit;
 using Image = Galtarix.Eclipse.Toolkit.Pages.Image;
 using ImageFormat = System.Drawing.Imaging.ImageFormat;
@@ -26,6 +28,7 @@ namespace Galtarix.Tests
             string config = Path.Combine(m_Folder, "host.cfg");
             File.WriteAllText(config, @"KFXREGISTRY\Registry\HKEY_LOCAL_MACHINE\Software\Galtarix\Condor|Path=" + Path.Combine(root, "stubs", "VrsServer"));
             Environment.SetEnvironmentVariable("KFXCONFIGIO_FILE", config);
+            Environment.SetEnvironmentVariable("GALTARIX_AUTOPROFILE_FOLDER", Path.Combine(m_Folder, "autoprofile"));
             ToolkitManager.VrsProcessorCount = 1;
             VRS.LimitOneInstance = true;
         }
@@ -33,6 +36,7 @@ namespace Galtarix.Tests
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("KFXCONFIGIO_FILE", null);
+            Environment.SetEnvironmentVariable("GALTARIX_AUTOPROFILE_FOLDER", null);
             Directory.Delete(m_Folder, true);
         }
 
@@ -175,6 +179,82 @@ namespace Galtarix.Tests
             // The server that exited was replaced.
             Assert.Single(ServerIds());
             Assert.DoesNotContain(ServerIds()[0], servers);
+        }
+
+        /// <summary>The end of a flow: keeps the sheets that reach it.</summary>
+        private class Collector : Component, IInput
+        {
+            public readonly List<object> Items = new List<object>();
+
+            public Collector()
+            {
+                Input = new InputConnector(this);
+                Input.Delegate = Items.Add;
+            }
+
+            public InputConnector Input { get; private set; }
+        }
+
+        [Fact]
+        public void AutoProfileSettingsAreSavedRetrainedAndCleared()
+        {
+            AutoProfileConfig config = new AutoProfileConfig();
+            config.load();
+            Assert.False(config.AutoProfileEnable);
+            config.AutoProfileEnable = true;
+            config.TrainEnable = true;
+            Assert.Equal(AutoProfileConfig.Errors.SUCCESS, config.save());
+
+            AutoProfileConfig again = new AutoProfileConfig();
+            again.load();
+            Assert.True(again.AutoProfileEnable && again.TrainEnable);
+            string forms = Directory.CreateDirectory(Path.Combine(again.TrainRootFolder, "Forms")).FullName;
+            File.Move(MakeImage("form.bmp", 40, 30, g => g.FillRectangle(Brushes.Black, 0, 0, 20, 30)), Path.Combine(forms, "form.bmp"));
+            Assert.Equal(AutoProfileConfig.Errors.SUCCESS, again.retrain());
+            Assert.StartsWith("Forms 0.5", File.ReadAllText(Path.Combine(again.ProjectFolder, "classifier.dat")));
+
+            Assert.Equal(AutoProfileConfig.Errors.SUCCESS, again.removeAllData());
+            Assert.Empty(Directory.GetFiles(again.ProjectFolder));
+            Assert.Empty(Directory.GetDirectories(again.TrainRootFolder));
+        }
+
+        [Fact]
+        public void ClassifiedPagesTakeTheProfileOfTheirClassOrKeepTheirOwn()
+        {
+            AutoProfileConfig config = new AutoProfileConfig();
+            config.load();
+            string colour = Directory.CreateDirectory(Path.Combine(config.TrainRootFolder, "Colour")).FullName;
+            File.Move(MakeImage("sample.bmp", 40, 30, g => g.FillRectangle(Brushes.Red, 0, 0, 40, 30)), Path.Combine(colour, "sample.bmp"));
+            config.retrain();
+            File.WriteAllText(Path.Combine(config.ProjectFolder, "Colour.cps"), "AutoBrightnessEnable=1\n");
+
+            Page red = MakePage(MakeImage("red.bmp", 50, 40, g => g.FillRectangle(Brushes.Red, 0, 0, 50, 36)));
+            Page plain = MakePage(MakeImage("plain.bmp", 50, 40, g => { }));
+            plain.VrsCmdSettings.AutoProfileConfidenceThreshold = 255;
+            Queue<object> sheets = new Queue<object>();
+            foreach (Page page in new[] { red, plain })
+            {
+                // Processed first, then sent to be classified.
+                Sheet sheet = new Sheet(page);
+                VRS.Instance.ProcessSheet(sheet);
+                page.AutoProfileStateOf = Page.AutoProfileState.Classify;
+                page.OriginalVrsCmdSettings = page.VrsCmdSettings.Clone();
+                sheets.Enqueue(sheet);
+            }
+            sheets.Enqueue(null);
+            SourceComponent source = new SourceComponent();
+            source.Supplier.Delegate = sheets.Dequeue;
+            Collector collector = new Collector();
+            Workflow workflow = new Workflow(source, new InputSequence(new AutoProfileClassifierComponent(VRS.Instance), collector));
+            workflow.Start();
+            workflow.Wait(ActivityState.Stopped);
+
+            Assert.Equal("Colour", red.ClassifierClassName);
+            Assert.True(red.ClassifierScore > 200);
+            Assert.Equal(1, red.VrsCmdSettings.AutoBrightness);
+            Assert.Equal("!recognized", plain.ClassifierClassName);
+            Assert.Equal(0, plain.VrsCmdSettings.AutoBrightness);
+            Assert.Equal(Page.AutoProfileState.Default, red.AutoProfileStateOf);
         }
     }
 }

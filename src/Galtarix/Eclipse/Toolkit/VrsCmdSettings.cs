@@ -193,6 +193,32 @@ namespace Galtarix.Eclipse.Toolkit
             return info.GetValue(this);
         }
 
+        /// <summary>
+        /// Loads a CPS profile file: "CpsName=value" lines, each value in its CPS range, set on
+        /// every setting of that CPS name. Lines of names no setting has are skipped.
+        /// </summary>
+        public void LoadCpsProfile(string filename)
+        {
+            foreach (string line in System.IO.File.ReadAllLines(filename))
+            {
+                int equals = line.IndexOf('=');
+                if (equals <= 0)
+                    continue;
+                string name = line.Substring(0, equals).Trim();
+                string text = line.Substring(equals + 1).Trim();
+                foreach (VrsCmdSettingInfo info in VrsCmdSettingInfo.Dictionary.Values)
+                {
+                    int number;
+                    if (info.CpsName != name)
+                        continue;
+                    if (info.DataType == typeof(string))
+                        SetSetting(info, text);
+                    else if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
+                        SetSetting(info, info.FromCpsValue(number));
+                }
+            }
+        }
+
         public VrsCmdSettings Clone()
         {
             return (VrsCmdSettings)MemberwiseClone();
