@@ -47,6 +47,20 @@ namespace Toolkit.Tests
 			return new ClientDevice(_productDir, new DeviceInfo("CM2600", Driver, "Vellora CM2600 MFP", "USB001"));
 		}
 
+		/// <summary>
+		/// A device whose stand-in has dropped what other tests posted to it: its pages are as
+		/// their files hold them.
+		/// </summary>
+		private ClientDevice FactoryDevice()
+		{
+			ClientDevice device = NewDevice();
+			NameValueCollection restore = new NameValueCollection();
+			restore["RestoreFactorySettings"] = "1";
+			string error;
+			Assert.True(AppUtilities.SetDynamicElements(device, restore, out error));
+			return device;
+		}
+
 		private string ProductPage()
 		{
 			return File.ReadAllText(Path.Combine(EmbeddedWebServer.PagesDirectory, "ProductInformation.xml"));
@@ -135,7 +149,7 @@ namespace Toolkit.Tests
 		[Fact]
 		public void DefaultPageShowsTheDeviceStatusAndItsGauges()
 		{
-			ClientDevice device = NewDevice();
+			ClientDevice device = FactoryDevice();
 			ViewProcessor view = new ViewProcessor(device, "Vellora CM2600 MFP (USB001)");
 			device.Add("ViewProcessor", view);
 			Assert.True(view.InitializeView(device.ModelName));
@@ -154,7 +168,7 @@ namespace Toolkit.Tests
 		[Fact]
 		public void RefreshShowsALevelChangedOnTheDevice()
 		{
-			ClientDevice device = NewDevice();
+			ClientDevice device = FactoryDevice();
 			device.Add("ViewProcessor", new ViewProcessor(device, "Vellora CM2600 MFP (USB001)"));
 			DeviceStatusControl page = new DeviceStatusControl(device);
 			NameValueCollection level = new NameValueCollection();
@@ -171,8 +185,7 @@ namespace Toolkit.Tests
 			}
 			finally
 			{
-				level["BlackSupply.PercentRemaining"] = "72";
-				AppUtilities.SetDynamicElements(device, level, "DeviceStatusPage", out error);
+				FactoryDevice();
 			}
 		}
 	}
