@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -10,6 +11,7 @@ using Device.StandIn;
 using Toolkit.AppTools;
 using Toolkit.DeviceEnumeration;
 using Toolkit.EWS.Xml;
+using Toolkit.FrameworkTools;
 using Toolkit.TeldeDex;
 using Toolkit.XML;
 using Xunit;
@@ -128,7 +130,7 @@ namespace Toolkit.Tests
 		}
 
 		[Fact]
-		public void SuppliesPageShowsEachSupplyOfTheDevice()
+		public void SuppliesPageShowsEachSupplyOfTheDeviceAndRefreshShowsAChange()
 		{
 			SuppliesStatusControl page = new SuppliesStatusControl(NewDevice());
 
@@ -137,6 +139,11 @@ namespace Toolkit.Tests
 			foreach (string part in new[] { "CL24-K", "CL24-C", "CL24-M", "CL24-Y", "CL24-D" })
 				Assert.Contains("Order part " + part, texts);
 			Assert.Equal("72%", Field<Label>(page, "blackCartridgePercentLabel").Text);
+
+			EditPage("SuppliesStatusPage", "BlackSupply/PercentRemaining", "71");
+			page.RefreshSettings();
+
+			Assert.Equal("71%", Field<Label>(page, "blackCartridgePercentLabel").Text);
 		}
 
 		[Fact]
@@ -260,6 +267,46 @@ namespace Toolkit.Tests
 			Assert.Null(page.RetrieveError());
 			Assert.Equal(3, ((PaperTypes)Read(device, "PaperTypes")).PlainPaperType);
 			Assert.Equal("Heavy", Field<ComboBox>(new PaperTypeControl(device), "comboBox_Plain").Text);
+		}
+
+		/// <summary>
+		/// Asks the page to be left while a timer answers the message box it shows.
+		/// </summary>
+		private static bool LeaveAnswering(IPageSwitch page, DialogResult answer)
+		{
+			bool asked = false;
+			using (Timer timer = new Timer { Interval = 50 })
+			{
+				timer.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+						if (form is OOVMessageBox) { asked = true; form.DialogResult = answer; }
+				};
+				timer.Start();
+				bool left = page.SwitchToNextPage();
+				Assert.True(asked);
+				return left;
+			}
+		}
+
+		[Fact]
+		public void LeavingAChangedPageAsksFirst()
+		{
+			ClientDevice device = NewDevice();
+			SystemSetupControl setup = new SystemSetupControl(device);
+			PaperHandlingControl handling = new PaperHandlingControl(device);
+			PaperTypeControl types = new PaperTypeControl(device);
+			Assert.True(setup.SwitchToNextPage());
+
+			Field<TextBox>(setup, "tboSleepTimeout").Text = "31";
+			Field<ComboBox>(handling, "comboBox_Tray1Size").SelectedItem = "A4";
+			Field<ComboBox>(types, "comboBox_Light").SelectedItem = "Heavy";
+
+			Assert.False(LeaveAnswering(setup, DialogResult.No));
+			Assert.True(LeaveAnswering(setup, DialogResult.Yes));
+			Assert.False(LeaveAnswering(handling, DialogResult.No));
+			Assert.True(LeaveAnswering(types, DialogResult.Yes));
+			Assert.Equal(15, ((SystemSetup)Read(device, "SystemSetup")).SleepTimeout);
 		}
 
 		/// <summary>
