@@ -6,7 +6,7 @@
 // file changed on disk is read again. While Offline is set, or a file named "offline" lies in the
 // pages folder, the device does not answer. Posted commands (value 1) act on the pages:
 // RestoreFactorySettings forgets every posted change (the page files are the factory settings),
-// RestorePrintModes those of the print modes page, and a calibration, print or cleaning command
+// RestorePrintModes those of the print modes and paper types pages, and a calibration, print or cleaning command
 // shows as the device's first status (the code that StaticTree.xml gives its status name).
 // Received faxes: the image files RCV_FAX/<FileHandle>/<page>.* of the pages folder, listed in
 // FaxUploadList.xml; GET /RFA/RCV_FAX/<FileHandle>/<page> answers one page as
@@ -219,7 +219,10 @@ namespace Device.StandIn
 			if (name == "RestoreFactorySettings")
 				pages.Clear();
 			else if (name == "RestorePrintModes")
+			{
 				pages.Remove("PrintModes.xml");
+				pages.Remove("PaperTypes.xml");
+			}
 			else
 			{
 				Page tree = LoadPage("StaticTree.xml");

@@ -255,7 +255,7 @@ namespace Toolkit.Tests
 		}
 
 		[Fact]
-		public void PaperTypesApplyAMode()
+		public void PaperTypesApplyAModeAndRestoreTheDefaults()
 		{
 			ClientDevice device = NewDevice();
 			PaperTypeControl page = new PaperTypeControl(device);
@@ -267,6 +267,14 @@ namespace Toolkit.Tests
 			Assert.Null(page.RetrieveError());
 			Assert.Equal(3, ((PaperTypes)Read(device, "PaperTypes")).PlainPaperType);
 			Assert.Equal("Heavy", Field<ComboBox>(new PaperTypeControl(device), "comboBox_Plain").Text);
+
+			Field<CheckBox>(page, "checkBox_Restore").Checked = true;
+			Click(page, "oovButton_Apply_Click");
+
+			Assert.Null(page.RetrieveError());
+			Assert.Equal(2, ((PaperTypes)Read(device, "PaperTypes")).PlainPaperType);
+			Assert.Equal("Normal", Field<ComboBox>(page, "comboBox_Plain").Text);
+			Assert.False(Field<CheckBox>(page, "checkBox_Restore").Checked);
 		}
 
 		/// <summary>
