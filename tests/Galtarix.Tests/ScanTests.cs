@@ -248,6 +248,28 @@ namespace Galtarix.Tests
         }
 
         [Fact]
+        public void LicenceChecksKeepAnUnlicensedScanDemo()
+        {
+            // Fifty-one sheets pass the every-fifty-sheets recheck: without a licence at the
+            // start, the pages stay Demo.
+            ScanManager manager = OpenFolderImport(Enumerable.Range(100, 51).Select(n => n + ".bmp").ToArray());
+            List<Sheet> sheets = ScanAll(manager.CurrentScanner);
+            Assert.Equal(51, sheets.Count);
+            Assert.All(sheets, sheet => Assert.Equal(EclipseLicenseLevel.Demo, sheet.Front.EclipseLicenseLevel));
+
+            // With a software licence a batch checks it first, and there is none.
+            ToolkitManager.UsingSoftwareLicense = true;
+            try
+            {
+                Assert.Throws<ToolkitException>(() => manager.CurrentScanner.Start());
+            }
+            finally
+            {
+                ToolkitManager.UsingSoftwareLicense = false;
+            }
+        }
+
+        [Fact]
         public void ReserveFailsForAScannerInUseOrNotFound()
         {
             ScanManager manager = OpenWithFeeder();
