@@ -63,6 +63,7 @@ KFXREGISTRY\Registry\HKEY_LOCAL_MACHINE\Software\Galtarix\Condor|OEMSUBCODE=Stan
                 Assert.Equal("Jam During Feed", shownName);
                 Assert.False(manager.Form.Visible);
                 manager.Terminate();
+                manager.Form.Dispose();
             }
             Assert.Equal(eCondor_DialogReturn.Condor_DialogReturn_Retry,
                 (eCondor_DialogReturn)m_Host.GetSetting(HostID.eCondor_SettingID_Condor_AutoResolveDialogClosed, 0, 0));
