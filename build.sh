@@ -12,7 +12,7 @@ need() {
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth libgdiplus gcc libtiff-dev >/dev/null
 }
 
-native() { # the C stand-ins (stubs/imaging, stubs/GaltarixVrs), copied beside the scanning library
+native() { # the C stand-ins (stubs/imaging, stubs/GaltarixVrs, ...), copied beside the scanning library or the Toolkit
   mkdir -p stubs/imaging/bin
   for lib in KImagingServices:kis ImgConv:imgconv; do
     gcc -shared -fPIC -O2 -o "stubs/imaging/bin/lib${lib%%:*}.so" "stubs/imaging/${lib##*:}.c" stubs/imaging/image.c -ltiff
@@ -25,6 +25,8 @@ native() { # the C stand-ins (stubs/imaging, stubs/GaltarixVrs), copied beside t
   gcc -shared -fPIC -O2 -o stubs/KSecMgr/bin/libKSecMgr.so stubs/KSecMgr/ksecmgr.c
   mkdir -p stubs/ScannerConfig/bin # the scanner configuration stand-in, which finds one scanner
   gcc -shared -fPIC -O2 -o stubs/ScannerConfig/bin/libScannerConfig.so stubs/ScannerConfig/scannerconfig.c
+  mkdir -p stubs/winspool/bin # the print spooler stand-in, beside the Toolkit
+  gcc -shared -fPIC -O2 -o stubs/winspool/bin/libwinspool.Drv.so stubs/winspool/winspool.c -ldl
 }
 
 build() {
@@ -64,6 +66,7 @@ case "${1:-}" in
     exit $status ;;
   run)
     need
+    native
     build src/Toolkit/Toolkit.csproj stubs/Device/Device.csproj stubs/ScanApp/ScanApp.csproj
     cp stubs/Device/bin/Debug/Device.StandIn.dll stubs/ScanApp/bin/Debug/scan.exe src/Toolkit/bin/Debug/
     export TOOLKIT_PREFERENCES="$root/stubs/run-preferences.xml" DEVICE_PAGES="$root/stubs/Device/pages"

@@ -307,6 +307,18 @@ namespace Toolkit.Tests
 			messages = Answering(null, () => Click(page, "btnCalibrateNow_Click"));
 			Assert.Equal(new[] { Text("res_Request_sent") }, messages);
 			Assert.Equal(10004, FirstStatus(device)); // Calibrating
+
+			// The quality page is asked of the device, then the sensor test goes to the system
+			// printer as a raw job.
+			string spool = Path.Combine(Path.GetDirectoryName(typeof(RawPrinterHelper).Assembly.Location), "spool", device.FriendlyName);
+			int jobs = Directory.Exists(spool) ? Directory.GetFiles(spool).Length : 0;
+			messages = Answering(null, () => Click(page, "btnPqPrintPage_Click"));
+			Assert.Equal(new[] { Text("res_pq_tshoot") }, messages);
+			Assert.Equal(10002, FirstStatus(device));
+			string job = Directory.GetFiles(spool).OrderBy(File.GetLastWriteTimeUtc).Last();
+			Assert.Equal(jobs + 1, Directory.GetFiles(spool).Length);
+			Assert.EndsWith("-ZlmsPJLPass.prn", job);
+			Assert.Equal("\x1b%-12345X@PJL SET CALIBRATION=ISP\r\n", File.ReadAllText(job));
 		}
 
 		[Fact]
@@ -324,6 +336,7 @@ namespace Toolkit.Tests
 		{
 			Assert.False(RawPrinterHelper.SendFileToPrinter("Vellora CM2600 MFP", Path.Combine(_work, "missing.prn")));
 			Assert.False(RawPrinterHelper.SendStringToPrinter("No Such Printer", "text"));
+			Assert.False(Directory.Exists(Path.Combine(Path.GetDirectoryName(typeof(RawPrinterHelper).Assembly.Location), "spool", "No Such Printer")));
 		}
 	}
 }
