@@ -237,6 +237,42 @@ namespace Toolkit.Tests
 		}
 
 		[Fact]
+		public void FaxTasksPageTurnsReceiveToPCOnAndTheMasterSwitchTurnsItOff()
+		{
+			DeviceEnumList devices = new DeviceEnumList();
+			devices.InitializeModule(new Hashtable());
+			devices.AddClientDevice(_productDir, new DeviceInfo("CM2600", "Vellora CM2600 Series PCL 6", "Fax test " + _port, _port));
+			ClientDevice device = Polled(devices[_port]);
+			Hashtable modules = new Hashtable();
+			modules["Enumeration"] = devices;
+			modules["MasterPollingSwitch"] = new DevicePollingMasterSwitchManager();
+			FaxLogPollingSwitch pollingSwitch = new FaxLogPollingSwitch();
+			pollingSwitch.InitializeModule(modules);
+			modules["FaxLogPollingSwitch"] = pollingSwitch;
+			FaxReceiveSettingsModule receiveSettings = new FaxReceiveSettingsModule();
+			receiveSettings.InitializeModule(modules);
+			modules["FaxReceiveSettings"] = receiveSettings;
+			FaxTasksControl page = new FaxTasksControl(device, modules);
+			BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+
+			((RadioButton)typeof(FaxTasksControl).GetField("rbReceiveFaxes", any).GetValue(page)).Checked = true;
+			typeof(FaxTasksControl).GetMethod("applyButton_Click", any).Invoke(page, new object[] { null, EventArgs.Empty });
+
+			string error;
+			EWS.Xml.FaxTasks tasks = (EWS.Xml.FaxTasks)AppUtilities.GetDynamicObject(device, "FaxTasks", out error);
+			Assert.Null(page.RetrieveError());
+			Assert.True(tasks.ReceiveToPC);
+			Assert.Equal(AppUtilities.ComputerName + "_" + _port, tasks.FaxMasterHostID);
+			Assert.True(((FaxLogProcessor)device["FaxLogProcessor"]).IsFaxLogPollingTurnedOn());
+
+			pollingSwitch.SetPollingState(_port, false);
+			tasks = (EWS.Xml.FaxTasks)AppUtilities.GetDynamicObject(device, "FaxTasks", out error);
+			Assert.False(tasks.ReceiveToPC);
+			Assert.Equal("", tasks.FaxMasterHostID);
+			devices.ShutDown();
+		}
+
+		[Fact]
 		public void StoredFaxLogMergesWithTheDeviceLogWithoutDuplicates()
 		{
 			ClientDevice device = NewDevice();
