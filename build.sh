@@ -74,7 +74,11 @@ case "${1:-}" in
   scan-example)
     need
     native
-    build examples/ScanExample/ScanExample.csproj
+    build examples/ScanExample/ScanExample.csproj stubs/VrsServer/VrsServer.csproj
+    # The host configuration: the processing server's host folder (stubs/VrsServer) and maker.
+    key='KFXREGISTRY\Registry\HKEY_LOCAL_MACHINE\Software\Galtarix\Condor'
+    printf '%s|%s\n' "$key" "Path=$root/stubs/VrsServer" "$key" OEMCODE=Galtarix "$key" OEMSUBCODE=Stand-in > examples/ScanExample/bin/Debug/host.cfg
+    export KFXCONFIGIO_FILE="$root/examples/ScanExample/bin/Debug/host.cfg"
     cd examples/ScanExample/bin/Debug && gui mono ScanExample.exe ;;
   pritebex-example)
     need

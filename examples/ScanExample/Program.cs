@@ -1,6 +1,7 @@
 // The scanning library's example: finds and reserves the stand-in scanner, scans a batch of
 // sheets (one of them jams, so auto resolve runs), imports a folder, saves the pages and prints
-// each page's size, colour and licence mark. It makes its input images itself.
+// each page's size, colour and licence mark; then processes the pages (Processing.cs) and runs
+// inside the capture host (HostMode.cs). It makes its input images itself.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -86,7 +87,8 @@ namespace ScanExample
                 host.Dispose();
             }
             Console.WriteLine("Closed: {0} pages.", sheets.Count);
-            return sheets.Count == 5 ? 0 : 1;
+            bool processed = Processing.Run(sheets, work) & HostMode.Run(sheets, work);
+            return sheets.Count == 5 && processed ? 0 : 1;
         }
 
         /// <summary>Starts the reserved source and takes its sheets on another thread.</summary>
