@@ -338,6 +338,30 @@ namespace Toolkit.Tests
 		}
 
 		[Fact]
+		public void LoweredDayLimitOnTheScrubberPageDropsTheOldReceivedFax()
+		{
+			ClientDevice device = NewDevice();
+			FaxLogProcessor flp = (FaxLogProcessor)device["FaxLogProcessor"];
+			flp.GetFaxLog(true);
+			string folder = Path.Combine(Path.Combine(flp.FaxLogFolder, "received"), "2") + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(folder + "faxPage1", "page");
+			flp.AddFaxLogEntry(new FaxLogEntry("2", folder, "faxPage.pdf", "Receive", null, 2, null, null, false, null, null, null, null, _port));
+			FaxScrubberControl page = new FaxScrubberControl(device);
+			BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+
+			((CheckBox)typeof(FaxScrubberControl).GetField("numDaysCheckBox", any).GetValue(page)).Checked = true;
+			((TextBox)typeof(FaxScrubberControl).GetField("numDaysTextBox", any).GetValue(page)).Text = "1";
+			typeof(FaxScrubberControl).GetMethod("applyButton_Click", any).Invoke(page, new object[] { null, EventArgs.Empty });
+
+			for (int wait = 0; wait < 50 && Directory.Exists(folder); wait++)
+				System.Threading.Thread.Sleep(100);
+			Assert.False(Directory.Exists(folder));
+			Assert.Equal(1, flp.ScrubberLimits.m_numDays);
+			flp.SetScrubberLimits(0, 0);
+		}
+
+		[Fact]
 		public void SendLogShowsTheSentFaxesOfTheDevice()
 		{
 			FaxSendLogControl page = new FaxSendLogControl(NewDevice(), new Hashtable());
