@@ -286,6 +286,29 @@ namespace Galtarix.Tests
         }
 
         [Fact]
+        public void ScannedPageMakesAThumbnailAndClonesWithItsImages()
+        {
+            ScanManager manager = OpenWithFeeder("1.bmp");
+            Assert.Equal(ScanStatus.Reserved, manager.FindScanner());
+            manager.ScannerSettings.Sides = Sides.SingleSided;
+            Sheet sheet = Assert.Single(ScanAll(manager.CurrentScanner));
+            new ImageSaver(new ImageFileNamer { Folder = m_Folder, Index = 1 }).Save(sheet);
+            Page page = sheet.Front;
+            File.Copy(page.MasterImage.Filename, page.OutputImage.Filename);
+
+            Eclipse.Toolkit.Pages.Image thumbnail = page.CreateThumbnail(20, 15);
+            Assert.True(thumbnail.IsLoaded);
+            Assert.True(thumbnail.Bitmap.Width <= 20 && thumbnail.Bitmap.Height <= 15);
+
+            Page copy = page.Clone();
+            Assert.Null(copy.OfSheet);
+            Assert.Same(copy, copy.MasterImage.OfPage);
+            Assert.Same(page, page.MasterImage.OfPage);
+            Assert.Equal(page.MasterImage.Filename, copy.MasterImage.Filename);
+            Assert.Equal(new[] { page.MasterImage.Filename, page.OutputImage.Filename }, copy.Images.Take(2).Select(image => image.Filename));
+        }
+
+        [Fact]
         public void FileNamerGivesNamesByItsRules()
         {
             ImageFileNamer namer = new ImageFileNamer { Folder = m_Folder, Prefix = "Scan", Increment = 2, Index = 7 };

@@ -343,9 +343,10 @@ namespace Galtarix.Eclipse.Toolkit.Pages
                 ThumbnailImage = new Image();
 
             // Only builds a bitmap when the thumbnail is neither in memory nor on disk; requires
-            // OutputImage to be set, since its path is the source.
+            // OutputImage to be set, since its path is the source; the thumbnail is of its first
+            // page (index 0).
             if (!ThumbnailImage.IsLoaded && !ThumbnailImage.IsSaved)
-                ThumbnailImage.Bitmap = ThumbnailUtility.GetThumbnail(OutputImage.Pathname, 1, width, height);
+                ThumbnailImage.Bitmap = ThumbnailUtility.GetThumbnail(OutputImage.Pathname, 0, width, height);
 
             return ThumbnailImage;
         }
@@ -374,8 +375,9 @@ namespace Galtarix.Eclipse.Toolkit.Pages
         private void SetImage(Image image, ref Image imageVar)
         {
             // Detaches the old image from this page before replacing it, so an image swapped out
-            // no longer points back here.
-            if (imageVar != null)
+            // no longer points back here; an image of another page (a clone's copied field) keeps
+            // its page.
+            if (imageVar != null && imageVar.OfPage == this)
                 imageVar.OfPage = null;
 
             imageVar = image;
