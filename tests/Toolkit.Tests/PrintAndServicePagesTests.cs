@@ -249,6 +249,7 @@ namespace Toolkit.Tests
 			SaveRestoreControl page = new SaveRestoreControl(device);
 			string file = Path.Combine(_work, "settings.tmx");
 			Post(device, "BlackPrintDensity", "4");
+			Post(device, "LightMediaType.Toner", "2");
 
 			List<string> messages = Answering(file, () => Click(page, "button_Save_Click"));
 			Assert.Equal(new[] { Text("res_SaveDeviceSettingsComplete") }, messages);
@@ -261,9 +262,13 @@ namespace Toolkit.Tests
 			Assert.Equal("false", ((XmlElement)saved.SelectSingleNode("/DeviceTrees/Tree[@name='ProductInformation']")).GetAttribute("restoreSettings"));
 
 			Post(device, "BlackPrintDensity", "2");
+			Post(device, "LightMediaType.Toner", "0");
 			messages = Answering(file, () => Click(page, "button_Restore_Click"));
 			Assert.Equal(new[] { Text("res_RestoreDeviceSettingsComplete") }, messages);
 			Assert.Equal(4, Read<PrintQuality>(device, "PrintQuality").BlackPrintDensity);
+			PrintModes modes = Read<PrintModes>(device, "PrintModes");
+			Assert.Equal(2, modes.LightMediaType.Toner);
+			Assert.Equal(1, modes.PlainMediaType.Toner);
 		}
 
 		[Fact]
