@@ -4,7 +4,7 @@ namespace Toolkit.FrameworkUI
 {
     /// <summary>
     /// Supplies ordering of the current device, started by the frame's supplies button;
-    /// constructing it is the whole action. Its issue finishes it.
+    /// constructing it is the whole action: the supplies ordering page is filled and shown.
     /// </summary>
     public class SuppliesOrderingControl
     {
@@ -13,6 +13,8 @@ namespace Toolkit.FrameworkUI
         public SuppliesOrderingControl(ClientDevice currentDevice)
         {
             _currentDevice = currentDevice;
+            SuppliesOrderingWebForm webForm = new SuppliesOrderingWebForm(_currentDevice);
+            webForm.Show();
         }
     }
 }
