@@ -106,7 +106,19 @@ namespace Toolkit.Tests
 		[Fact]
 		public void AlertSettingsAreKeptInTheRegistryPerPrinter()
 		{
-			string key = @"HKEY_CURRENT_USER\Software\ToolkitTests\Alerts" + Guid.NewGuid().ToString("N");
+			string name = @"Software\ToolkitTests\Alerts" + Guid.NewGuid().ToString("N");
+			try
+			{
+				AlertSettingsRoundTrip(@"HKEY_CURRENT_USER\" + name);
+			}
+			finally
+			{
+				Registry.CurrentUser.DeleteSubKeyTree(name, false);
+			}
+		}
+
+		private void AlertSettingsRoundTrip(string key)
+		{
 			ClientDevice device = AlertsDevice(key, true);
 			AlertsConfigControl page = Loaded(device);
 			Assert.True(Field<RadioButton>(page, "radioAlertsOff").Checked);

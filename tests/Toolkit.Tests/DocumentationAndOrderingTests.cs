@@ -122,10 +122,11 @@ namespace Toolkit.Tests
 				Assert.Null(docs.GetReadmeFileName());
 
 				// the manuals folder named in the registry replaces the product's documentation folder
-				string key = @"HKEY_CURRENT_USER\Software\ToolkitTests\Manuals" + Guid.NewGuid().ToString("N");
-				Registry.SetValue(key, "ManualsDir", "/manuals");
-				device["manualsLocationOverrideREG"] = key;
+				string name = @"Software\ToolkitTests\Manuals" + Guid.NewGuid().ToString("N");
+				Registry.SetValue(@"HKEY_CURRENT_USER\" + name, "ManualsDir", "/manuals");
+				device["manualsLocationOverrideREG"] = @"HKEY_CURRENT_USER\" + name;
 				Assert.Equal("/manuals" + Path.DirectorySeparatorChar + "ug_tw.chm", new DocumentationList(device).GetDocumentFileName());
+				Registry.CurrentUser.DeleteSubKeyTree(name, false);
 			}
 			finally
 			{

@@ -4,12 +4,19 @@ namespace Toolkit.FrameworkUI
 {
 	/// <summary>
 	/// A form that shows an outside web page: in the user's standard browser when
-	/// _useStandardBrowser is set, else in a browser control of its own.
+	/// _useStandardBrowser is set, else in its own browser control.
 	/// </summary>
 	public class ExternalWebForm : Form
 	{
 		protected bool _useStandardBrowser;
 		protected string _targetURL;
+		private AxSHDocVw.AxWebBrowser _webBrowser = new AxSHDocVw.AxWebBrowser();
+
+		public ExternalWebForm()
+		{
+			_webBrowser.Dock = DockStyle.Fill;
+			Controls.Add(_webBrowser);
+		}
 
 		public new void Show()
 		{
@@ -21,10 +28,7 @@ namespace Toolkit.FrameworkUI
 				browser.Visible = true;
 				return;
 			}
-			AxSHDocVw.AxWebBrowser webBrowser = new AxSHDocVw.AxWebBrowser();
-			webBrowser.Dock = DockStyle.Fill;
-			Controls.Add(webBrowser);
-			webBrowser.Navigate(_targetURL, ref none, ref none, ref none, ref none);
+			_webBrowser.Navigate(_targetURL, ref none, ref none, ref none, ref none);
 			base.Show();
 		}
 	}
