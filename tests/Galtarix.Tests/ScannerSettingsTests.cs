@@ -30,12 +30,16 @@ namespace Galtarix.Tests
         private static List<string> FitAsking(ScannerSettings settings, DialogResult answer, out bool accepted)
         {
             List<string> prompts = new List<string>();
+            HashSet<Form> answered = new HashSet<Form>();
             Timer timer = new Timer();
             timer.Interval = 100;
             timer.Tick += delegate
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
+                    // a box still closing after its answer is seen again on the next tick
+                    if (!answered.Add(form))
+                        continue;
                     // Mono's message box keeps its text in this field; elsewhere the caption is taken.
                     System.Reflection.FieldInfo text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                     prompts.Add(text != null ? (string)text.GetValue(form) : form.Text);
