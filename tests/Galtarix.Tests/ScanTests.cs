@@ -269,6 +269,53 @@ namespace Galtarix.Tests
             }
         }
 
+        /// <summary>Selects in the selection dialog: the named scanner, or cancels for null.</summary>
+        private static ScanStatus SelectAnswering(ScanManager manager, string answer)
+        {
+            using (System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                user.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        ListBox list = form.Controls.OfType<ListBox>().FirstOrDefault();
+                        if (list == null)
+                            continue;
+                        if (answer != null)
+                            list.SelectedItem = answer;
+                        form.DialogResult = answer != null ? DialogResult.OK : DialogResult.Cancel;
+                    }
+                };
+                user.Start();
+                return manager.SelectScanner();
+            }
+        }
+
+        [Fact]
+        public void SelectionDialogReservesTheChosenScannerOrCancels()
+        {
+            ScanManager manager = OpenWithFeeder();
+            ScanManager.QuietScannerSelection = false;
+            int canceled = 0;
+            List<string> selected = new List<string>();
+            manager.ScannerSelectionCanceled += (sender, args) => canceled++;
+            manager.ScannerSelected += (sender, args) => selected.Add(args.ScannerName);
+            try
+            {
+                Assert.Equal(ScanStatus.Canceled, SelectAnswering(manager, null));
+                Assert.Equal(1, canceled);
+                Assert.False(manager.CurrentScanner != null && manager.CurrentScanner.IsReserved());
+
+                Assert.Equal(ScanStatus.Reserved, SelectAnswering(manager, "FolderScan"));
+                Assert.Equal(new[] { "FolderScan" }, selected);
+                Assert.Equal("FolderScan", manager.CurrentScanner.Name);
+            }
+            finally
+            {
+                ScanManager.QuietScannerSelection = true;
+            }
+        }
+
         [Fact]
         public void ReserveFailsForAScannerInUseOrNotFound()
         {
