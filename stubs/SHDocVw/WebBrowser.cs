@@ -1,7 +1,7 @@
 // Stand-in for the COM web browser (SHDocVw / AxSHDocVw interop assemblies): a plain control that
-// loads a document (file path, file: or http: URL), shows its text and the links it holds, keeps
-// the navigation history for back and forward, and prints the text through ExecWB. Only the
-// members the Toolkit calls are here.
+// loads a document (file path, file: or http: URL), shows its text (at the anchor its address
+// names after #) and the links it holds, keeps the navigation history for back and forward, and
+// prints the text through ExecWB. Only the members the Toolkit calls are here.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -80,6 +80,7 @@ namespace AxSHDocVw
             _text.ReadOnly = true;
             _text.ScrollBars = ScrollBars.Both;
             _text.WordWrap = true;
+            _text.HideSelection = false;
             _text.BackColor = Color.White;
             _text.Dock = DockStyle.Fill;
             _links.Dock = DockStyle.Bottom;
@@ -215,7 +216,9 @@ namespace AxSHDocVw
         {
             string content;
             Uri uri;
-            if (Uri.TryCreate(url, UriKind.Absolute, out uri) && !uri.IsFile)
+            bool absolute = Uri.TryCreate(url, UriKind.Absolute, out uri);
+            string fragment = absolute ? uri.Fragment : string.Empty;
+            if (absolute && !uri.IsFile)
             {
                 using (WebClient client = new WebClient())
                 {
@@ -246,6 +249,14 @@ namespace AxSHDocVw
             }
             _text.Text = text.Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
             _links.Visible = _linkTargets.Count > 0;
+            // an address with a #name shows the text of that anchor, selected
+            Match anchor = fragment.Length > 1 ? Regex.Match(content, @"<a\s[^>]*name\s*=\s*[""']?" + Regex.Escape(fragment.Substring(1)) + @"[""'\s>][^>]*>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline) : Match.Empty;
+            int at = anchor.Success ? _text.Text.IndexOf(HtmlToText(anchor.Groups[1].Value)) : -1;
+            if (at >= 0)
+            {
+                _text.Select(at, HtmlToText(anchor.Groups[1].Value).Length);
+                _text.ScrollToCaret();
+            }
         }
 
         private static string HtmlToText(string html)

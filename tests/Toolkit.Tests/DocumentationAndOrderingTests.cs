@@ -135,6 +135,15 @@ namespace Toolkit.Tests
 		}
 
 		[Fact]
+		public void HelpOnAPageOpensItsTopicInTheUserGuide()
+		{
+			new AlertsConfigControl(NewDevice()).DisplayHelp();
+			AxSHDocVw.AxWebBrowser browser = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<AxSHDocVw.AxWebBrowser>()).Last();
+			Assert.Equal(new Uri(Documentation("userguide.htm")).AbsoluteUri + "#SetupAlerts", browser.LocationURL);
+			Assert.Contains("Turn alerts on or off", browser.DocumentText);
+		}
+
+		[Fact]
 		public void PrivacyPageLinksFollowTheCountry()
 		{
 			ClientDevice device = NewDevice();
