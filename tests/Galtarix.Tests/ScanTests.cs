@@ -118,6 +118,30 @@ namespace Galtarix.Tests
         }
 
         [Fact]
+        public void SettingsManagerFollowsTheReservedScanner()
+        {
+            ScanManager manager = OpenWithFeeder();
+            ScannerSettingsManager settings = new ScannerSettingsManager();
+            ScannerSettings chosen = new ScannerSettings { OutputColorMode = ColorMode.Grayscale };
+            settings.LoadSettings(chosen);
+            manager.ScannerSettingsManager = settings;
+            Assert.False(settings.DisplayDriverDialog.Enabled);
+
+            Assert.Equal(ScanStatus.Reserved, manager.FindScanner());
+            Assert.True(settings.DisplayDriverDialog.Enabled);
+            Assert.Same(chosen, manager.CurrentScanner.ScannerSettings);
+            Assert.Same(manager.CurrentScanner.ScannerCapabilities, settings.ScannerCapabilities);
+            Assert.Equal(ColorMode.Grayscale, settings.OutputColorMode.Value);
+
+            // A change on the controller is written to the settings.
+            settings.OutputColorMode.Value = ColorMode.Color;
+            Assert.Equal(ColorMode.Color, chosen.OutputColorMode);
+
+            manager.Unreserve();
+            Assert.False(settings.DisplayAdminConsole.Enabled);
+        }
+
+        [Fact]
         public void BatchScanGivesDemoPagesWithEvents()
         {
             ScanManager manager = OpenWithFeeder("1.bmp", "2.bmp", "3.bmp");
