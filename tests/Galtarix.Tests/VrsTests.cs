@@ -116,6 +116,41 @@ namespace Galtarix.Tests
         }
 
         [Fact]
+        public void ScanSendsEachSheetThroughProcessing()
+        {
+            string feeder = Path.Combine(m_Folder, "feeder");
+            Directory.CreateDirectory(feeder);
+            File.Move(MakeImage("1.bmp", 60, 40, g => g.FillRectangle(Brushes.Blue, 5, 5, 20, 20)), Path.Combine(feeder, "1.bmp"));
+            File.Move(MakeImage("2.bmp", 60, 40, g => { }), Path.Combine(feeder, "2.bmp"));
+            Environment.SetEnvironmentVariable(KPM.FeederVariable, feeder);
+            ScanManager.QuietScannerSelection = true;
+            ScanManager manager = ScanManager.Open();
+            try
+            {
+                manager.PreferredScannerName = "Stand-in Feeder Scanner";
+                Assert.Equal(ScanStatus.Reserved, manager.FindScanner());
+                Collector collector = new Collector();
+                manager.ScanProcessor = collector;
+                System.Threading.ManualResetEvent completed = new System.Threading.ManualResetEvent(false);
+                manager.ScanCompleted += (sender, args) => completed.Set();
+
+                Assert.Equal(ScanStatus.ScanStarted, manager.StartScanBatchSilent());
+                Assert.True(completed.WaitOne(60000));
+
+                Page[] pages = collector.Items.OfType<Sheet>().Select(sheet => sheet.Front).ToArray();
+                Assert.Equal(2, pages.Length);
+                Assert.True(pages[0].VrsResults.ColorDetectIsColor && !pages[0].VrsResults.IsBlank);
+                Assert.True(pages[1].VrsResults.IsBlank);
+                Assert.All(pages, page => Assert.True(File.Exists(page.OutputImage.Pathname)));
+            }
+            finally
+            {
+                manager.Close();
+                Environment.SetEnvironmentVariable(KPM.FeederVariable, null);
+            }
+        }
+
+        [Fact]
         public void ResultsXmlIsReadIntoThePagesResults()
         {
             VRS vrs = VRS.Instance;
