@@ -21,6 +21,12 @@ namespace Galtarix.Tests
     {
         private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "galtarix-vrs-" + Guid.NewGuid().ToString("N"));
 
+        /// <summary>
+        /// The auto-profile data of this run: the servers, which live as long as the run, read the
+        /// folder named when they started.
+        /// </summary>
+        private static readonly string s_AutoProfile = Path.Combine(Path.GetTempPath(), "galtarix-autoprofile-" + Process.GetCurrentProcess().Id);
+
         public VrsTests()
         {
             Directory.CreateDirectory(m_Folder);
@@ -28,7 +34,7 @@ namespace Galtarix.Tests
             string config = Path.Combine(m_Folder, "host.cfg");
             File.WriteAllText(config, @"KFXREGISTRY\Registry\HKEY_LOCAL_MACHINE\Software\Galtarix\Condor|Path=" + Path.Combine(root, "stubs", "VrsServer"));
             Environment.SetEnvironmentVariable("KFXCONFIGIO_FILE", config);
-            Environment.SetEnvironmentVariable("GALTARIX_AUTOPROFILE_FOLDER", Path.Combine(m_Folder, "autoprofile"));
+            Environment.SetEnvironmentVariable("GALTARIX_AUTOPROFILE_FOLDER", s_AutoProfile);
             ToolkitManager.VrsProcessorCount = 1;
             VRS.LimitOneInstance = true;
         }
@@ -38,6 +44,8 @@ namespace Galtarix.Tests
             Environment.SetEnvironmentVariable("KFXCONFIGIO_FILE", null);
             Environment.SetEnvironmentVariable("GALTARIX_AUTOPROFILE_FOLDER", null);
             Directory.Delete(m_Folder, true);
+            if (Directory.Exists(s_AutoProfile))
+                Directory.Delete(s_AutoProfile, true);
         }
 
         /// <summary>A page whose master image is the file, with its output and classifier names.</summary>
