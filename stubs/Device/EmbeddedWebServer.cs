@@ -12,6 +12,7 @@
 // FaxUploadList.xml; GET /RFA/RCV_FAX/<FileHandle>/<page> answers one page as
 // <FaxPage><Data>base64 of the file</Data></FaxPage>, and a POST of FaxUploaded=<FileHandle> with
 // PageUploaded=<its last page> takes the fax off the upload list.
+// A post that starts with EntryID sets that speed dial of FaxPhoneBook.xml and no other page.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -144,6 +145,7 @@ namespace Device.StandIn
 			if (method == "POST")
 			{
 				string uploaded = null, pageUploaded = null;
+				XmlNode entry = null;
 				foreach (string pair in body.Split('&'))
 				{
 					int eq = pair.IndexOf('=');
@@ -155,6 +157,10 @@ namespace Device.StandIn
 						uploaded = value;
 					else if (bare == "PageUploaded")
 						pageUploaded = value;
+					else if (bare == "EntryID") // the pairs after it are that phone book entry's (an id the book lacks is dropped)
+						entry = LoadPage("FaxPhoneBook.xml").Document.SelectSingleNode("//SpeedDialEntry[@EntryID='" + value + "']") ?? new XmlDocument().CreateElement("SpeedDialEntry");
+					else if (entry != null)
+						(entry[bare] ?? entry.AppendChild(entry.OwnerDocument.CreateElement(bare))).InnerText = value;
 					else if (!Command(key, value))
 						Apply(page, key, value);
 				}

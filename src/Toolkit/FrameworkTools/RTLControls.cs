@@ -75,6 +75,18 @@ namespace Toolkit.FrameworkTools
     /// <summary>The data grid of the fax log and phone book pages.</summary>
     public class FXDataGrid : DataGrid
     {
+        /// <summary>Mono's grid has no rows until it is bound to its parent's binding context: a row selected before that is skipped.</summary>
+        public new void Select(int row)
+        {
+            if (ListManager != null && row < ListManager.Count)
+                base.Select(row);
+        }
+
+        public new void UnSelect(int row)
+        {
+            if (ListManager != null && row < ListManager.Count)
+                base.UnSelect(row);
+        }
     }
 
     public enum OOVMessageBoxButtons
