@@ -171,5 +171,83 @@ namespace Toolkit.Tests
 			FaxLog log = (FaxLog)AppUtilities.GetDynamicObject(device, "FaxLog", out error);
 			Assert.Equal("5550117", log.FaxLogEntry[0].FaxNumber);
 		}
+
+		/// <summary>
+		/// Chooses the export format and file in the import dialog of the page and returns the
+		/// texts of the message boxes the import shows.
+		/// </summary>
+		private static List<string> Import(FaxPhoneBookControl page, string format, string file)
+		{
+			return Answering(() => Click(page, "ImportPhoneBookButton_Click"), form =>
+			{
+				Field<RadioButton>(form, format).Checked = true;
+				Field<TextBox>(form, "tbxBrowse").Text = file;
+				form.DialogResult = DialogResult.OK;
+			});
+		}
+
+		/// <summary>A CSV record of that many fields, with the values given at their indexes.</summary>
+		private static string Record(int fields, params string[] indexAndValue)
+		{
+			string[] cells = new string[fields];
+			for (int i = 0; i < indexAndValue.Length; i += 2)
+				cells[int.Parse(indexAndValue[i])] = indexAndValue[i + 1];
+			return string.Join(",", cells) + "\r\n";
+		}
+
+		public static IEnumerable<object[]> Exports()
+		{
+			// Outlook: names and fax numbers in fixed columns
+			yield return new object[] { "rdoOutlook", "Title,First Name,Middle Name,Last Name\r\n"
+				+ Record(45, "1", "Ann", "3", "Lee", "30", "555-0100")
+				+ Record(45, "1", "Bo", "2", "K", "3", "Chan", "36", "(555) 0101", "41", "5550102"),
+				new[] { "Ann Lee|555-0100", "Bo K Chan|(555) 0101", "Bo K Chan|5550102" } };
+			// Outlook Express: the header names the columns
+			yield return new object[] { "rdoOutlookExpress", "Name,E-mail Address,Home Fax,Business Fax,Notes\r\n"
+				+ "\"Lee, Ann\",ann@example.com,,555-0100,\r\nBo Chan,bo@example.com,555 0101,,\r\n",
+				new[] { "Lee, Ann|555-0100", "Bo Chan|555 0101" } };
+			// Lotus Notes: a quoted name, then "key: value" lines
+			yield return new object[] { "rdoLotusNotes", "Name,Address\r\n"
+				+ "\"Lee, Ann\",\"Office fax: 555-0100\nHome fax: 555-0101\n\"\r\n",
+				new[] { "Lee, Ann|555-0101", "Lee, Ann|555-0100" } };
+			// older Lotus Notes: records of "key: value" lines, each ended by a form feed
+			yield return new object[] { "rdoLotusNotes", "Address book\r\n"
+				+ "FullName: Ann Lee\r\nFirstName: Ann\r\nMiddleInitial: \r\nLastName: Lee\r\nHomeFAXPhoneNumber: \r\nOfficeFAXPhoneNumber: 555-0100\r\n\f\r\n"
+				+ "FullName: \r\nFirstName: Bo\r\nMiddleInitial: K\r\nLastName: Chan\r\nHomeFAXPhoneNumber: 555 0101\r\nOfficeFAXPhoneNumber: \r\n\f\r\n",
+				new[] { "Ann Lee|555-0100", "Bo K Chan|555 0101" } };
+		}
+
+		[Theory]
+		[MemberData(nameof(Exports))]
+		public void ImportedExportFillsTheEmptyEntriesThatApplyWritesToTheDevice(string format, string content, string[] expected)
+		{
+			string file = Path.Combine(_work, "export.csv");
+			File.WriteAllText(file, content);
+			FaxPhoneBookControl page = new FaxPhoneBookControl(NewDevice());
+
+			Assert.Empty(Import(page, format, file));
+			Answering(() => Click(page, "ApplyButton_Click"));
+			page.RefreshSettings();
+
+			DataTable table = Field<DataTable>(page, "phoneBookTable");
+			for (int i = 0; i < expected.Length; i++)
+				Assert.Equal(expected[i], Entry(table, 5 + i));
+			Assert.Equal("|", Entry(table, 5 + expected.Length));
+		}
+
+		[Fact]
+		public void ImportReportsAMissingFileAFileWithoutEntriesAndAMalformedFile()
+		{
+			FaxPhoneBookControl page = new FaxPhoneBookControl(NewDevice());
+			StringFactory strings = ((ViewProcessor)NewDevice()["ViewProcessor"]).StringFactory;
+			string missing = Path.Combine(_work, "missing.csv"), empty = Path.Combine(_work, "empty.csv"), malformed = Path.Combine(_work, "malformed.csv");
+			File.WriteAllText(empty, "Name,E-mail Address,Home Fax\r\nAnn Lee,ann@example.com,,\r\n");
+			File.WriteAllText(malformed, "First Name,Last Name\r\nAnn,Lee,555-0100\r\n");
+
+			Assert.Equal(new[] { string.Format(strings.GetString("res_import_file_not_found"), missing) }, Import(page, "rdoOutlook", missing));
+			Assert.Equal(new[] { strings.GetString("res_err_no_import_entries") }, Import(page, "rdoOutlookExpress", empty));
+			Assert.Equal(new[] { strings.GetString("res_err_read_import_file") }, Import(page, "rdoOutlook", malformed));
+			Assert.Equal("|", Entry(Field<DataTable>(page, "phoneBookTable"), 5));
+		}
 	}
 }

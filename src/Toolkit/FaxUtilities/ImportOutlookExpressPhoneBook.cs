@@ -224,9 +224,8 @@ namespace Toolkit.FaxUtilities {
 
 			try {
 				input = new StreamReader (pbFileName); //read header
-				// The header line is discarded without checking it; any column indexes come from
-				// DoesImportFileContainRequiredData if that was called beforehand.
-				input.ReadLine (); //let's C# skip.
+				// The header line gives the columns of the names and fax numbers.
+				DoesImportFileContainRequiredData (input.ReadLine ());
 
 				// Loops until ReadNextRecord returns an empty string, which it does only at end of
 				// file.

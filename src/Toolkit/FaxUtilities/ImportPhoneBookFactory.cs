@@ -86,7 +86,7 @@ namespace Toolkit.FaxUtilities
                     int start = tmp.IndexOf(":");
                     int end   = tmp.IndexOf("\n");
 
-                    result = tmp.Substring(start+1, end);
+                    result = tmp.Substring(start+1, end - start - 1);
                }
             }
 
@@ -242,14 +242,14 @@ namespace Toolkit.FaxUtilities
 
                 // read the records for the contact list...
 
-                nextLine = ReadNextRecord(input);
+                nextLine = ReadLotusNotesRecord(input);
 
                 while (String.Compare(nextLine, string.Empty) != 0)
                 {
 
                     SetPhoneBookEntries(nextLine);
 
-                    nextLine = ReadNextRecord(input);
+                    nextLine = ReadLotusNotesRecord(input);
                 }
 
                 if (EntrySet == false)

@@ -205,6 +205,24 @@ namespace Toolkit.TeldeDex
         /// Holds the object read by the reading constructor, or the object passed in for writing.
         /// Read it after the window closes.
         /// </summary>
+        private readonly ManualResetEvent m_shown = new ManualResetEvent(false);
+
+        /// <summary>
+        /// The work can end before the dialog is shown; closing it then would leave it open for
+        /// good, so the work's calls into the dialog wait until it is shown.
+        /// </summary>
+        private new object Invoke(Delegate method)
+        {
+            m_shown.WaitOne();
+            return base.Invoke(method);
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            m_shown.Set();
+        }
+
         public object DynamicObject
         {
             get{ return m_dynObj;}
