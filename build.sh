@@ -71,7 +71,7 @@ case "${1:-}" in
     cp stubs/Device/bin/Debug/Device.StandIn.dll stubs/ScanApp/bin/Debug/scan.exe src/Toolkit/bin/Debug/
     export TOOLKIT_PREFERENCES="$root/stubs/run-preferences.xml" DEVICE_PAGES="$root/stubs/Device/pages"
     # the program picks its documents by the UI language; the C locale has none, so run as English
-    case "${LC_ALL:-${LANG:-C}}" in C|C.*|POSIX) export LANG=en_US.UTF-8 LC_ALL= ;; esac
+    case "${LC_ALL:-${LANG:-C}}" in C|C.*|POSIX) unset LC_ALL; export LANG=en_US.UTF-8 ;; esac
     cd src/Toolkit/bin/Debug && gui mono Toolkit.exe ;;
   scan-example)
     need
