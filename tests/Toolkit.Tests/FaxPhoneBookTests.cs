@@ -1,7 +1,10 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -248,6 +251,31 @@ namespace Toolkit.Tests
 			Assert.Equal(new[] { strings.GetString("res_err_no_import_entries") }, Import(page, "rdoOutlookExpress", empty));
 			Assert.Equal(new[] { strings.GetString("res_err_read_import_file") }, Import(page, "rdoOutlook", malformed));
 			Assert.Equal("|", Entry(Field<DataTable>(page, "phoneBookTable"), 5));
+		}
+		[Fact]
+		public void PhoneBookPrintsEveryEntryWithoutTheSelectColumn()
+		{
+			FaxPhoneBookControl page = new FaxPhoneBookControl(NewDevice());
+			// what the print dialog's OK sets up before the document prints
+			DataGridPrinter printer = new DataGridPrinter(Field<FXDataGrid>(page, "PhoneBookDataGrid"), Field<PrintDocument>(page, "printDocument"),
+				Field<DataGridTableStyle>(page, "guidoDataGridTableStyle"), Field<DataTable>(page, "phoneBookTable"), new ArrayList { "Select" });
+			page.GetType().GetField("m_dataGridPrinter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, printer);
+
+			using (Bitmap sheet = new Bitmap(850, 1100))
+			using (Graphics g = Graphics.FromImage(sheet))
+			{
+				g.Clear(Color.White);
+				PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(40, 40, 770, 1020), new Rectangle(0, 0, 850, 1100), null);
+				Call(page, "printDocument_PrintPage", null, e);
+
+				Assert.False(e.HasMorePages);
+				Assert.Equal(20, printer.RowCount);
+				int inked = 0;
+				for (int y = 100; y < 160; y++)
+					for (int x = 40; x < 800; x++)
+						if (sheet.GetPixel(x, y).R < 100) inked++;
+				Assert.True(inked > 50);
+			}
 		}
 	}
 }
