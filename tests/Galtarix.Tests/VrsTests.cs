@@ -139,11 +139,12 @@ namespace Galtarix.Tests
                 Assert.Equal(ScanStatus.Reserved, manager.FindScanner());
                 Collector collector = new Collector();
                 manager.ScanProcessor = collector;
-                System.Threading.ManualResetEvent completed = new System.Threading.ManualResetEvent(false);
-                manager.ScanCompleted += (sender, args) => completed.Set();
+                // The end of the batch (null) reaches the collector after the last sheet.
+                System.Threading.ManualResetEvent ended = new System.Threading.ManualResetEvent(false);
+                collector.Input.Delegate = item => { collector.Items.Add(item); if (item == null) ended.Set(); };
 
                 Assert.Equal(ScanStatus.ScanStarted, manager.StartScanBatchSilent());
-                Assert.True(completed.WaitOne(60000));
+                Assert.True(ended.WaitOne(60000));
 
                 Page[] pages = collector.Items.OfType<Sheet>().Select(sheet => sheet.Front).ToArray();
                 Assert.Equal(2, pages.Length);
