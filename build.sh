@@ -53,10 +53,14 @@ case "${1:-}" in
       # The runner runs from the tests' folder, so the program folder (Application.StartupPath)
       # holds the data files the libraries ship, as it would beside a program.
       cp -n "$(dirname "$runner")"/* "$(dirname "$dll")"/
-      out=$(cd "$(dirname "$dll")" && gui mono xunit.console.exe "$name.dll" -noshadow -parallel none 2>&1) || status=1
+      # Each assembly's run is bounded, so a hang fails it and leaves time for the others; the
+      # output goes to a file, so a process the tests left behind cannot hold the run open.
+      log=$(mktemp)
+      (cd "$(dirname "$dll")" && gui timeout -k 30 900 mono xunit.console.exe "$name.dll" -noshadow -parallel none) >"$log" 2>&1 || status=1
+      out=$(cat "$log"); rm -f "$log"
       echo "$out"
       line=$(echo "$out" | grep -E 'Total: [0-9]+' | tail -1)
-      if [ -z "$line" ]; then status=1; continue; fi
+      if [ -z "$line" ]; then echo "$name: no result (hung past 900 s or crashed)"; status=1; failed=$((failed + 1)); continue; fi
       num() { echo "$line" | grep -oE "$1: [0-9]+" | grep -oE '[0-9]+' || echo 0; }
       total=$(num Total); f=$(num Failed); e=$(num Errors); s=$(num Skipped)
       passed=$((passed + total - f - s)); failed=$((failed + f + e))
