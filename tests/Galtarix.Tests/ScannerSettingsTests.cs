@@ -30,7 +30,8 @@ namespace Galtarix.Tests
         private static List<string> FitAsking(ScannerSettings settings, DialogResult answer, out bool accepted)
         {
             List<string> prompts = new List<string>();
-            HashSet<Form> answered = new HashSet<Form>();
+            // forms already open (another test's, still closing) are no prompts of this fit
+            HashSet<Form> answered = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             Timer timer = new Timer();
             timer.Interval = 100;
             timer.Tick += delegate

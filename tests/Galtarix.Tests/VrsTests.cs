@@ -20,6 +20,7 @@ namespace Galtarix.Tests
     public class VrsTests : IDisposable
     {
         private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "galtarix-vrs-" + Guid.NewGuid().ToString("N"));
+        private readonly int m_Timeout = ToolkitManager.ImageProcessorTimeout;
 
         /// <summary>
         /// The auto-profile data of this run: the servers, which live as long as the run, read the
@@ -33,14 +34,24 @@ namespace Galtarix.Tests
             string root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(VrsTests).Assembly.Location), "../../../.."));
             string config = Path.Combine(m_Folder, "host.cfg");
             File.WriteAllText(config, @"KFXREGISTRY\Registry\HKEY_LOCAL_MACHINE\Software\Galtarix\Condor|Path=" + Path.Combine(root, "stubs", "VrsServer"));
+            // VRS names the server by a Windows path; where it is not found VRS shows a box that
+            // no one answers here, so the test stops first (build.sh sets MONO_IOMAP=all).
+            Assert.True(File.Exists(Path.Combine(root, "stubs", "VrsServer", "bin\\VrsServer.exe")), "VrsServer.exe not found: build it, and run with MONO_IOMAP=all");
             Environment.SetEnvironmentVariable("KFXCONFIGIO_FILE", config);
             Environment.SetEnvironmentVariable("GALTARIX_AUTOPROFILE_FOLDER", s_AutoProfile);
             ToolkitManager.VrsProcessorCount = 1;
             VRS.LimitOneInstance = true;
+            // A sheet takes the stand-in well under a second; a response that never comes (a
+            // server that cannot start) fails the test after this many seconds, not five minutes.
+            ToolkitManager.ImageProcessorTimeout = 30;
         }
 
         public void Dispose()
         {
+            // A server a failed test left stopped goes on, so it can see its host go and end.
+            foreach (int server in ServerIds())
+                Process.Start("kill", "-CONT " + server).WaitForExit();
+            ToolkitManager.ImageProcessorTimeout = m_Timeout;
             Environment.SetEnvironmentVariable("KFXCONFIGIO_FILE", null);
             Environment.SetEnvironmentVariable("GALTARIX_AUTOPROFILE_FOLDER", null);
             Directory.Delete(m_Folder, true);
