@@ -29,6 +29,14 @@ native() { # the C stand-ins (stubs/imaging, stubs/GaltarixVrs, ...), copied bes
   gcc -shared -fPIC -O2 -o stubs/winspool/bin/libwinspool.Drv.so stubs/winspool/winspool.c -ldl
 }
 
+printer() { # a PDF printer for the program's Print (CUPS-PDF: each job becomes a PDF in ~/PDF)
+  [ -x /usr/lib/cups/backend/cups-pdf ] ||
+    { apt-get update -qq; DEBIAN_FRONTEND=noninteractive apt-get install -y -qq cups printer-driver-cups-pdf >/dev/null; }
+  pgrep -x cupsd >/dev/null || { cupsd; sleep 1; }
+  lpstat -v PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
+  lpstat -d | grep -q : || lpadmin -d PDF
+}
+
 build() {
   for p in "$@"; do
     out=$(dotnet build "$p" -nologo -v q -c Debug 2>&1) || { echo "$out"; return 1; }
@@ -70,6 +78,7 @@ case "${1:-}" in
     exit $status ;;
   run)
     need
+    printer
     native
     build src/Toolkit/Toolkit.csproj stubs/Device/Device.csproj stubs/ScanApp/ScanApp.csproj
     cp stubs/Device/bin/Debug/Device.StandIn.dll stubs/ScanApp/bin/Debug/scan.exe src/Toolkit/bin/Debug/
