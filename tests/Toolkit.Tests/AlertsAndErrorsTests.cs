@@ -71,15 +71,15 @@ namespace Toolkit.Tests
 			Assert.DoesNotContain(boxes, b => b.Contains("|res_err_"));
 
 			// a code the list does not hold shows the unknown error text
-			Assert.Equal(new[] { "CM2600|" + GlobalString("res_err_unknown") + "|Ok|Error|True" },
-				ErrorBoxes.Answering(delegate { ErrorManager.ShowAndLogError(123, "CM2600"); }));
+			Assert.Equal(new[] { "VL2600|" + GlobalString("res_err_unknown") + "|Ok|Error|True" },
+				ErrorBoxes.Answering(delegate { ErrorManager.ShowAndLogError(123, "VL2600"); }));
 		}
 
 		private static ClientDevice AlertsDevice(string key, bool supportsEvents)
 		{
-			string product = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "CM2600");
-			ClientDevice device = new ClientDevice(product, new DeviceInfo("CM2600", "Vellora CM2600 Series PCL 6", "Vellora CM2600 MFP", "USB001"));
-			device.Add("ViewProcessor", new ViewProcessor(device, "Vellora CM2600 MFP (USB001)"));
+			string product = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "VL2600");
+			ClientDevice device = new ClientDevice(product, new DeviceInfo("VL2600", "Vellora VL2600 Series PCL 6", "Vellora VL2600 MFP", "USB001"));
+			device.Add("ViewProcessor", new ViewProcessor(device, "Vellora VL2600 MFP (USB001)"));
 			device["suppliesWarningAlertREG"] = key;
 			device["supportsSuppliesWarningAlerts"] = supportsEvents;
 			device["supportsAlertsShow"] = true;
@@ -164,13 +164,13 @@ namespace Toolkit.Tests
 			device.Remove("suppliesWarningAlertREG");
 			page = Loaded(device);
 			List<string> boxes = ErrorBoxes.Answering(delegate { Apply(page); });
-			Assert.Equal(new[] { "CM2600|" + GlobalString("res_err_912") + " |Ok|Error|True" }, boxes);
+			Assert.Equal(new[] { "VL2600|" + GlobalString("res_err_912") + " |Ok|Error|True" }, boxes);
 		}
 
 		[Fact]
 		public void TrayIconReportsOnlyRealChanges()
 		{
-			SystemTrayNotifyIcon tray = new SystemTrayNotifyIcon(false, "CM2600", System.Drawing.SystemIcons.Information, null);
+			SystemTrayNotifyIcon tray = new SystemTrayNotifyIcon(false, "VL2600", System.Drawing.SystemIcons.Information, null);
 			List<SystemTrayNotificationEventType> seen = new List<SystemTrayNotificationEventType>();
 			tray.OnStatusChanged += delegate(object sender, SystemTrayNotificationEventArgs e) { seen.Add(e.State); };
 			tray.Visibility = true;

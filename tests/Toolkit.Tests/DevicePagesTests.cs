@@ -39,12 +39,12 @@ namespace Toolkit.Tests
 				Touch(Copy(file, _pages));
 			Environment.SetEnvironmentVariable("DEVICE_PAGES", _pages);
 
-			string product = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "CM2600");
-			_productDir = Path.Combine(Path.GetTempPath(), "CM2600-" + Guid.NewGuid().ToString("N"));
+			string product = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "VL2600");
+			_productDir = Path.Combine(Path.GetTempPath(), "VL2600-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(_productDir);
 			foreach (string file in Directory.GetFiles(product))
 				Copy(file, _productDir);
-			File.Copy(Path.Combine(product, "CM2600_StandIn.xml"), Path.Combine(_productDir, "CM2600.xml"), true);
+			File.Copy(Path.Combine(product, "VL2600_StandIn.xml"), Path.Combine(_productDir, "VL2600.xml"), true);
 		}
 
 		public void Dispose()
@@ -90,8 +90,8 @@ namespace Toolkit.Tests
 
 		private ClientDevice NewDevice()
 		{
-			ClientDevice device = new ClientDevice(_productDir, new DeviceInfo("CM2600", "Vellora CM2600 Series PCL 6", "Vellora CM2600 MFP", "USB001"));
-			device.Add("ViewProcessor", new ViewProcessor(device, "Vellora CM2600 MFP (USB001)"));
+			ClientDevice device = new ClientDevice(_productDir, new DeviceInfo("VL2600", "Vellora VL2600 Series PCL 6", "Vellora VL2600 MFP", "USB001"));
+			device.Add("ViewProcessor", new ViewProcessor(device, "Vellora VL2600 MFP (USB001)"));
 			return device;
 		}
 

@@ -20,20 +20,20 @@ namespace Toolkit.Tests
 	/// </summary>
 	public class DeviceTests : IDisposable
 	{
-		private const string Driver = "Vellora CM2600 Series PCL 6";
+		private const string Driver = "Vellora VL2600 Series PCL 6";
 		private readonly string _productDir;
 
 		public DeviceTests()
 		{
 			// A copy of the product folder whose device map can be changed by a test; by default
 			// it is the stand-in's map.
-			string source = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "CM2600");
-			_productDir = Path.Combine(Path.GetTempPath(), "CM2600-" + Guid.NewGuid().ToString("N"));
+			string source = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "VL2600");
+			_productDir = Path.Combine(Path.GetTempPath(), "VL2600-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(_productDir);
 			foreach (string file in Directory.GetFiles(source))
 				File.Copy(file, Path.Combine(_productDir, Path.GetFileName(file)));
-			File.Copy(Path.Combine(source, "CM2600_StandIn.xml"), Path.Combine(_productDir, "CM2600.xml"), true);
-			File.Delete(Path.Combine(_productDir, "CM2600_StandIn.xml"));
+			File.Copy(Path.Combine(source, "VL2600_StandIn.xml"), Path.Combine(_productDir, "VL2600.xml"), true);
+			File.Delete(Path.Combine(_productDir, "VL2600_StandIn.xml"));
 		}
 
 		public void Dispose()
@@ -44,7 +44,7 @@ namespace Toolkit.Tests
 
 		private ClientDevice NewDevice()
 		{
-			return new ClientDevice(_productDir, new DeviceInfo("CM2600", Driver, "Vellora CM2600 MFP", "USB001"));
+			return new ClientDevice(_productDir, new DeviceInfo("VL2600", Driver, "Vellora VL2600 MFP", "USB001"));
 		}
 
 		/// <summary>
@@ -89,7 +89,7 @@ namespace Toolkit.Tests
 		[Fact]
 		public void ConnectionTypeChoosesTheConnection()
 		{
-			string map = Path.Combine(_productDir, "CM2600.xml");
+			string map = Path.Combine(_productDir, "VL2600.xml");
 			File.WriteAllText(map, File.ReadAllText(map).Replace(">usb<", ">file<"));
 			Directory.CreateDirectory(Path.Combine(_productDir, "dev"));
 			File.WriteAllText(Path.Combine(_productDir, "dev", "ProductInformation.xml"),
@@ -106,7 +106,7 @@ namespace Toolkit.Tests
 		{
 			// The connection list moved behind the object list: DynamicDeviceXML is made while
 			// there is no DeviceConnection yet.
-			string map = Path.Combine(_productDir, "CM2600.xml");
+			string map = Path.Combine(_productDir, "VL2600.xml");
 			string text = File.ReadAllText(map);
 			int start = text.IndexOf("<ConnectionList>");
 			int end = text.IndexOf("</ConnectionList>") + "</ConnectionList>".Length;
@@ -116,7 +116,7 @@ namespace Toolkit.Tests
 
 			ClientDevice device = NewDevice();
 
-			Assert.Equal("CM2600", device.Model);
+			Assert.Equal("VL2600", device.Model);
 			Assert.False(device.HasDeviceEstablishedConnection);
 		}
 
@@ -150,7 +150,7 @@ namespace Toolkit.Tests
 		public void DefaultPageShowsTheDeviceStatusAndItsGauges()
 		{
 			ClientDevice device = FactoryDevice();
-			ViewProcessor view = new ViewProcessor(device, "Vellora CM2600 MFP (USB001)");
+			ViewProcessor view = new ViewProcessor(device, "Vellora VL2600 MFP (USB001)");
 			device.Add("ViewProcessor", view);
 			Assert.True(view.InitializeView(device.ModelName));
 
@@ -169,7 +169,7 @@ namespace Toolkit.Tests
 		public void RefreshShowsALevelChangedOnTheDevice()
 		{
 			ClientDevice device = FactoryDevice();
-			device.Add("ViewProcessor", new ViewProcessor(device, "Vellora CM2600 MFP (USB001)"));
+			device.Add("ViewProcessor", new ViewProcessor(device, "Vellora VL2600 MFP (USB001)"));
 			DeviceStatusControl page = new DeviceStatusControl(device);
 			NameValueCollection level = new NameValueCollection();
 			level["BlackSupply.PercentRemaining"] = "30";

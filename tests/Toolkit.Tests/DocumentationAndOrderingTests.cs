@@ -21,7 +21,7 @@ namespace Toolkit.Tests
 	public class DocumentationAndOrderingTests : IDisposable
 	{
 		private readonly CultureInfo _oldCulture = Thread.CurrentThread.CurrentUICulture;
-		private readonly string _product = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "CM2600");
+		private readonly string _product = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "VL2600");
 
 		public DocumentationAndOrderingTests()
 		{
@@ -48,21 +48,21 @@ namespace Toolkit.Tests
 			string product = _product;
 			if (standIn)
 			{
-				product = Path.Combine(Path.GetTempPath(), "CM2600-" + Guid.NewGuid().ToString("N"));
+				product = Path.Combine(Path.GetTempPath(), "VL2600-" + Guid.NewGuid().ToString("N"));
 				Directory.CreateDirectory(product);
 				_copies.Add(product);
 				foreach (string file in Directory.GetFiles(_product))
 					File.Copy(file, Path.Combine(product, Path.GetFileName(file)));
-				File.Copy(Path.Combine(_product, "CM2600_StandIn.xml"), Path.Combine(product, "CM2600.xml"), true);
+				File.Copy(Path.Combine(_product, "VL2600_StandIn.xml"), Path.Combine(product, "VL2600.xml"), true);
 			}
-			ClientDevice device = new ClientDevice(product, new DeviceInfo("CM2600", "Vellora CM2600 Series PCL 6", "Vellora CM2600 MFP", "USB001"));
-			device.Add("ViewProcessor", new ViewProcessor(device, "Vellora CM2600 MFP (USB001)"));
+			ClientDevice device = new ClientDevice(product, new DeviceInfo("VL2600", "Vellora VL2600 Series PCL 6", "Vellora VL2600 MFP", "USB001"));
+			device.Add("ViewProcessor", new ViewProcessor(device, "Vellora VL2600 MFP (USB001)"));
 			return device;
 		}
 
 		private static string Documentation(string name)
 		{
-			return Path.Combine(Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "CM2600"), "documentation") + Path.DirectorySeparatorChar + name;
+			return Path.Combine(Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "VL2600"), "documentation") + Path.DirectorySeparatorChar + name;
 		}
 
 		[Fact]
@@ -75,15 +75,15 @@ namespace Toolkit.Tests
 
 			object none = null;
 			browser.Navigate(new Uri(new Uri(browser.LocationURL), "userguide.htm").ToString(), ref none, ref none, ref none, ref none);
-			Assert.Contains("CM2600 User Guide", browser.DocumentText);
+			Assert.Contains("VL2600 User Guide", browser.DocumentText);
 			ToolBar toolbar = Field<ToolBar>(readme, "tlbrNavigate");
 			MethodClick(readme, toolbar, 0);
 			Assert.Contains("Notes about this release", browser.DocumentText);
 			MethodClick(readme, toolbar, 1);
-			Assert.Contains("CM2600 User Guide", browser.DocumentText);
+			Assert.Contains("VL2600 User Guide", browser.DocumentText);
 			// a further forward has no page: the click leaves the document as it is
 			MethodClick(readme, toolbar, 1);
-			Assert.Contains("CM2600 User Guide", browser.DocumentText);
+			Assert.Contains("VL2600 User Guide", browser.DocumentText);
 		}
 
 		private static T Field<T>(object page, string name)
@@ -174,7 +174,7 @@ namespace Toolkit.Tests
 			Assert.Contains("action=\"https://www.printvendor.example/post-embed/ordersupplies-", html);
 			Assert.Contains("<PartNumber>CL24-K</PartNumber>", html);
 			Assert.Contains("<PartNumber>CL24-D</PartNumber>", html);
-			Assert.Contains(" - Vellora CM2600 MFP", html);
+			Assert.Contains(" - Vellora VL2600 MFP", html);
 			Assert.False(html.StartsWith("<?xml"));
 			Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(page), "logo_hp_5.gif")));
 

@@ -31,13 +31,13 @@ namespace Toolkit.Tests
 
 		public FaxPhoneBookTests()
 		{
-			string source = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "CM2600");
+			string source = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "VL2600");
 			_work = Path.Combine(Path.GetTempPath(), "phonebook-" + Guid.NewGuid().ToString("N"));
-			_productDir = Path.Combine(_work, "CM2600");
+			_productDir = Path.Combine(_work, "VL2600");
 			Directory.CreateDirectory(_productDir);
 			foreach (string file in Directory.GetFiles(source))
 				File.Copy(file, Path.Combine(_productDir, Path.GetFileName(file)));
-			File.Copy(Path.Combine(source, "CM2600_StandIn.xml"), Path.Combine(_productDir, "CM2600.xml"), true);
+			File.Copy(Path.Combine(source, "VL2600_StandIn.xml"), Path.Combine(_productDir, "VL2600.xml"), true);
 		}
 
 		public void Dispose()
@@ -49,8 +49,8 @@ namespace Toolkit.Tests
 
 		private ClientDevice NewDevice()
 		{
-			ClientDevice device = new ClientDevice(_productDir, new DeviceInfo("CM2600", "Vellora CM2600 Series PCL 6", "Vellora CM2600 MFP", "USB001"));
-			ViewProcessor view = new ViewProcessor(device, "CM2600");
+			ClientDevice device = new ClientDevice(_productDir, new DeviceInfo("VL2600", "Vellora VL2600 Series PCL 6", "Vellora VL2600 MFP", "USB001"));
+			ViewProcessor view = new ViewProcessor(device, "VL2600");
 			Assert.True(view.InitializeView(device.ModelName));
 			device.Add("ViewProcessor", view);
 			return device;

@@ -46,12 +46,12 @@ namespace Toolkit.Tests
 			}
 			Environment.SetEnvironmentVariable("DEVICE_PAGES", _pages);
 
-			string product = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "CM2600");
-			_productDir = Path.Combine(Path.GetTempPath(), "CM2600-" + Guid.NewGuid().ToString("N"));
+			string product = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "VL2600");
+			_productDir = Path.Combine(Path.GetTempPath(), "VL2600-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(_productDir);
 			foreach (string file in Directory.GetFiles(product))
 				File.Copy(file, Path.Combine(_productDir, Path.GetFileName(file)));
-			File.Copy(Path.Combine(product, "CM2600_StandIn.xml"), Path.Combine(_productDir, "CM2600.xml"), true);
+			File.Copy(Path.Combine(product, "VL2600_StandIn.xml"), Path.Combine(_productDir, "VL2600.xml"), true);
 		}
 
 		public void Dispose()
@@ -78,8 +78,8 @@ namespace Toolkit.Tests
 
 		private ClientDevice NewDevice()
 		{
-			ClientDevice device = new ClientDevice(_productDir, new DeviceInfo("CM2600", "Vellora CM2600 Series PCL 6", "Vellora CM2600 MFP", _port));
-			device.Add("ViewProcessor", new ViewProcessor(device, "Vellora CM2600 MFP (" + _port + ")"));
+			ClientDevice device = new ClientDevice(_productDir, new DeviceInfo("VL2600", "Vellora VL2600 Series PCL 6", "Vellora VL2600 MFP", _port));
+			device.Add("ViewProcessor", new ViewProcessor(device, "Vellora VL2600 MFP (" + _port + ")"));
 			return Polled(device);
 		}
 
@@ -209,7 +209,7 @@ namespace Toolkit.Tests
 		public void FaxLogPollingSwitchTurnsTheLogNotificationOnAndOff()
 		{
 			DeviceEnumList devices = new DeviceEnumList();
-			devices.AddClientDevice(_productDir, new DeviceInfo("CM2600", "Vellora CM2600 Series PCL 6", "Fax test " + _port, _port));
+			devices.AddClientDevice(_productDir, new DeviceInfo("VL2600", "Vellora VL2600 Series PCL 6", "Fax test " + _port, _port));
 			ClientDevice device = Polled(devices[_port]);
 			DevicePollingMasterSwitchManager master = new DevicePollingMasterSwitchManager();
 			MasterSwitchRecorder recorder = new MasterSwitchRecorder();
@@ -241,7 +241,7 @@ namespace Toolkit.Tests
 		{
 			DeviceEnumList devices = new DeviceEnumList();
 			devices.InitializeModule(new Hashtable());
-			devices.AddClientDevice(_productDir, new DeviceInfo("CM2600", "Vellora CM2600 Series PCL 6", "Fax test " + _port, _port));
+			devices.AddClientDevice(_productDir, new DeviceInfo("VL2600", "Vellora VL2600 Series PCL 6", "Fax test " + _port, _port));
 			ClientDevice device = Polled(devices[_port]);
 			Hashtable modules = new Hashtable();
 			modules["Enumeration"] = devices;
