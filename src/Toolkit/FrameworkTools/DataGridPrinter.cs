@@ -58,6 +58,8 @@ namespace Toolkit.FrameworkTools
                 return false;
 
             Rectangle page = Rectangle.Truncate(g.VisibleClipBounds);
+            if (page.Width <= 0 || page.Height <= 0) // Mono's printer graphics has no visible area: the printer's page
+                page = m_printDocument.DefaultPageSettings.Bounds;
             int columnWidth = (page.Width - 2 * TopMargin) / columns.Count;
             DataView view = m_dataGrid.DataSource as DataView;
             if (view == null || view.Table != m_table)
