@@ -91,15 +91,31 @@ namespace Galtarix.Tests
         /// </summary>
         private Sheet SendHeldSheet(VRS vrs)
         {
-            // Once a sheet is processed the server is back waiting for the next.
-            vrs.ProcessSheet(new Sheet(MakePage(MakeImage("first.bmp", 40, 30, g => { }))));
-            System.Threading.Thread.Sleep(500);
-            foreach (int server in ServerIds())
-                Process.Start("kill", "-STOP " + server).WaitForExit();
-            Sheet sheet = new Sheet(MakePage(MakeImage("held.bmp", 40, 30, g => { })));
-            vrs.SendSheet(sheet);
-            System.Threading.Thread.Sleep(500);
-            return sheet;
+            // Once a sheet is processed the server is back waiting for the next; one stopped
+            // before it was back waiting takes no sheet, and then the try is made again.
+            System.Reflection.BindingFlags field = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            object queueLock = typeof(VrsQueue).GetField("m_Lock", field).GetValue(VrsQueue.Instance);
+            IDictionary<ulong, int> taken = (IDictionary<ulong, int>)typeof(VrsQueue).GetField("m_TakenBy", field).GetValue(VrsQueue.Instance);
+            for (int attempt = 1; ; attempt++)
+            {
+                vrs.ProcessSheet(new Sheet(MakePage(MakeImage("first.bmp", 40, 30, g => { }))));
+                System.Threading.Thread.Sleep(500);
+                foreach (int server in ServerIds())
+                    Process.Start("kill", "-STOP " + server).WaitForExit();
+                Sheet sheet = new Sheet(MakePage(MakeImage("held.bmp", 40, 30, g => { })));
+                vrs.SendSheet(sheet);
+                for (int wait = 0; wait < 50; wait++)
+                {
+                    lock (queueLock)
+                        if (taken.ContainsKey(sheet.SerialNumber))
+                            return sheet;
+                    System.Threading.Thread.Sleep(100);
+                }
+                Assert.True(attempt < 3, "the stopped server took no sheet");
+                foreach (int server in ServerIds())
+                    Process.Start("kill", "-CONT " + server).WaitForExit();
+                vrs.ReceiveResponse(sheet);
+            }
         }
 
         /// <summary>The running stand-in servers of this process.</summary>
