@@ -86,9 +86,23 @@ namespace Pritebex.Tests
         [Fact]
         public void NetHelper_RandomPortIsBindable_AndAHeldPortIsNotAvailable()
         {
-            int port = NetHelper.GetRandomAvailableTcpPort();
-            var listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
+            // The port is free when picked, but another process may take it before it is bound
+            // here; then a new one is picked.
+            int port = 0;
+            TcpListener listener = null;
+            for (int attempt = 1; listener == null; attempt++)
+            {
+                port = NetHelper.GetRandomAvailableTcpPort();
+                listener = new TcpListener(IPAddress.Loopback, port);
+                try
+                {
+                    listener.Start();
+                }
+                catch (SocketException) when (attempt < 5)
+                {
+                    listener = null;
+                }
+            }
             try
             {
                 Assert.False(NetHelper.GetIsTcpPortAvailable(port));
