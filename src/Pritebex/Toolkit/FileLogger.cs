@@ -91,16 +91,22 @@ namespace Pritebex.Toolkit
 				{
 					return null;
 				}
+
+				// Cleared under the lock, after the checks: a line or Dispose that comes after
+				// them sets the event again, so its signal is not lost and the wait ends.
+				_event.Reset();
 			}
 
-			_event.Reset();
 			_event.WaitOne();
 			return GetLogItem();
 		}
 
 		public void Dispose()
 		{
-			_disposing = true;
+			lock (_syncRoot)
+			{
+				_disposing = true;
+			}
 			_event.Set();
 			// Waits until the worker has drained the queue, so no line is lost when the writer
 			// closes.
