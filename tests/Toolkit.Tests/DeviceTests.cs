@@ -27,12 +27,7 @@ namespace Toolkit.Tests
 		{
 			// A copy of the product folder whose device map can be changed by a test; by default
 			// it is the stand-in's map.
-			string source = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "VL2600");
-			_productDir = Path.Combine(Path.GetTempPath(), "VL2600-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(_productDir);
-			foreach (string file in Directory.GetFiles(source))
-				File.Copy(file, Path.Combine(_productDir, Path.GetFileName(file)));
-			File.Copy(Path.Combine(source, "VL2600_StandIn.xml"), Path.Combine(_productDir, "VL2600.xml"), true);
+			_productDir = StandInProduct.CopyTo(Path.Combine(Path.GetTempPath(), "VL2600-" + Guid.NewGuid().ToString("N")));
 			File.Delete(Path.Combine(_productDir, "VL2600_StandIn.xml"));
 		}
 

@@ -48,12 +48,8 @@ namespace Toolkit.Tests
 			string product = _product;
 			if (standIn)
 			{
-				product = Path.Combine(Path.GetTempPath(), "VL2600-" + Guid.NewGuid().ToString("N"));
-				Directory.CreateDirectory(product);
+				product = StandInProduct.CopyTo(Path.Combine(Path.GetTempPath(), "VL2600-" + Guid.NewGuid().ToString("N")));
 				_copies.Add(product);
-				foreach (string file in Directory.GetFiles(_product))
-					File.Copy(file, Path.Combine(product, Path.GetFileName(file)));
-				File.Copy(Path.Combine(_product, "VL2600_StandIn.xml"), Path.Combine(product, "VL2600.xml"), true);
 			}
 			ClientDevice device = new ClientDevice(product, new DeviceInfo("VL2600", "Vellora VL2600 Series PCL 6", "Vellora VL2600 MFP", "USB001"));
 			device.Add("ViewProcessor", new ViewProcessor(device, "Vellora VL2600 MFP (USB001)"));

@@ -46,12 +46,7 @@ namespace Toolkit.Tests
 			}
 			Environment.SetEnvironmentVariable("DEVICE_PAGES", _pages);
 
-			string product = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "VL2600");
-			_productDir = Path.Combine(Path.GetTempPath(), "VL2600-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(_productDir);
-			foreach (string file in Directory.GetFiles(product))
-				File.Copy(file, Path.Combine(_productDir, Path.GetFileName(file)));
-			File.Copy(Path.Combine(product, "VL2600_StandIn.xml"), Path.Combine(_productDir, "VL2600.xml"), true);
+			_productDir = StandInProduct.CopyTo(Path.Combine(Path.GetTempPath(), "VL2600-" + Guid.NewGuid().ToString("N")));
 		}
 
 		public void Dispose()

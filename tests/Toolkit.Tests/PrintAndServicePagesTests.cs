@@ -28,13 +28,8 @@ namespace Toolkit.Tests
 
 		public PrintAndServicePagesTests()
 		{
-			string source = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "VL2600");
 			_work = Path.Combine(Path.GetTempPath(), "pages-" + Guid.NewGuid().ToString("N"));
-			_productDir = Path.Combine(_work, "VL2600");
-			Directory.CreateDirectory(_productDir);
-			foreach (string file in Directory.GetFiles(source))
-				File.Copy(file, Path.Combine(_productDir, Path.GetFileName(file)));
-			File.Copy(Path.Combine(source, "VL2600_StandIn.xml"), Path.Combine(_productDir, "VL2600.xml"), true);
+			_productDir = StandInProduct.CopyTo(Path.Combine(_work, "VL2600"));
 		}
 
 		public void Dispose()

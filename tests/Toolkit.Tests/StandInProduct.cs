@@ -1,0 +1,22 @@
+using System.IO;
+using Toolkit.AppTools;
+
+namespace Toolkit.Tests
+{
+	/// <summary>
+	/// A copy of the model's product folder whose device map is the stand-in's, so a device made
+	/// on it talks to the device stand-in.
+	/// </summary>
+	internal static class StandInProduct
+	{
+		public static string CopyTo(string folder)
+		{
+			string source = Path.Combine((string)Preferences.GetValue("ProductsDirectory"), "VL2600");
+			Directory.CreateDirectory(folder);
+			foreach (string file in Directory.GetFiles(source))
+				File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+			File.Copy(Path.Combine(source, "VL2600_StandIn.xml"), Path.Combine(folder, "VL2600.xml"), true);
+			return folder;
+		}
+	}
+}
