@@ -131,7 +131,7 @@ namespace Toolkit.Tests
 
 			Assert.Null(page.RetrieveError());
 			string texts = Texts(page);
-			foreach (string part in new[] { "CL24-K", "CL24-C", "CL24-M", "CL24-Y", "CL24-D" })
+			foreach (string part in new[] { "VL26-K", "VL26-C", "VL26-M", "VL26-Y", "VL26-D" })
 				Assert.Contains("Order part " + part, texts);
 			Assert.Equal("72%", Field<Label>(page, "blackCartridgePercentLabel").Text);
 

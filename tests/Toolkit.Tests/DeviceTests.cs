@@ -157,7 +157,7 @@ namespace Toolkit.Tests
 			Assert.Equal("Toner low", Find(page, "lblStatusMsg3").Text);
 			Assert.Null(Find(page, "lblStatusMsg2"));
 			Assert.Equal((int)(Find(page, "pnlMagentaBorder").Height * 8 / 100m), Find(page, "lblMagenta").Height);
-			Assert.Equal("CL24-M", Find(page, "lblDynMagentaPartNo").Text);
+			Assert.Equal("VL26-M", Find(page, "lblDynMagentaPartNo").Text);
 		}
 
 		[Fact]

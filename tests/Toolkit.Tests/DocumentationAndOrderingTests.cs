@@ -168,8 +168,8 @@ namespace Toolkit.Tests
 			string html = File.ReadAllText(page);
 			Assert.DoesNotContain("~~", html);
 			Assert.Contains("action=\"https://www.printvendor.example/post-embed/ordersupplies-", html);
-			Assert.Contains("<PartNumber>CL24-K</PartNumber>", html);
-			Assert.Contains("<PartNumber>CL24-D</PartNumber>", html);
+			Assert.Contains("<PartNumber>VL26-K</PartNumber>", html);
+			Assert.Contains("<PartNumber>VL26-D</PartNumber>", html);
 			Assert.Contains(" - Vellora VL2600 MFP", html);
 			Assert.False(html.StartsWith("<?xml"));
 			Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(page), "logo_hp_5.gif")));
@@ -177,7 +177,7 @@ namespace Toolkit.Tests
 			// the page opens in a browser window of its own
 			AxSHDocVw.AxWebBrowser browser = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<AxSHDocVw.AxWebBrowser>()).Last();
 			Assert.Equal(page, browser.LocationURL.Replace('\\', '/'));
-			Assert.Contains("CL24-K", browser.DocumentText);
+			Assert.Contains("VL26-K", browser.DocumentText);
 		}
 
 		[Fact]

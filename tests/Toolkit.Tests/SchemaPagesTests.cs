@@ -73,7 +73,7 @@ namespace Toolkit.Tests
 			Assert.Equal(8m, Read<DeviceStatusPage>("DeviceStatusPage").SuppliesStatus.MagentaSupply.PercentRemaining);
 			SuppliesStatusPage supplies = Read<SuppliesStatusPage>("SuppliesStatusPage");
 			Assert.True(supplies.MagentaSupply.LowReached && supplies.MagentaSupply.LowReachedSpecified);
-			Assert.Equal("CL24-Y", supplies.YellowSupply.PartNumber);
+			Assert.Equal("VL26-Y", supplies.YellowSupply.PartNumber);
 
 			PaperHandling paper = Read<PaperHandling>("PaperHandling");
 			Assert.Equal((sbyte)AccessoryControl.DuplexMode.ON, paper.Duplex);
