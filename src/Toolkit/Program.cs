@@ -26,6 +26,9 @@ namespace Toolkit
                 splash = new InitializingForm();
                 splash.Show();
                 splash.Update();
+                // Mono paints nothing on Update; the splash handles its pending paint here, as the
+                // start modules below run without handling its messages.
+                Application.DoEvents();
                 // The splash goes once the frame's message loop is idle, i.e. the window is up.
                 Application.Idle += delegate
                 {
