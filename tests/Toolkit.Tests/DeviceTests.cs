@@ -158,6 +158,24 @@ namespace Toolkit.Tests
 			Assert.Null(Find(page, "lblStatusMsg2"));
 			Assert.Equal((int)(Find(page, "pnlMagentaBorder").Height * 8 / 100m), Find(page, "lblMagenta").Height);
 			Assert.Equal("VL26-M", Find(page, "lblDynMagentaPartNo").Text);
+
+			// The supplies table: below its header row, one row a cartridge in the code's order,
+			// each value in its cartridge's row and under its header.
+			int below = Find(page, "lblColorHeader").Bottom;
+			foreach (string colour in new[] { "Black", "Magenta", "Yellow", "Cyan" })
+			{
+				Control name = Find(page, "lbl" + colour + "Text");
+				Assert.True(name.Top >= below, colour);
+				Assert.Equal(Find(page, "lblColorHeader").Left, name.Left);
+				below = name.Bottom;
+				string[,] cells = { { "lblDyn" + colour + "Toner", "lblPercentRemaining" },
+					{ "lblDynApprox" + colour + "PagesRemain", "lblApproxPagesRemain" }, { "lblDyn" + colour + "PartNo", "lblPartNo" } };
+				for (int i = 0; i < 3; i++)
+				{
+					Assert.Equal(name.Top, Find(page, cells[i, 0]).Top);
+					Assert.Equal(Find(page, cells[i, 1]).Left, Find(page, cells[i, 0]).Left);
+				}
+			}
 		}
 
 		[Fact]
