@@ -50,6 +50,7 @@ gui() { # run under Xvfb when there is no display
 case "${1:-}" in
   test)
     need
+    printer # the print tests print to a file through a print queue
     native
     build src/Pritebex/Pritebex.Toolkit.csproj src/Galtarix/Galtarix.Eclipse.Toolkit.csproj src/Toolkit/Toolkit.csproj
     passed=0; failed=0; status=0

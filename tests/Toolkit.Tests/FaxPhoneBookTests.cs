@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data;
-using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
@@ -248,29 +247,25 @@ namespace Toolkit.Tests
 			Assert.Equal("|", Entry(Field<DataTable>(page, "phoneBookTable"), 5));
 		}
 		[Fact]
-		public void PhoneBookPrintsEveryEntryWithoutTheSelectColumn()
+		public void PhoneBookPrintsEveryEntryWithoutTheSelectColumnOverAsManyPagesAsItNeeds()
 		{
 			FaxPhoneBookControl page = new FaxPhoneBookControl(NewDevice());
+			PrintDocument document = Field<PrintDocument>(page, "printDocument");
+			document.DefaultPageSettings.PaperSize = new PaperSize("Card", 500, 400); // about 13 rows a page
 			// what the print dialog's OK sets up before the document prints
-			DataGridPrinter printer = new DataGridPrinter(Field<FXDataGrid>(page, "PhoneBookDataGrid"), Field<PrintDocument>(page, "printDocument"),
+			DataGridPrinter printer = new DataGridPrinter(Field<FXDataGrid>(page, "PhoneBookDataGrid"), document,
 				Field<DataGridTableStyle>(page, "guidoDataGridTableStyle"), Field<DataTable>(page, "phoneBookTable"), new ArrayList { "Select" });
 			page.GetType().GetField("m_dataGridPrinter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, printer);
 
-			using (Bitmap sheet = new Bitmap(850, 1100))
-			using (Graphics g = Graphics.FromImage(sheet))
-			{
-				g.Clear(Color.White);
-				PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(40, 40, 770, 1020), new Rectangle(0, 0, 850, 1100), null);
-				Call(page, "printDocument_PrintPage", null, e);
+			int pages;
+			string text = Printout.Text(document, out pages);
 
-				Assert.False(e.HasMorePages);
-				Assert.Equal(20, printer.RowCount);
-				int inked = 0;
-				for (int y = 100; y < 160; y++)
-					for (int x = 40; x < 800; x++)
-						if (sheet.GetPixel(x, y).R < 100) inked++;
-				Assert.True(inked > 50);
-			}
+			Assert.Equal(2, pages);
+			Assert.Equal(20, printer.RowCount);
+			Assert.Matches(@"\n\s*2\s+Accounts\s+5550163\s", text);
+			Assert.Matches(@"\n\s*3\s+Warehouse\s+5550188\s", text);
+			Assert.Matches(@"\n\s*20\s", text);
+			Assert.DoesNotContain("False", text);
 		}
 	}
 }

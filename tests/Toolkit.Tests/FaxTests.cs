@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.Drawing;
 using System.Drawing.Printing;
 using System.Reflection;
 using EventInfo = Toolkit.DeviceEnumeration.EventInfo;
@@ -369,7 +368,7 @@ namespace Toolkit.Tests
 		}
 
 		[Fact]
-		public void SendLogPrintsItsRowsOnAPage()
+		public void SendLogPrintsItsRowsUnderTheirHeaders()
 		{
 			FaxSendLogControl page = new FaxSendLogControl(NewDevice(), new Hashtable());
 			BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -379,21 +378,12 @@ namespace Toolkit.Tests
 				(DataGridTableStyle)field("dataGridTableStyleSendLog"), (DataTable)field("faxSendLogTable"), null);
 			typeof(FaxSendLogControl).GetField("m_dataGridPrinter", any).SetValue(page, printer);
 
-			using (Bitmap sheet = new Bitmap(850, 1100))
-			using (Graphics g = Graphics.FromImage(sheet))
-			{
-				g.Clear(Color.White);
-				PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(40, 40, 770, 1020), new Rectangle(0, 0, 850, 1100), null);
-				typeof(FaxSendLogControl).GetMethod("printDocument_PrintPage", any).Invoke(page, new object[] { null, e });
+			int pages;
+			string text = Printout.Text((PrintDocument)field("printDocument"), out pages);
 
-				Assert.False(e.HasMorePages);
-				Assert.Equal(2, printer.RowCount);
-				int inked = 0;
-				for (int y = 100; y < 160; y++)
-					for (int x = 40; x < 800; x++)
-						if (sheet.GetPixel(x, y).R < 100) inked++;
-				Assert.True(inked > 50);
-			}
+			Assert.Equal(1, pages);
+			Assert.Matches(@"\s3\s+5550163\s+1\s+Busy\s", text);
+			Assert.Matches(@"\s1\s+5550117\s+3\s+OK\s", text);
 		}
 
 		[Fact]

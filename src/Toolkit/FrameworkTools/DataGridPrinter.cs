@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
@@ -58,8 +59,12 @@ namespace Toolkit.FrameworkTools
                 return false;
 
             Rectangle page = Rectangle.Truncate(g.VisibleClipBounds);
-            if (page.Width <= 0 || page.Height <= 0) // Mono's printer graphics has no visible area: the printer's page
-                page = m_printDocument.DefaultPageSettings.Bounds;
+            bool printer = page.Width <= 0 || page.Height <= 0; // Mono's printer graphics has no visible area
+            if (printer) // the printer's paper (Mono's page bounds leave out the margins)
+            {
+                PaperSize paper = m_printDocument.DefaultPageSettings.PaperSize;
+                page = new Rectangle(0, 0, paper.Width, paper.Height);
+            }
             int columnWidth = (page.Width - 2 * TopMargin) / columns.Count;
             DataView view = m_dataGrid.DataSource as DataView;
             if (view == null || view.Table != m_table)
@@ -69,6 +74,12 @@ namespace Toolkit.FrameworkTools
             using (Font headerFont = new Font(FontFamily.GenericSansSerif, 9, FontStyle.Bold))
             {
                 int rowHeight = (int)font.GetHeight(g) + 6;
+                GraphicsState state = g.Save();
+                if (printer) // Mono's printer graphics draws text in points whatever the page unit, but clips it by the page unit: with the page in points, scaled to hundredths of an inch, both agree
+                {
+                    g.PageUnit = GraphicsUnit.Point;
+                    g.ScaleTransform(0.72f, 0.72f);
+                }
                 int y = TopMargin + 30;
                 int x = TopMargin;
                 g.FillRectangle(Brushes.LightGray, x, y, columnWidth * columns.Count, rowHeight);
@@ -82,7 +93,7 @@ namespace Toolkit.FrameworkTools
                 while (m_rowCount < view.Count)
                 {
                     if (y + rowHeight > page.Height - TopMargin)
-                        return true;
+                        break;
                     DataRowView row = view[m_rowCount];
                     x = TopMargin;
                     foreach (DataGridColumnStyle style in columns)
@@ -94,8 +105,9 @@ namespace Toolkit.FrameworkTools
                     y += rowHeight;
                     m_rowCount++;
                 }
+                g.Restore(state);
             }
-            return false;
+            return m_rowCount < view.Count;
         }
     }
 }
