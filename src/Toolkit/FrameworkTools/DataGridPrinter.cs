@@ -92,17 +92,20 @@ namespace Toolkit.FrameworkTools
 
                 while (m_rowCount < view.Count)
                 {
-                    if (y + rowHeight > page.Height - TopMargin)
-                        break;
                     DataRowView row = view[m_rowCount];
+                    int height = rowHeight; // tall enough for the lines of its longest cell
+                    foreach (DataGridColumnStyle style in columns)
+                        height = Math.Max(height, (int)g.MeasureString(Convert.ToString(row[style.MappingName]), font, columnWidth - 4).Height + 6);
+                    if (y + height > page.Height - TopMargin)
+                        break;
                     x = TopMargin;
                     foreach (DataGridColumnStyle style in columns)
                     {
                         object value = row[style.MappingName];
-                        g.DrawString(value == null ? string.Empty : Convert.ToString(value), font, Brushes.Black, new RectangleF(x + 2, y + 3, columnWidth - 4, rowHeight));
+                        g.DrawString(value == null ? string.Empty : Convert.ToString(value), font, Brushes.Black, new RectangleF(x + 2, y + 3, columnWidth - 4, height));
                         x += columnWidth;
                     }
-                    y += rowHeight;
+                    y += height;
                     m_rowCount++;
                 }
                 g.Restore(state);
