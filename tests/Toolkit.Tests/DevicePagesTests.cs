@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -172,6 +173,19 @@ namespace Toolkit.Tests
 			page.RefreshSettings();
 
 			Assert.Contains("7311", Texts(page));
+		}
+
+		[Fact]
+		public void ConfigurationReportPrintsItsValues()
+		{
+			DeviceConfigControl page = new DeviceConfigControl(NewDevice());
+
+			int pages;
+			string text = Printout.Text(Field<PrintDocument>(page, "printForm"), out pages);
+
+			Assert.True(pages > 1);
+			foreach (string value in new[] { "7310", "4920", "2390", "Front desk", "IT-04417" })
+				Assert.Contains(value, text);
 		}
 
 		[Fact]
