@@ -42,11 +42,7 @@ namespace Toolkit.Tests
 
 		private ClientDevice NewDevice()
 		{
-			ClientDevice device = new ClientDevice(_productDir, new DeviceInfo("VL2600", "Vellora VL2600 Series PCL 6", "Vellora VL2600 MFP", "USB001"));
-			ViewProcessor view = new ViewProcessor(device, "VL2600");
-			Assert.True(view.InitializeView(device.ModelName));
-			device.Add("ViewProcessor", view);
-			return device;
+			return StandInProduct.NewDevice(_productDir);
 		}
 
 		private static T Read<T>(ClientDevice device, string page)
