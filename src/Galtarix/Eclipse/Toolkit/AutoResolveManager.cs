@@ -307,8 +307,9 @@ namespace Galtarix.Eclipse.Toolkit
                 {
                     if (ToolkitManager.InvokeRequired)
                     {
-                        ToolkitManager.Invoke(new DoDialogMethod(() =>
-                                m_AutoResolveDialogManager.CloseDialog()));
+                        var dialogManager = m_AutoResolveDialogManager;
+                        ToolkitManager.BeginInvoke(new DoDialogMethod(() =>
+                                dialogManager.CloseDialog()));
                     }
                     else
                     {
