@@ -172,9 +172,12 @@ namespace Galtarix.Eclipse.Toolkit
             }
             // BinarySearch requires the list to be sorted by the same comparison. If there is no
             // exact match, ~result gives the insertion point. When a comparison-equal entry
-            // already exists, the result is non-negative and ~ turns it negative.
-            index = FileInfoList.BinarySearch(fileInfo, new Comparer<FileInfo>(m_FileComparison));
-            index = ~index;
+            // already exists, the result is non-negative and is used as the insertion point.
+            // Without a comparison the list is unsorted and the file is appended.
+            index = m_FileComparison == null ? FileInfoList.Count
+                : FileInfoList.BinarySearch(fileInfo, new Comparer<FileInfo>(m_FileComparison));
+            if (index < 0)
+                index = ~index;
             Insert(index, fileInfo);
             return index;
         }
