@@ -400,6 +400,8 @@ namespace Galtarix.Eclipse.Toolkit
                 throw new ToolkitException(this, Resources.ScanManager_StartScanReentered);
             m_Scanning = true;
 
+            try
+            {
             CurrentScanner.ScannerSettings.BatchMode = batchMode;
 
             ImageFileNamer namer = new ImageFileNamer();
@@ -461,6 +463,12 @@ namespace Galtarix.Eclipse.Toolkit
             m_workflow.StateChanged += WorkflowStateChanged;
             m_workflow.Start();
             return ScanStatus.ScanStarted;
+            }
+            catch
+            {
+                m_Scanning = false;
+                throw;
+            }
         }
 
         private void SetScannerSettingsManager(ScannerSettingsManager manager)
@@ -591,8 +599,8 @@ namespace Galtarix.Eclipse.Toolkit
             {
                 args.ScannerSource.SheetAvailable += SheetAvailableHandler;
 
-                args.ScannerSource.AutoResolveStarted += AutoResolveStarted;
-                args.ScannerSource.AutoResolveFinished += AutoResolveFinished;
+                args.ScannerSource.AutoResolveStarted += AutoResolveStartedHandler;
+                args.ScannerSource.AutoResolveFinished += AutoResolveFinishedHandler;
                 return;
             }
 
@@ -616,8 +624,8 @@ namespace Galtarix.Eclipse.Toolkit
             // added does nothing.
             args.ScannerSource.SheetAvailable -= SheetAvailableHandler;
 
-            args.ScannerSource.AutoResolveStarted -= AutoResolveStarted;
-            args.ScannerSource.AutoResolveFinished -= AutoResolveFinished;
+            args.ScannerSource.AutoResolveStarted -= AutoResolveStartedHandler;
+            args.ScannerSource.AutoResolveFinished -= AutoResolveFinishedHandler;
 
         }
 
@@ -635,6 +643,16 @@ namespace Galtarix.Eclipse.Toolkit
         private void SheetAvailableHandler(object sender, SheetAvailableEventArgs args)
         {
             RaiseSheetAvailable(sender, args);
+        }
+
+        private void AutoResolveStartedHandler(object sender, AutoResolveArgs args)
+        {
+            ToolkitManager.RaiseEvent<AutoResolveArgs>(AutoResolveStarted, sender, args);
+        }
+
+        private void AutoResolveFinishedHandler(object sender, AutoResolveArgs args)
+        {
+            ToolkitManager.RaiseEvent<AutoResolveArgs>(AutoResolveFinished, sender, args);
         }
 
         private void PaperOrientationChanged(object sender, Galtarix.Eclipse.Toolkit.Controllers.ChangedEventArgs e)
