@@ -928,6 +928,7 @@ namespace Galtarix.Eclipse.Toolkit {
                                 if (Name == "FolderScan")
                                 {
                                         int status = 0;
+                                        m_SaveOutOfPaperAction = this.ScannerSettings.OutOfPaperAction;
                                         if (HaveFolderScanList)
                                         {
                                                 // Set the scanner to "AutoResolve" since it is the only thing
@@ -983,7 +984,6 @@ namespace Galtarix.Eclipse.Toolkit {
                                         UsingFolderScan = true;
                                         // Keep the settings for the toolkit client intact but
                                         // force to "AutoResolve" while running FolderScan.
-                                        m_SaveOutOfPaperAction = this.ScannerSettings.OutOfPaperAction;
                                         this.ScannerSettings.OutOfPaperAction = Galtarix.Eclipse.Toolkit.ScannerSetting.ErrorAction.AutoResolve;
                                         m_AutoResolveManager.StartScan(m_ScannerSettings, m_ScannerCapabilities);
                                 }
@@ -1290,7 +1290,7 @@ namespace Galtarix.Eclipse.Toolkit {
                                                 sheetToImport.Back.MasterImage.Load();
                                             }
                                             Int32 hImageBack = sheetToImport.Back.MasterImage.Data.HID;
-                                            Galtarix.Eclipse.Toolkit.Storage.ImageStorage.SetImageAttribute(hImageFront, Galtarix.Eclipse.Toolkit.Storage.ImageStorage.ImageAttributesType.KIA_bFRONTSIDE, 0);	// hack to mark other image as back image
+                                            Galtarix.Eclipse.Toolkit.Storage.ImageStorage.SetImageAttribute(hImageBack, Galtarix.Eclipse.Toolkit.Storage.ImageStorage.ImageAttributesType.KIA_bFRONTSIDE, 0);	// hack to mark other image as back image
                                             KPM.SetSimpleSetting(SourceKPM, 32779, hImageBack, "SET_hImage for front");
                                             sheetToImport.Back.MasterImage.ReleaseData();
                                             m_folderScanImageQueueCount++;
