@@ -551,12 +551,11 @@ namespace Galtarix.Eclipse.Toolkit.Storage
                             longestNameLength = inputFileName.Length;
                         }
                     }
-                    // The buffer capacity is the longest input name times the output count. For
-                    // example, three inputs with the longest at 40 characters and single-page
-                    // output give 120 characters. The output names are written into the same
-                    // directory and may differ in length from the inputs, and the separators are
-                    // not counted in the estimate.
-                    StringBuilder outFileNameBuffer = new StringBuilder(longestNameLength * outputFileNum);
+                    // The buffer capacity allows, for each output, the output directory, a path
+                    // separator, the longer of the longest input name and the image path limit,
+                    // and a list separator, plus a terminating null.
+                    StringBuilder outFileNameBuffer = new StringBuilder(
+                        (outputDirectory.Length + 1 + Math.Max(longestNameLength, cImageFilePathLimit) + 1) * outputFileNum + 1);
 
                     if (!Directory.Exists(outputDirectory))
                     {
