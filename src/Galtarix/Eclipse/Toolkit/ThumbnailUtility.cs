@@ -124,9 +124,13 @@ namespace Galtarix.Eclipse.Toolkit
 
                             using(Image image = Image.FromStream(memoryStream))
                             {
-                                // A new bitmap of the same size and pixel format is drawn to, so
-                                // the result holds no lock on the source file.
-                                bmpPage = new Bitmap(image.Width, image.Height, image.PixelFormat);
+                                // A new bitmap of the same size and pixel format (32bpp ARGB for an
+                                // indexed format) is drawn to, so the result holds no lock on the
+                                // source file.
+                                bmpPage = new Bitmap(image.Width, image.Height,
+                                    (image.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0
+                                        ? System.Drawing.Imaging.PixelFormat.Format32bppArgb
+                                        : image.PixelFormat);
 
                                 using(Graphics graphics = Graphics.FromImage(bmpPage))
                                 {
