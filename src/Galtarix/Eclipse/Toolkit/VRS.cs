@@ -776,8 +776,7 @@ namespace Galtarix.Eclipse.Toolkit
             bool leave = false;
             while (!leave)
             {
-                xmlReader.Read();
-                if (xmlReader.Name.Equals("type"))
+                if (!xmlReader.Read() || xmlReader.Name.Equals("type"))
                     leave = true;
             }
             //here we are where we want - 'type', grab the value
@@ -787,8 +786,7 @@ namespace Galtarix.Eclipse.Toolkit
             leave = false;
             while (!leave)
             {
-                xmlReader.Read();
-                if (xmlReader.Name.Equals("xpos"))
+                if (!xmlReader.Read() || xmlReader.Name.Equals("xpos"))
                     leave = true;
             }
             xmlReader.Read();
@@ -796,8 +794,7 @@ namespace Galtarix.Eclipse.Toolkit
             leave = false;
             while (!leave)
             {
-                xmlReader.Read();
-                if (xmlReader.Name.Equals("ypos"))
+                if (!xmlReader.Read() || xmlReader.Name.Equals("ypos"))
                     leave = true;
             }
             xmlReader.Read();
@@ -805,8 +802,7 @@ namespace Galtarix.Eclipse.Toolkit
             leave = false;
             while (!leave)
             {
-                xmlReader.Read();
-                if (xmlReader.Name.Equals("direction"))
+                if (!xmlReader.Read() || xmlReader.Name.Equals("direction"))
                     leave = true;
             }
             xmlReader.Read();
@@ -816,8 +812,7 @@ namespace Galtarix.Eclipse.Toolkit
                 leave = false;
                 while (!leave)
                 {
-                    xmlReader.Read();
-                    if (xmlReader.Name.Equals("BarXTopMost"))
+                    if (!xmlReader.Read() || xmlReader.Name.Equals("BarXTopMost"))
                         leave = true;
                 }
                 xmlReader.Read();
@@ -825,8 +820,7 @@ namespace Galtarix.Eclipse.Toolkit
                 leave = false;
                 while (!leave)
                 {
-                    xmlReader.Read();
-                    if (xmlReader.Name.Equals("BarYTopMost"))
+                    if (!xmlReader.Read() || xmlReader.Name.Equals("BarYTopMost"))
                         leave = true;
                 }
                 xmlReader.Read();
@@ -834,8 +828,7 @@ namespace Galtarix.Eclipse.Toolkit
                 leave = false;
                 while (!leave)
                 {
-                    xmlReader.Read();
-                    if (xmlReader.Name.Equals("BarXLeftMost"))
+                    if (!xmlReader.Read() || xmlReader.Name.Equals("BarXLeftMost"))
                         leave = true;
                 }
                 xmlReader.Read();
@@ -843,8 +836,7 @@ namespace Galtarix.Eclipse.Toolkit
                 leave = false;
                 while (!leave)
                 {
-                    xmlReader.Read();
-                    if (xmlReader.Name.Equals("BarYLeftMost"))
+                    if (!xmlReader.Read() || xmlReader.Name.Equals("BarYLeftMost"))
                         leave = true;
                 }
                 xmlReader.Read();
@@ -852,8 +844,7 @@ namespace Galtarix.Eclipse.Toolkit
                 leave = false;
                 while (!leave)
                 {
-                    xmlReader.Read();
-                    if (xmlReader.Name.Equals("BarXBottomMost"))
+                    if (!xmlReader.Read() || xmlReader.Name.Equals("BarXBottomMost"))
                         leave = true;
                 }
                 xmlReader.Read();
@@ -861,8 +852,7 @@ namespace Galtarix.Eclipse.Toolkit
                 leave = false;
                 while (!leave)
                 {
-                    xmlReader.Read();
-                    if (xmlReader.Name.Equals("BarYBottomMost"))
+                    if (!xmlReader.Read() || xmlReader.Name.Equals("BarYBottomMost"))
                         leave = true;
                 }
                 xmlReader.Read();
@@ -870,8 +860,7 @@ namespace Galtarix.Eclipse.Toolkit
                 leave = false;
                 while (!leave)
                 {
-                    xmlReader.Read();
-                    if (xmlReader.Name.Equals("BarXRightMost"))
+                    if (!xmlReader.Read() || xmlReader.Name.Equals("BarXRightMost"))
                         leave = true;
                 }
                 xmlReader.Read();
@@ -879,8 +868,7 @@ namespace Galtarix.Eclipse.Toolkit
                 leave = false;
                 while (!leave)
                 {
-                    xmlReader.Read();
-                    if (xmlReader.Name.Equals("BarYRightMost"))
+                    if (!xmlReader.Read() || xmlReader.Name.Equals("BarYRightMost"))
                         leave = true;
                 }
                 xmlReader.Read();
@@ -891,9 +879,11 @@ namespace Galtarix.Eclipse.Toolkit
             // on the whitespace loop above, no direction, BarcodeNumFound = 0), the XML
             // may be empty for the barcode node, resulting in a valid node with whitespace
             // between the tags, which is picked up as white space, so we just need to skip
-            // to the next start element. This prevents us from throwing an error pretty 
+            // to the next start element, or past the end of this barcode node. This prevents us from throwing an error pretty 
             // much every time to no barcodes are found.
-            while (!xmlReader.IsStartElement()) xmlReader.Read();
+            while (!xmlReader.IsStartElement() && !xmlReader.EOF &&
+                   !(xmlReader.NodeType == System.Xml.XmlNodeType.EndElement && xmlReader.LocalName == "barcode")) xmlReader.Read();
+            if (xmlReader.NodeType == System.Xml.XmlNodeType.EndElement && xmlReader.LocalName == "barcode") xmlReader.Read();
         }
 
         private static bool IsValidXmlChar(char chr)
