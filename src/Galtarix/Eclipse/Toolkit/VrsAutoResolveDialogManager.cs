@@ -412,9 +412,9 @@ namespace Galtarix.Eclipse.Toolkit
 					{
 						m_ErrorTrap.Action = eCondor_TrapAction.eCondor_TrapAction_Abort;
 					}
-					// Load returns early because the error ID is unchanged, so the button states
-					// set for the previous action remain; the Pulse wakes the waiting loop so it
-					// sees the new action.
+					// Clearing the last code makes Load reset the button states for the new
+					// action; the Pulse wakes the waiting loop so it sees the new action.
+					m_LastErrorCode = eCondor_SettingID.eCondor_SettingID_Null;
 					Load();
 					System.Threading.Monitor.Pulse(m_Lock);
 				}
