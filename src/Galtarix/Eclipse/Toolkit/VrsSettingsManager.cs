@@ -2319,8 +2319,10 @@ namespace Galtarix.Eclipse.Toolkit
             // ActualOutputColor is the lower of OutputColor and RawColor by enum value, so the
             // output never asks for more color than the raw image has. For example, OutputColor
             // Color with RawColor Grayscale gives Grayscale. This assumes the ColorMode values
-            // rise from BW through Grayscale to Color.
-            ActualOutputColor.Value = ((int)OutputColor.Value <= (int)RawColor.Value) ?
+            // rise from BW through Grayscale to Color. When RawColor is None, OutputColor is used
+            // as is.
+            ActualOutputColor.Value = (RawColor.Value == ColorMode.None ||
+                                       (int)OutputColor.Value <= (int)RawColor.Value) ?
                                       OutputColor.Value : RawColor.Value;
             ColorChanged();
         }
