@@ -155,13 +155,13 @@ namespace Galtarix.Eclipse.Toolkit.Workflows
 				{
 					m_CompositeState = compositeState;
 					changed = true;
-					if (Parent != null)
-					{
-						// Called while holding this lock, so locks are always taken child first,
-						// then parent, going up the tree.
-						Parent.StateChangedHandler();
-					}
 				}
+			}
+			if (changed && Parent != null)
+			{
+				// Called after this lock is released, so this handler never holds its own lock
+				// while taking the parent lock.
+				Parent.StateChangedHandler();
 			}
 			// Send the notification outside the lock to avoid potential deadlocks if the handler acquires a different lock.
 			if (changed && StateChanged != null)
