@@ -87,10 +87,9 @@ namespace Galtarix.Eclipse.Toolkit
         {
             try
             {
-                using (TextSerializer serializer = new TextSerializer(fileName))
-                {
-                    serializer.Write(keyName, obj);
-                }
+                TextSerializer serializer = new TextSerializer(fileName);
+                serializer.Write(keyName, obj);
+                serializer.Close();
             }
             catch (SerializationException)
             {
@@ -106,10 +105,9 @@ namespace Galtarix.Eclipse.Toolkit
         {
             try
             {
-                using (TextSerializer serializer = new TextSerializer(fileName))
-                {
-                    serializer.Write(keyName, serializeMethod);
-                }
+                TextSerializer serializer = new TextSerializer(fileName);
+                serializer.Write(keyName, serializeMethod);
+                serializer.Close();
             }
             catch (SerializationException)
             {
