@@ -15,10 +15,10 @@ namespace Pritebex.Toolkit.Behaviors
             DependencyProperty.RegisterAttached("Command", typeof(ICommand), typeof(MouseDoubleClickBehavior),
             new PropertyMetadata((ICommand)null, OnCommandChanged));
         /// <summary>
-        /// The owner type here is MouseDoubleClickCommandBehavior, unlike the Command property.
+        /// The owner type here is MouseDoubleClickBehavior, like the Command property.
         /// </summary>
         public static readonly DependencyProperty CommandParameterProperty =
-            DependencyProperty.RegisterAttached("CommandParameter", typeof(object), typeof(MouseDoubleClickCommandBehavior),
+            DependencyProperty.RegisterAttached("CommandParameter", typeof(object), typeof(MouseDoubleClickBehavior),
             new PropertyMetadata((object)null, OnCommandParameterChanged));
         #endregion
 
