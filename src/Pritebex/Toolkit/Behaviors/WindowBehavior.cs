@@ -313,7 +313,6 @@ namespace Pritebex.Toolkit.Behaviors
 				if(_hwndSource != null)
 				{
 					_hwndSource.RemoveHook(WndProc);
-					_hwndSource.Dispose();
 					_hwndSource = null;
 				}
 			}
