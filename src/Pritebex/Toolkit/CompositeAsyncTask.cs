@@ -134,8 +134,9 @@ namespace Pritebex.Toolkit
             {
                 if (_callback != null)
                 {
-                    _callback();
+                    var cb = _callback;
                     _callback = null;
+                    cb();
                 }
             }
         }
@@ -254,8 +255,9 @@ namespace Pritebex.Toolkit
             {
                 if (_callback != null)
                 {
-                    _callback(_context);
+                    var cb = _callback;
                     _callback = null;
+                    cb(_context);
                     // After this the instance holds no context, so running it again passes null to
                     // its tasks.
                     _context = null;
