@@ -252,6 +252,11 @@ namespace Pritebex.Toolkit.Controls
 
         private void OnAddressChanged(IPAddress oldAddress, IPAddress newAddress)
         {
+            if (newAddress == null)
+            {
+                return;
+            }
+
             byte[] addressBytes = newAddress.GetAddressBytes();
 
             // Only four-byte (IPv4) addresses are shown; any other address leaves the boxes
