@@ -64,7 +64,7 @@ namespace Pritebex.Toolkit.Controls
 		{
 			get
 			{
-				return SystemParameters.WorkArea.Height - ActualHeight;
+				return SystemParameters.WorkArea.Bottom - ActualHeight;
 			}
 		}
 
@@ -72,7 +72,7 @@ namespace Pritebex.Toolkit.Controls
 		{
 			get
 			{
-				return SystemParameters.WorkArea.Width - ActualWidth;
+				return SystemParameters.WorkArea.Right - ActualWidth;
 			}
 		}
         
@@ -88,7 +88,7 @@ namespace Pritebex.Toolkit.Controls
 		private void Sink()
 		{
 			BeginAnimation(TopProperty, null);
-			Top = SystemParameters.WorkArea.Height;
+			Top = SystemParameters.WorkArea.Bottom;
 			Left = PopupLeft;
 		}
 	}
