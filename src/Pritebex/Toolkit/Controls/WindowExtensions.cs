@@ -119,8 +119,8 @@ namespace Pritebex.Toolkit.Controls
 			double shadedMargin = Behaviors.WindowBehavior.GetIsAeroBorderEnabled(window) ? 10 : 0;
 
 			Rect workArea = SystemParameters.WorkArea;
-			double maxTop = workArea.Height - window.ActualHeight - shadedMargin;
-			double maxLeft = workArea.Width - window.ActualWidth - shadedMargin;
+			double maxTop = workArea.Bottom - window.ActualHeight - shadedMargin;
+			double maxLeft = workArea.Right - window.ActualWidth - shadedMargin;
 
 			window.Left = Math.Min(position.X - window.ActualWidth/2, maxLeft);
 			window.Top = maxTop;
