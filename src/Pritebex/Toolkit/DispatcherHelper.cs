@@ -69,9 +69,9 @@ namespace Pritebex.Toolkit
             {
                 if (times <= 0 || times > 1)
                 {
-                    // Post-decrement: the operation receives the original times, so it may run up
-                    // to times more ticks after the first call.
-                    var ro = new DispatcherRepeatOperation(action, interval, times--);
+                    // Pre-decrement: the first call counts, so the operation receives the
+                    // remaining times.
+                    var ro = new DispatcherRepeatOperation(action, interval, --times);
                     ro.StartAndWait();
                 }
             }
@@ -113,7 +113,7 @@ namespace Pritebex.Toolkit
             // returns null.
             if (!action() && (times <= 0 || times > 1))
             {
-                var ro = new DispatcherRepeatOperation(action, interval, times--, exitAction);
+                var ro = new DispatcherRepeatOperation(action, interval, --times, exitAction);
                 ro.Start();
                 return ro;
             }
