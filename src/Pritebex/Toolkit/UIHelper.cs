@@ -35,7 +35,7 @@ namespace Pritebex.Toolkit
                     return obj2;
                 }
 
-                T obj3 = FindVisualChild<T>(child, name);
+                T obj3 = FindVisualChild<T>(childObj, name);
 
                 if (obj3 != null)
                 {
