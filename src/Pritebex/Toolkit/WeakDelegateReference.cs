@@ -42,7 +42,10 @@ namespace Pritebex.Toolkit
                 else if(_weakReference.IsAlive)
                 {
                     var target = _weakReference.Target;
-                    result = Delegate.CreateDelegate(_delegateType, target, _method);
+                    if(target != null)
+                    {
+                        result = Delegate.CreateDelegate(_delegateType, target, _method);
+                    }
                 }
 
                 return result;
