@@ -102,9 +102,10 @@ namespace Toolkit.AppTools
 				{
 					if (!sNextLine.StartsWith("#"))
 					{
-						string[] tokens = sNextLine.Split('=');
-						// A blank line has no "=" and so fails here as well.
-						nv[tokens[0]] = tokens[1];
+						string[] tokens = sNextLine.Split(new char[] { '=' }, 2);
+						// A blank line has no "=" and so is skipped as well.
+						if (tokens.Length == 2)
+							nv[tokens[0]] = tokens[1];
 					}
 				}
 			}
@@ -994,7 +995,9 @@ namespace Toolkit.AppTools
 				string value = (string)Registry.GetValue(key, name,
 					defaultValue.ToString());
 
-				if (value.ToLower().Equals("true"))
+				if (value == null)
+					status = defaultValue;
+				else if (value.ToLower().Equals("true"))
 					status = true;
 			}
 			catch (Exception e)
