@@ -161,12 +161,15 @@ namespace Toolkit.AppTools
                 //go through all dependencys in list
                 foreach (string dependency in dependencyList)
                 {
+                    if (dependency == null)
+                    {
+                        continue;
+                    }
                     //Is dependency already present in modules list? 
                     //no, go on to find IT
                     if (!_modules.Contains(dependency))
                     {
-                        // Names absent from startupmodules.xml, including the null slots from
-                        // non-Dependency nodes, are silently skipped.
+                        // Names absent from startupmodules.xml are silently skipped.
                         InitModule initModule = GetInitModule(dependency);
                         if (initModule != null)
                         {
