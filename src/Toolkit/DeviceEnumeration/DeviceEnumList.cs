@@ -142,8 +142,21 @@ namespace Toolkit.DeviceEnumeration
 
 		public void RemoveClientDevice(DeviceInfo devInfo)
 		{
+			ClientDevice removed = (ClientDevice)_printerList[devInfo.PrinterName];
 			_printerList.Remove(devInfo.PrinterName);
-			_deviceList.Remove(devInfo.PortName);
+			if (object.ReferenceEquals(_deviceList[devInfo.PortName], removed))
+			{
+				_deviceList.Remove(devInfo.PortName);
+				foreach (DictionaryEntry entry in _printerList)
+				{
+					ClientDevice other = (ClientDevice)entry.Value;
+					if (other != null && other.deviceInfo.PortName == devInfo.PortName)
+					{
+						_deviceList.Add(devInfo.PortName, other);
+						break;
+					}
+				}
+			}
 		}
 
 		#endregion
@@ -247,9 +260,9 @@ namespace Toolkit.DeviceEnumeration
 				}
 			}
 
-			// The pass runs over a copy because RemoveClientDevice changes _deviceList during the
+			// The pass runs over a copy because RemoveClientDevice changes _printerList during the
 			// loop.
-			Hashtable safeTable = new Hashtable(this._deviceList);
+			Hashtable safeTable = new Hashtable(this._printerList);
 
 			// See if something have been remove
 			foreach (DictionaryEntry printerEntry in safeTable)
