@@ -219,7 +219,7 @@ namespace Toolkit.DeviceEnumeration
 				if (Contains("registryDeviceKey"))
 				{
 					String devVer = (String)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Velvito-Calmelix\ToolboxMX\"+(String)this["registryDeviceKey"], "Version", String.Empty);
-					if (devVer != String.Empty)
+					if (devVer != null && devVer != String.Empty)
 					{
 						// Entry already exist in this.
 						if (Contains("deviceVersion"))
