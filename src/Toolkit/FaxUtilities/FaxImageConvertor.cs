@@ -90,7 +90,8 @@ namespace Toolkit.FaxUtilities
 						.Append(" /NumInFiles ").Append(numPages)
 						.Append(" /OutFile ")
 						.Append('\"').Append(filePrefix).Append('.').Append(lastResortFormat).Append('\"')
-						.Append(" /MfpDtf 1");
+						.Append(" /MfpDtf 1")
+						.Append(' ').Append(outType);
 
 			// An empty format table leaves lastResortFormat empty, which gives an out file of
 			// "faxPage." and no /Type option.
