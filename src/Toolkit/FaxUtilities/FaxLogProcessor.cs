@@ -165,6 +165,7 @@ namespace Toolkit.FaxUtilities
         protected void CreateFaxLogDataScrubber(int numMinutes, ScrubberLimits scrubLimits)
         {   //Create a data Scrubber...                                
             m_scrubberStarted = false;
+            bool loadFromRegistry = (scrubLimits == null);
             if(scrubLimits == null)
                 scrubLimits = (ScrubberLimits)(PersistenceManager.GetObject
                     (m_device.PortName,"faxLogScrubber"));
@@ -192,7 +193,7 @@ namespace Toolkit.FaxUtilities
             }
             else if(scrubLimits.m_numMBytes != 0 || scrubLimits.m_numDays != 0)
             {    //Load the values from the registry
-                if(regKey != null)
+                if(regKey != null && loadFromRegistry)
                 {
                     try
                     {
@@ -350,6 +351,8 @@ namespace Toolkit.FaxUtilities
 
         private FaxLogEntry GetDeviceFaxLogEntryByID(string logID)
         {
+            if(m_deviceFaxLog == null)
+                return null;
             foreach(FaxLogEntry fle in m_deviceFaxLog.Values)
             {
                 if(fle.DeviceFaxLogID.Equals(logID))
