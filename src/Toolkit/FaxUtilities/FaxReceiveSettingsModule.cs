@@ -680,6 +680,11 @@ namespace Toolkit.FaxUtilities
             SetFaxUploadPollingState(m_deviceList[deviceAddress], fs);
             SetDeviceSettings(m_deviceList[deviceAddress], fs, out error);
             UnRegisterDeviceForMasterSwitchNotifications(deviceAddress, fs);                
+            // After the unregistering above, so the master switch it turns off does not call back here.
+            if (m_flps != null)
+            {
+                m_flps.SetPollingState(deviceAddress, false);
+            }
             // Saves the cleared state so a restart does not resume polling.
             PersistenceManager.SetObject(deviceAddress, IFaxConstants.FaxReceiveSettings, fs);
         }
