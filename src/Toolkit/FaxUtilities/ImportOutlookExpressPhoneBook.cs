@@ -96,7 +96,7 @@ namespace Toolkit.FaxUtilities {
 			StringBuilder buffer = new StringBuilder ();
 
 			try {
-				currentChars = lineRecord.ToCharArray();
+				currentChars = lineRecord.TrimEnd('\r', '\n').ToCharArray();
 				//Scans from the begining to substring start.
 				while (delimitersEncountered < delimiterIndex) {
 					currentChar = currentChars [currentCommaLocation];
@@ -114,9 +114,8 @@ namespace Toolkit.FaxUtilities {
 				//Save and scan for substring to print
 				fieldEmbedded = false; //Token always have only one field
 				// The token ends at the next unquoted comma; the last column has no trailing
-				// comma, so reading past the array end raises an exception that is rethrown with
-				// only its message.
-				while (!tokenFinished) {
+				// comma, so it ends at the end of the line.
+				while (!tokenFinished && currentCommaLocation < currentChars.Length) {
 					currentChar = currentChars [currentCommaLocation];
 					if (currentChar == '"') {
 						fieldEmbedded = !fieldEmbedded;
