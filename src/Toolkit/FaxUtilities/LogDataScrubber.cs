@@ -68,6 +68,11 @@ namespace Toolkit.FaxUtilities
 						//if there are files in this directory, let's get their size
 						foreach(String file in fileList)
 						{
+							//faxPage files are counted below
+							if (file.IndexOf("faxPage") != -1)
+							{
+								continue;
+							}
 							FileInfo fax = new FileInfo(file);
 							//total the sizes of the files
 							size = size + fax.Length;
@@ -156,14 +161,8 @@ namespace Toolkit.FaxUtilities
 			String[] subDir = Directory.GetDirectories(path);
 			foreach (String subPath in subDir)
 			{
-				String[] subDir2 = Directory.GetDirectories(subPath);
-				// Leaf subfolders are not passed on here, so they stay in place and keep this
-				// folder from being removed.
-				if (subDir2.Length>0)
-				{
-					//deal with the inner directories
-					DeleteFaxDataFiles(subPath);
-				}
+				//deal with the inner directories, leaf or not, so they are emptied and removed
+				DeleteFaxDataFiles(subPath);
 			}
 
 			//if there are no files left, delete the directory
