@@ -113,10 +113,11 @@ namespace Toolkit.FrameworkTools
 
 		protected override void OnEnabledChanged(EventArgs e)
 		{
-			this._isDisabled = !this._isDisabled;
+			this._isDisabled = !this.Enabled;
 
 			this.Invalidate();
 
+			base.OnEnabledChanged (e);
 		}
 		protected override void OnMouseEnter(EventArgs e)
 		{
