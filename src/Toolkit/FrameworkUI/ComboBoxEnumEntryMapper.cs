@@ -119,10 +119,9 @@ namespace Toolkit.FrameworkUI
             }
 
             //AFTER items added
-            if (comboBox.SelectedItem == null)
+            if (comboBox.SelectedItem == null && comboBox.Items.Count > 0)
             {
-                // This throws ArgumentOutOfRangeException when no item was added, for instance
-                // when typeList is null and the box is empty.
+                // The first item is selected only when the box holds at least one item.
                 comboBox.SelectedIndex = 0;
             }
 
