@@ -168,11 +168,12 @@ namespace Toolkit.FrameworkUI
             DebugOutput.WriteLine("PrivacyPageWebForm.generateHTMLFile():  templateFileName = " + pathToTemplate.ToString(), DebugOutput.DebugLevelVerbose);
 
             // Parse the template
-            FileStream fs = new FileStream(pathToTemplate.ToString(), FileMode.Open, FileAccess.Read);
+            FileStream fs = null;
             StreamReader inputFileStream = null;
             string infileBuf = null;
             try
             {
+                fs = new FileStream(pathToTemplate.ToString(), FileMode.Open, FileAccess.Read);
                 inputFileStream = new StreamReader(pathToTemplate.ToString());
                 infileBuf = inputFileStream.ReadToEnd();
             }
@@ -187,6 +188,10 @@ namespace Toolkit.FrameworkUI
                 {
                     // Close the file.
                     inputFileStream.Close();
+                }
+                if (fs != null)
+                {
+                    fs.Close();
                 }
             }
 
