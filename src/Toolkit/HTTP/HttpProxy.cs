@@ -443,23 +443,20 @@ namespace Toolkit.HTTP
 
             // With neither chunked nor content-length, the body is read until the device closes
             // the connection.
-            int readAttempt = 0;
-            StringBuilder outputBuilder = new StringBuilder();
-            // Stream.Read returns 0 at end of stream, not -1, so this loop ends only when a read
-            // throws. A ConnectionException becomes errReading; other exceptions reach
-            // ProcessRequest as errConnection.
-            while (readAttempt != -1)
+            int readAttempt = 1;
+            MemoryStream outputBuilder = new MemoryStream();
+            // The loop ends when Stream.Read returns 0 at end of stream. A ConnectionException
+            // becomes errReading; other exceptions reach ProcessRequest as errConnection.
+            while (readAttempt > 0)
             {
                 try
                 {
                     byte[] buf = new byte[1000];
                     readAttempt = m_stream.Read(buf, 0, buf.Length);
-                    if (!(readAttempt < 0))
+                    if (readAttempt > 0)
                     {
-                        // The body is decoded to text and then encoded again, so binary content or
-                        // a multibyte character split across a 1000-byte read may not survive
-                        // unchanged.
-                        outputBuilder.Append(this.m_charEncoding.GetString(buf, 0, readAttempt));
+                        // The body bytes are kept exactly as read, without any text conversion.
+                        outputBuilder.Write(buf, 0, readAttempt);
                     }
                 }
                 catch (ConnectionException e)
@@ -468,7 +465,7 @@ namespace Toolkit.HTTP
                     throw new ProxyException(ErrorCodesFromProxy.errReading);
                 }
             }
-            return this.m_charEncoding.GetBytes(outputBuilder.ToString());
+            return outputBuilder.ToArray();
         }
 
         private string[] ReadHttpResponseHeaders()
@@ -697,7 +694,7 @@ namespace Toolkit.HTTP
             //under a Turkish culture the upper-cased header key holds a dotted capital I
             if (locName.ToLower().StartsWith("tr"))
             {
-                encoding = "TRANSFER-ENCOD0x0130NG";
+                encoding = "TRANSFER-ENCOD\u0130NG";
             }
             else
             {
@@ -711,7 +708,7 @@ namespace Toolkit.HTTP
                 return true;
             }
             // This other key is also tried after the Turkish or default spelling.
-            output = this.m_theResponse.GetHeaderValue("-RANSFER-ENCODING");
+            output = this.m_theResponse.GetHeaderValue("TRANSFER-ENCODING");
 
             if (null == output)
             {
