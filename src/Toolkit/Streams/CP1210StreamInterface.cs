@@ -17,7 +17,7 @@ namespace Toolkit.Streams
 		/// characters are not thrown on.
 		/// </summary>
 		[DllImport("CP1215EWS.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall, CharSet=CharSet.Ansi, ExactSpelling=true, EntryPoint="EWSOpenPort", BestFitMapping=false, ThrowOnUnmappableChar=false)]
-		public static extern IntPtr EWSOpenPort([MarshalAs(UnmanagedType.LPTStr)] string szPort, uint dwFlags);
+		public static extern IntPtr EWSOpenPort([MarshalAs(UnmanagedType.LPStr)] string szPort, uint dwFlags);
 
 		[DllImport("CP1215EWS.DLL", SetLastError=true, CallingConvention=CallingConvention.StdCall, CharSet=CharSet.Ansi, ExactSpelling=true, EntryPoint="EWSOpenSession", BestFitMapping=false, ThrowOnUnmappableChar=false)]
 		public static extern uint EWSOpenSession(IntPtr handle, uint dwWait);
