@@ -95,10 +95,8 @@ namespace Toolkit.Streams
 			{
 				Tools.Utilities.DebugOutput.WriteLine("USBStream Close() - Error closing: {0}", 3, new Object[] { m_address });
 			}
-			else
-			{
-				base.Close();
-			}
+			m_channel = IntPtr.Zero;
+			base.Close();
 		}
 
 		public override void Flush()
@@ -169,8 +167,14 @@ namespace Toolkit.Streams
 				return;
 			}
 
-			// The offset argument is not passed on; writing always starts at buffer[0].
-			if (m_streamInterface.Write(m_channel, buffer, (uint)count) != 1)
+			// The interface takes no offset, so a range that does not start at buffer[0] is copied out first.
+			byte[] data = buffer;
+			if (offset != 0)
+			{
+				data = new byte[count];
+				Array.Copy(buffer, offset, data, 0, count);
+			}
+			if (m_streamInterface.Write(m_channel, data, (uint)count) != 1)
 			{
 				Tools.Utilities.DebugOutput.WriteLine("USBStream Write() - Error writing: {0}", 3, new Object[] { m_address });
 			}
