@@ -173,14 +173,17 @@ public class DeviceListControl : UserControl
         }
         
     }
-    private void EnumerationHandler_EnumOccurred(object sender, DevEnumEventArgs e)
+    private void ClearAndFillDeviceListTreeView()
     {
         deviceListTreeView.Nodes.Clear();
-
+        FillDeviceListTreeView();
+    }
+    private void EnumerationHandler_EnumOccurred(object sender, DevEnumEventArgs e)
+    {
         try
         {
             IAsyncResult ar;
-            ar = this.BeginInvoke(new CallFillInDeviceList(this.FillDeviceListTreeView));
+            ar = this.BeginInvoke(new CallFillInDeviceList(this.ClearAndFillDeviceListTreeView));
             this.EndInvoke(ar);
         }
         catch (Exception ex)
