@@ -274,7 +274,7 @@ namespace Toolkit.TeldeDex
             // Everything below needs _deviceStatus to be populated. On any remaining error the
             // panel is left as it was, and the caller reads the code through RetrieveError or
             // RefreshSettings.
-            if (_error == null)
+            if (_error == null && _deviceStatus != null)
             {
                 // Path is <ProductPath>/resources/images/<Model>, without an extension. Both
                 // device entries must be strings or the casts throw.
@@ -382,17 +382,18 @@ namespace Toolkit.TeldeDex
                     case 1:
                         string[] rcvdStatusMessages = dsp.StatusMessages;
                         this.lblStatusMsg1.Text = rcvdStatusMessages[0];
-                        // With a single message, lines 2 and 3 are removed from the panel so no
-                        // blank rows remain. Removed labels are not re-added by later calls.
-                        this.pnlStatusMessages.Controls.Remove(this.lblStatusMsg2);
-                        this.pnlStatusMessages.Controls.Remove(this.lblStatusMsg3);
+                        // With a single message, lines 2 and 3 are hidden so no blank rows
+                        // remain. Later calls show them again when they are needed.
+                        this.lblStatusMsg2.Hide();
+                        this.lblStatusMsg3.Hide();
                         break;
                     case 2:
                         rcvdStatusMessages = dsp.StatusMessages;
                         this.lblStatusMsg1.Text = rcvdStatusMessages[0];
                         // With two messages, the second is shown in the third label and the middle
-                        // label is removed, so the two lines end up in slots 1 and 3.
-                        this.pnlStatusMessages.Controls.Remove(this.lblStatusMsg2);
+                        // label is hidden, so the two lines end up in slots 1 and 3.
+                        this.lblStatusMsg2.Hide();
+                        this.lblStatusMsg3.Show();
                         this.lblStatusMsg3.Text = rcvdStatusMessages[1];
                         break;
                     case 3:
@@ -402,6 +403,8 @@ namespace Toolkit.TeldeDex
                         this.lblStatusMsg1.Text = rcvdStatusMessages[0];
                         this.lblStatusMsg2.Text = rcvdStatusMessages[1];
                         this.lblStatusMsg3.Text = rcvdStatusMessages[2];
+                        this.lblStatusMsg2.Show();
+                        this.lblStatusMsg3.Show();
                         break;
                 }
             }
