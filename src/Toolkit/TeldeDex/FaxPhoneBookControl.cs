@@ -732,7 +732,12 @@ namespace Toolkit.TeldeDex
 			bool selectBool = false;
 
 			if(m_select == SelectOnOff.SelectOff)
+			{
 				selectBool = true;
+				m_select = SelectOnOff.SelectOn;
+			}
+			else
+				m_select = SelectOnOff.SelectOff;
 
 			foreach(DataRow row in phoneBookTable.Rows)
 			{
@@ -1383,6 +1388,12 @@ namespace Toolkit.TeldeDex
 		{
 			Waiting waitingDlg = new Waiting(m_device, m_resourceMgr.GetString("res_phone_book_col"), m_resourceMgr.GetString("res_loading_pb"), "FaxPhoneBook");
 			waitingDlg.ShowDialog();
+			m_error = waitingDlg.LastError;
+			if(m_error != null)
+			{
+				ErrorManager.ShowAndLogError(int.Parse(m_error), m_device.Model);
+				return;
+			}
 			m_phoneBook = (Toolkit.EWS.Xml.FaxPhoneBook)waitingDlg.DynamicObject;
 
 			phoneBookTable.Clear();
