@@ -150,7 +150,7 @@ namespace Toolkit.TeldeDex
                 return;
 
             DataGrid.HitTestInfo hti = dataFaxReceiveLog.HitTest(e.X,e.Y);
-            if (hti.Type != DataGrid.HitTestType.Cell)
+            if (hti.Type != DataGrid.HitTestType.Cell || hti.Column != 5)
             {
                 return;
             }
@@ -537,7 +537,7 @@ namespace Toolkit.TeldeDex
                             if (!File.Exists(fullQualifiedFileName))
                             {
                                 rowData[6] = fle.FileReference;
-                                FaxImageStyle.addFaxLink(fle.TimeDate, fullQualifiedFileName);
+                                FaxImageStyle.addFaxLink(GetTimeDate(fle.TimeDate).ToLongDateString() + " "  + GetTimeDate(fle.TimeDate).ToLongTimeString(), fullQualifiedFileName);
                                 PersistedString ps = (PersistedString)PersistenceManager.GetObject(m_device.PortName, 
                                     GetTimeDate(fle.TimeDate).ToLongDateString() + " " +
                                     GetTimeDate(fle.TimeDate).ToLongTimeString());
