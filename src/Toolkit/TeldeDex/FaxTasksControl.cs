@@ -173,7 +173,7 @@ namespace Toolkit.TeldeDex
                 }
                 else if (!frs.FaxForward)
                 {
-                    rbReceiveFaxes.Enabled = true;
+                    rbReceiveFaxes.Enabled = enableLegacyAll || !connectionType.Equals("Network");
                     chkReceiveFaxMessage.Enabled = false;
 
                     rbFaxForward.Enabled = true;
@@ -190,7 +190,7 @@ namespace Toolkit.TeldeDex
                     rbPrintFaxes.Enabled = true;
                     chkPrintMessage.Enabled = false;
 
-                    rbReceiveFaxes.Enabled = true;
+                    rbReceiveFaxes.Enabled = enableLegacyAll || !connectionType.Equals("Network");
                     chkReceiveFaxMessage.Enabled = false;
 
                     rbFaxForward.Checked = true;
