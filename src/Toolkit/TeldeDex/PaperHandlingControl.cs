@@ -237,10 +237,13 @@ namespace Toolkit.TeldeDex
 					else
 					{
                         // DefaultPaperSize not supported --> Remove/hide that block
-						pnlPaperHandlingSettings.Controls.Remove( panel_DefaultPaperSize );
-						// The height deduction must match the removed panel's height, or the
-						// remaining rows leave a gap or get clipped.
-						pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 35;
+						if (pnlPaperHandlingSettings.Controls.Contains( panel_DefaultPaperSize ))
+						{
+							pnlPaperHandlingSettings.Controls.Remove( panel_DefaultPaperSize );
+							// The height deduction must match the removed panel's height, or the
+							// remaining rows leave a gap or get clipped.
+							pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 35;
+						}
                     }
 
                     if (_paperHandling.DefaultPaperTypeSpecified == true)
@@ -254,8 +257,11 @@ namespace Toolkit.TeldeDex
 					else
 					{
                         // DefaultPaperType not supported --> Remove/hide that block
-						pnlPaperHandlingSettings.Controls.Remove( panel_DefaultPaperType );
-						pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 35;
+						if (pnlPaperHandlingSettings.Controls.Contains( panel_DefaultPaperType ))
+						{
+							pnlPaperHandlingSettings.Controls.Remove( panel_DefaultPaperType );
+							pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 35;
+						}
                     }
 
                     if (_paperHandling.ManualFeedSpecified == true)
@@ -269,8 +275,11 @@ namespace Toolkit.TeldeDex
 					else
 					{
                         // ManualFeed not supported --> Remove/hide that block
-						pnlPaperHandlingSettings.Controls.Remove( panel_ManualFeed );
-						pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 35;
+						if (pnlPaperHandlingSettings.Controls.Contains( panel_ManualFeed ))
+						{
+							pnlPaperHandlingSettings.Controls.Remove( panel_ManualFeed );
+							pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 35;
+						}
                     }
 
                     if (_paperHandling.DuplexSpecified == true)
@@ -298,8 +307,11 @@ namespace Toolkit.TeldeDex
 					else
 					{
                         // Duplex not supported --> Remove/hide that block
-						pnlPaperHandlingSettings.Controls.Remove( panel_Duplex );
-						pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 35;
+						if (pnlPaperHandlingSettings.Controls.Contains( panel_Duplex ))
+						{
+							pnlPaperHandlingSettings.Controls.Remove( panel_Duplex );
+							pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 35;
+						}
                     }
 
                     if (_paperHandling.BindSpecified == true)
@@ -313,8 +325,11 @@ namespace Toolkit.TeldeDex
 					else
 					{
                         // Bind not supported --> Remove/hide that block
-						pnlPaperHandlingSettings.Controls.Remove( panel_Bind );
-						pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 35;
+						if (pnlPaperHandlingSettings.Controls.Contains( panel_Bind ))
+						{
+							pnlPaperHandlingSettings.Controls.Remove( panel_Bind );
+							pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 35;
+						}
                     }
 
                     // Tray 1 is shown based on the static tree's support list, while trays 2 and 3
@@ -335,10 +350,13 @@ namespace Toolkit.TeldeDex
 					else
 					{
                         // Tray1Size not supported --> Remove/hide that block
-						pnlPaperHandlingSettings.Controls.Remove( panel_Tray1 );
-						// Tray panels hold two rows (size and type), so they take twice the 35
-						// used by single-row blocks.
-						pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 70;
+						if (pnlPaperHandlingSettings.Controls.Contains( panel_Tray1 ))
+						{
+							pnlPaperHandlingSettings.Controls.Remove( panel_Tray1 );
+							// Tray panels hold two rows (size and type), so they take twice the 35
+							// used by single-row blocks.
+							pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 70;
+						}
                     }
 
                     if (_paperHandling.Tray2SizeSpecified == true)
@@ -357,8 +375,11 @@ namespace Toolkit.TeldeDex
 					else
 					{
                         // Tray2Size not supported --> Remove/hide that block
-						pnlPaperHandlingSettings.Controls.Remove( panel_Tray2 );
-						pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 70;
+						if (pnlPaperHandlingSettings.Controls.Contains( panel_Tray2 ))
+						{
+							pnlPaperHandlingSettings.Controls.Remove( panel_Tray2 );
+							pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 70;
+						}
                     }
 
                     if (_paperHandling.Tray3SizeSpecified == true)
@@ -377,8 +398,11 @@ namespace Toolkit.TeldeDex
 					else
 					{
                         // Tray3Size not supported --> Remove/hide that block
-						pnlPaperHandlingSettings.Controls.Remove( panel_Tray3 );
-						pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 70;
+						if (pnlPaperHandlingSettings.Controls.Contains( panel_Tray3 ))
+						{
+							pnlPaperHandlingSettings.Controls.Remove( panel_Tray3 );
+							pnlPaperHandlingSettings.Height = pnlPaperHandlingSettings.Height - 70;
+						}
 					}
 
 					//If we haven't activated any controls
@@ -1052,12 +1076,13 @@ namespace Toolkit.TeldeDex
 		/// <summary>
 		/// Validates the paper-out wait time before anything is written, because it is the only
 		/// free-text input; any parse failure or out-of-range value shows an error, refocuses the
-		/// box and returns without applying any setting. The time is always validated, even when
-		/// paper-out handling is not supported and its panel has been removed.
+		/// box and returns without applying any setting. The time is validated only when
+		/// paper-out handling is supported.
 		/// </summary>
 		private void btnApply_Click(object sender, EventArgs e)
 		{
 			// Validate the input of the Paper-out wait time
+			if (this._paperHandling == null || this._paperHandling.PaperOutActionSpecified == true || this._paperHandling.PaperOutTimeSpecified == true)
 			try
 			{
 				// Int16.Parse throws on empty text, non-digits or values beyond short's range
@@ -1137,9 +1162,9 @@ namespace Toolkit.TeldeDex
 					_paperHandling.Duplex = (sbyte)AccessoryControl.DuplexMode.OFF;
 			}
 
-			// This branch tests Tray1SizeSpecified, while ProcessUIElements shows tray 1 based on
-			// Tray1SizeSupport, so the two conditions can differ.
-			if (_paperHandling.Tray1SizeSpecified == true)
+			// This branch tests Tray1SizeSpecified and also Tray1SizeSupport, which is what
+			// ProcessUIElements uses to show tray 1.
+			if (_paperHandling.Tray1SizeSpecified == true && _staticTree.Tray1SizeSupport != null)
 			{
 				object selectedTray1Size = this.comboBox_Tray1Size.SelectedItem;
 				if (this._Tray1PaperSizeMapper.Contains(selectedTray1Size))
