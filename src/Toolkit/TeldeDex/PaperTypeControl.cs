@@ -1120,6 +1120,13 @@ namespace Toolkit.TeldeDex
 					RefreshSettings();
 				}
 			}
+			else if (_paperTypes == null)
+			{
+				// The device was not read, so there is nothing to send. Reading it again rebuilds
+				// the lists, or shows and logs the read error.
+				RefreshSettings();
+				return;
+			}
 			else
 			{
 				if(_paperTypes.PlainPaperTypeSpecified)
