@@ -692,7 +692,7 @@ namespace Toolkit.TeldeDex
                         panel_MediaType_Content.Controls.Remove(panel_MediaType_Envelope);
                     }
                     //HeavyEnvelope
-                    if (_printModes.HeavyEnvelopeMediaType != null)
+                    if (_printModes.HeavyEnvelopeMediaTypeList != null)
                     {
                         label_HeavyEnvelope.Text = _rsm.GetString("HeavyEnvelopeMediaType");
                         label_HeavyEnvelope.AccessibleName = _rsm.GetString("HeavyEnvelopeMediaType");
