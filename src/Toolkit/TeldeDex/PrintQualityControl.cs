@@ -2019,6 +2019,10 @@ namespace Toolkit.TeldeDex
 			// reports.
 			_error = null;
 
+			if(_printQuality != null)
+			{
+			if(_printQuality.Calibration != null)
+			{
 			// RET
 			int selIndex_Ret = combobox_RET.SelectedIndex;
 			// "OffOn" lists put Off at index 0 and On at index 1. Any other index, including -1
@@ -2049,10 +2053,11 @@ namespace Toolkit.TeldeDex
 			// Print Density
 			if(_printQuality.BlackPrintDensitySpecified)
 				_printQuality.BlackPrintDensity = SByte.Parse( comboBox_PrintDensity.SelectedItem.ToString());
+			}
 
 			// The print-quality object goes out as XML with the flag set to true, and the
-			// print-mode object below goes out with the flag set to false. Each call overwrites
-			// _error, so only the last call that fails is reported.
+			// print-mode object below goes out with the flag set to false. The first call that
+			// fails is the one reported.
 			AppUtilities.SetDynamicXMLElements(_theDevice, _printQuality, true, out _error);
 
 			//
@@ -2088,9 +2093,13 @@ namespace Toolkit.TeldeDex
 				}
 
 
-				// Sent separately from the XML write above. A failure here replaces any error the
-				// XML write left in _error.
-				AppUtilities.SetDynamicElements(_theDevice, nvc, out _error);
+				// Sent separately from the XML write above. A failure here is kept only if the
+				// XML write left no error in _error.
+				string calError;
+				AppUtilities.SetDynamicElements(_theDevice, nvc, out calError);
+				if(_error == null)
+					_error = calError;
+			}
 			}
 
 			// _OptimizeEnabled is set in processOptimizeElements only when at least one print-mode
@@ -2290,7 +2299,10 @@ namespace Toolkit.TeldeDex
 					_printModes.TransferBeltVoltageK = (sbyte)comboBox_TransferBeltVoltageK.SelectedIndex;
 				}
 
-				AppUtilities.SetDynamicXMLElements(_theDevice, _printModes, false, out _error);
+				string modesError;
+				AppUtilities.SetDynamicXMLElements(_theDevice, _printModes, false, out modesError);
+				if(_error == null)
+					_error = modesError;
 			}
 
 			// All or nothing.	
