@@ -293,8 +293,13 @@ namespace Toolkit.TeldeDex
                     {
                         // Pages whose XML cannot be produced, or that report an error, get no Tree
                         // element, so the file can hold fewer trees than the device has pages.
-                        XmlDocument doc = AppUtilities.GetDynamicXMLDocument(_theDevice, (string)entry.Key, out errorMessage);
-                        if (errorMessage == null && doc != null)
+                        string pageError;
+                        XmlDocument doc = AppUtilities.GetDynamicXMLDocument(_theDevice, (string)entry.Key, out pageError);
+                        if (pageError != null && errorMessage == null)
+                        {
+                            errorMessage = pageError;
+                        }
+                        if (pageError == null && doc != null)
                         {
                             //	Write Start of XML Tree
                             myXmlTextWriter.WriteStartElement("Tree");
@@ -331,8 +336,8 @@ namespace Toolkit.TeldeDex
 
                 //	Close the document.
                 myXmlTextWriter.Close();
-                // errorMessage holds the last page's result when the loop finishes normally, so an
-                // error reported for the final page is shown even though that page was left out.
+                // errorMessage holds the first page error reported when the loop finishes normally,
+                // so an error for any page left out is shown.
                 checkForError(errorMessage, _theDevice.Model, _resourceMgr.GetString("res_SaveDeviceSettingsComplete"));
             }
         }
@@ -402,7 +407,10 @@ namespace Toolkit.TeldeDex
                                             {
                                                 AppUtilities.SetDynamicXMLElements(_theDevice, obj, false, out errorMessage);
                                                 //	MediaTypeDefinitions in Printmodes need special treatment
-                                                AppUtilities.SetDynamicXMLElementsByType(_theDevice, obj, "MediaTypeDefinitions", true, out errorMessage);
+                                                if (errorMessage == null)
+                                                {
+                                                    AppUtilities.SetDynamicXMLElementsByType(_theDevice, obj, "MediaTypeDefinitions", true, out errorMessage);
+                                                }
                                             }
                                             else
                                             {
