@@ -566,7 +566,7 @@ namespace Toolkit.TeldeDex
 			else if(supplyValue == Supplies.ImagingDrum)
 			{
 				drumLabel.Text = _resourceMgr.GetString("res_NonHPImagingDrum");
-				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber.ToString();
+				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber;
 				drumPercentLabel.Text = _suppliesStatus.ImageDrumSupply.PercentRemaining.ToString() + _resourceMgr.GetString("res_percent");
 				drumLevelValue.Size = new Size((int)(((decimal)(drumGasGaugeLevelPanel.Width))*(_suppliesStatus.ImageDrumSupply.PercentRemaining/(new decimal(100)))),drumLevelValue.Size.Height);
 				drumLevelValue.Update();
@@ -649,7 +649,7 @@ namespace Toolkit.TeldeDex
 			else if(supplyValue == Supplies.ImagingDrum)
 			{
 				drumLabel.Text = _resourceMgr.GetString("res_NotDesignedForImagingDrum");
-				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber.ToString();
+				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber;
 				drumPercentLabel.Text = _suppliesStatus.ImageDrumSupply.PercentRemaining.ToString() + _resourceMgr.GetString("res_percent");
 				drumLevelValue.Size = new Size((int)(((decimal)(drumGasGaugeLevelPanel.Width))*(_suppliesStatus.ImageDrumSupply.PercentRemaining/(new decimal(100)))),drumLevelValue.Size.Height);
 				drumLevelValue.Update();
@@ -761,7 +761,7 @@ namespace Toolkit.TeldeDex
 				imagingDrumPanel.Controls.Remove(drumLevelPanel);
 				drumInfoPanel.Controls.Remove(drumPercentLabel);
 				drumLabel.Text = _resourceMgr.GetString("res_Imaging_Drum");
-				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber.ToString();
+				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber;
 				// For the drum, the data panel is emptied first, which also drops the drum list
 				// view. The message text box is then the only content.
 				drumDataPanel.Controls.Clear();
@@ -870,7 +870,7 @@ namespace Toolkit.TeldeDex
 				// drumInfoPanel, where the other drum branches remove it.
 				imagingDrumPanel.Controls.Remove(drumPercentLabel);
 				drumLabel.Text = _resourceMgr.GetString("res_Imaging_Drum");
-				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber.ToString();
+				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber;
 				drumDataPanel.Controls.Clear();
 				tempTextBox.Font = new Font("Arial", 10.0f);
 				errorString = _resourceMgr.GetString("res_Install_Imaging_Drum");
@@ -972,7 +972,7 @@ namespace Toolkit.TeldeDex
 				imagingDrumPanel.Controls.Remove(drumLevelPanel);
 				drumInfoPanel.Controls.Remove(drumPercentLabel);
 				drumLabel.Text = _resourceMgr.GetString("res_Imaging_Drum" );
-				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber.ToString();
+				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber;
 				drumDataPanel.Controls.Clear();
 				tempTextBox.Font = new Font("Arial", 10.0f);
 				errorString  = "10.0004 ";
@@ -1076,7 +1076,7 @@ namespace Toolkit.TeldeDex
 				imagingDrumPanel.Controls.Remove(drumLevelPanel);
 				drumInfoPanel.Controls.Remove(drumPercentLabel);
 				drumLabel.Text = _resourceMgr.GetString("res_Imaging_Drum");
-				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber.ToString();
+				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber;
 				drumDataPanel.Controls.Clear();
 				tempTextBox.Font = new Font("Arial", 10.0f);
 				errorString = "10.0004 ";
@@ -1180,7 +1180,7 @@ namespace Toolkit.TeldeDex
 				imagingDrumPanel.Controls.Remove(drumLevelPanel);
 				drumInfoPanel.Controls.Remove(drumPercentLabel);
 				drumLabel.Text = _resourceMgr.GetString("res_Imaging_Drum");
-				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber.ToString();			
+				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber;
 				drumDataPanel.Controls.Clear();
 				tempTextBox.Font = new Font("Arial", 10.0f);
 				errorString = "10.0004 ";
@@ -1283,7 +1283,7 @@ namespace Toolkit.TeldeDex
 				imagingDrumPanel.Controls.Remove(drumLevelPanel);
 				drumInfoPanel.Controls.Remove(drumPercentLabel);
 				drumLabel.Text = _resourceMgr.GetString("res_Used");
-				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber.ToString();
+				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber;
 				drumDataPanel.Controls.Clear();
 				tempTextBox.Font = new Font("Arial", 10.0f);
 				errorString = _resourceMgr.GetString("res_Used_Description");
@@ -1316,10 +1316,11 @@ namespace Toolkit.TeldeDex
 				tempTextBox.RightToLeft = RightToLeft.Yes;
 			}
 
-			// Takes the warranty panel off the main panel for every call, whichever supply is
-			// passed. A later supply can put it back through Warranty_Statement only while
+			// Takes the warranty panel off the main panel unless an earlier supply has shown it.
+			// A later supply can put it back through Warranty_Statement only while
 			// bWarrantyDisplayed is still false.
-			mainPanel.Controls.Remove(warrantyPanel);
+			if( bWarrantyDisplayed == false )
+				mainPanel.Controls.Remove(warrantyPanel);
 
 			string errorString;
 
@@ -1393,7 +1394,7 @@ namespace Toolkit.TeldeDex
 				imagingDrumPanel.Controls.Remove(drumLevelPanel);
 				drumInfoPanel.Controls.Remove(drumPercentLabel);
 				drumLabel.Text = _resourceMgr.GetString("res_Unknown");
-				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber.ToString();
+				drumPartNumberLabel.Text = _resourceMgr.GetString("res_Order_HP_Part") + " " + _suppliesStatus.ImageDrumSupply.PartNumber;
 				drumDataPanel.Controls.Clear();
 				tempTextBox.Font = new Font("Arial", 10.0f);
 				errorString = _resourceMgr.GetString("res_Unknown_Description");
