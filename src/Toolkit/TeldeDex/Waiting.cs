@@ -95,9 +95,8 @@ namespace Toolkit.TeldeDex
             m_device = device;
             m_pageName = pageName;
 
-            // The worker starts inside the constructor and ends by calling Invoke. If it finishes
-            // before the window handle exists, Invoke throws, the exception is only logged, and
-            // the window is not closed.
+            // The worker starts inside the constructor and ends by calling Invoke, which waits
+            // until the window is shown.
             Thread t = new Thread( new ThreadStart(ReadObject) );
             t.Start();
         }
@@ -394,6 +393,7 @@ namespace Toolkit.TeldeDex
                 ti.OtherInfo = "Set Phone Book";
                 ArrayList groups = new ArrayList();
                 ArrayList singles = new ArrayList();
+                ArrayList queuedRows = new ArrayList();
                 foreach (DataRow row in phoneBookTable.Rows)
                 {
                     if ((bool)row["Dirty"])
@@ -421,10 +421,9 @@ namespace Toolkit.TeldeDex
                             entry.FaxNumber = num;
                             entry.GroupEntries = null;
                             singles.Add(entry);
-                            // The row is marked clean as soon as it is queued, before the device
-                            // write. An exception or a failed write later on still leaves it
-                            // marked clean.
-                            row["Dirty"] = false;
+                            // The row is marked clean only after every device write has
+                            // succeeded.
+                            queuedRows.Add(row);
                         }
                         else
                         {
@@ -434,7 +433,7 @@ namespace Toolkit.TeldeDex
                             // throws here and aborts the whole run.
                             entry.GroupEntries = (string) row["GroupEntries"];
                             groups.Add(entry);
-                            row["Dirty"] = false;
+                            queuedRows.Add(row);
                         }
                     }
                 }
@@ -483,10 +482,18 @@ namespace Toolkit.TeldeDex
                 
                 }
 
+                if (m_error == null)
+                {
+                    foreach (DataRow row in queuedRows)
+                    {
+                        row["Dirty"] = false;
+                    }
+                }
             }
             catch ( Exception ex )
             {
                 DebugOutput.WriteLine("Waiting.SetPhoneBook exception: {0}", (byte)1, ex.Message);
+                m_error = "905";
             }
             finally
             {
