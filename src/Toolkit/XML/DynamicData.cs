@@ -415,8 +415,8 @@ namespace Toolkit.XML
 					error = "905";
 				}
 
-				// Errors other than "904" still return true, so callers must check error and not
-				// just the return value.
+				// Any error returns false; "904" also marks the device as offline and starts
+				// polling.
 				if (error != null && error.Equals("904"))
 				{
 					// If an error code 904 occurs, it most likely indicates that the device has gone offline.
@@ -434,7 +434,7 @@ namespace Toolkit.XML
 					}
 					return false;
 				}
-				return true;
+				return error == null;
 			}
 		}
 
@@ -499,7 +499,7 @@ namespace Toolkit.XML
 					}
 					return false;
 				}
-				return true;
+				return error == null;
 			}
 		}
 		
