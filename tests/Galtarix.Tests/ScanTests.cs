@@ -167,8 +167,9 @@ namespace Galtarix.Tests
             ScanManager manager = OpenWithFeeder("1.bmp", "2.jam.bmp", "3.bmp");
             List<AutoResolveArgs> started = new List<AutoResolveArgs>(), finished = new List<AutoResolveArgs>();
             manager.AutoResolveStarted += (sender, args) => started.Add(args);
-            manager.AutoResolveFinished += (sender, args) => finished.Add(args);
             Assert.Equal(ScanStatus.Reserved, manager.FindScanner());
+            // A handler added after the scanner is reserved is called too.
+            manager.AutoResolveFinished += (sender, args) => finished.Add(args);
             manager.ScannerSettings.BatchMode = true;
             manager.ScannerSettings.PaperJamAction = ErrorAction.AutoResolve;
 
