@@ -256,6 +256,23 @@ namespace Galtarix.Tests
         }
 
         [Fact]
+        public void FolderListImportRestoresTheClientsOutOfPaperAction()
+        {
+            ScanManager manager = OpenFolderImport("a.bmp");
+            manager.FolderScanList = new List<FolderScan> { manager.FolderScan };
+            manager.ScannerSettings.OutOfPaperAction = ErrorAction.Ignore;
+            try
+            {
+                Assert.Single(ScanAll(manager.CurrentScanner));
+            }
+            finally
+            {
+                manager.FolderScanList = new List<FolderScan>();
+            }
+            Assert.Equal(ErrorAction.Ignore, manager.ScannerSettings.OutOfPaperAction);
+        }
+
+        [Fact]
         public void FolderImportIsThrottledByLicenceLevelAndFeederSpeed()
         {
             // Without a licence (Demo) the import is not held back.
