@@ -70,6 +70,39 @@ KFXREGISTRY\Registry\HKEY_LOCAL_MACHINE\Software\Galtarix\Condor|OEMSUBCODE=Stan
         }
 
         [Fact]
+        public void TurningAutoResolveOffDuringAnIgnoreOnceTrapLetsTheOperatorRetry()
+        {
+            // The scanner can be polled and still reports the jam, so the dialog stays open.
+            object rescan = 1, state = (int)TrapID.CONDOR_SID_Error_JamDuringFeed;
+            m_Host.SetSetting(HostID.eCondor_SettingID_ClientProp_OEMRescan, ref rescan, 0, 0);
+            m_Host.SetSetting(HostID.eCondor_SettingID_Condor_ScannerState, ref state, 0, 0);
+            VrsAutoResolveDialogManager manager = new VrsAutoResolveDialogManager(m_Host);
+            ErrorTrap trap = new ErrorTrapList().GetItem(TrapID.CONDOR_SID_Error_JamDuringFeed);
+            trap.Action = eCondor_TrapAction.eCondor_TrapAction_IgnoreOnce;
+            trap.ActionCapabilities |= (int)eCondor_TrapAction.CONDOR_TA_Manual;
+            bool retryEnabled = false;
+            using (Form owner = new Form())
+            using (Timer operatorClick = new Timer { Interval = 100 })
+            {
+                operatorClick.Tick += delegate
+                {
+                    operatorClick.Stop();
+                    manager.AutoResolveToggle.Value = false;
+                    retryEnabled = manager.RetryButton.Enabled;
+                    (retryEnabled ? manager.RetryButton : manager.CancelButton).Push();
+                };
+                owner.Show();
+                operatorClick.Start();
+                manager.AutoResolve(trap, owner);
+                manager.Terminate();
+                manager.Form.Dispose();
+            }
+            Assert.True(retryEnabled);
+            Assert.Equal(eCondor_DialogReturn.Condor_DialogReturn_Retry,
+                (eCondor_DialogReturn)m_Host.GetSetting(HostID.eCondor_SettingID_Condor_AutoResolveDialogClosed, 0, 0));
+        }
+
+        [Fact]
         public void RefreshReadsTrapSettingsAndNarrowsTheActionToOneAllowed()
         {
             ErrorTrapList traps = new ErrorTrapList();
