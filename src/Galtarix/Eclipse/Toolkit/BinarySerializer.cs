@@ -13,9 +13,10 @@ namespace Galtarix.Eclipse.Toolkit
     {
         private BinarySerializer(string fileName)
         {
-            // FileMode.Create truncates an existing file, so a failure while writing leaves a
-            // partial file behind.
-            m_Stream = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
+            // The stream is built in memory and saved by Close, so a failure while writing leaves
+            // an existing file as it was.
+            m_FileName = fileName;
+            m_Stream = new MemoryStream();
             m_Writer = new BinaryWriter(m_Stream);
         }
 
@@ -32,7 +33,10 @@ namespace Galtarix.Eclipse.Toolkit
             try
             {
                 using(BinarySerializer binarySerializer = new BinarySerializer(fileName))
+                {
                     binarySerializer.Write(keyName, obj);
+                    binarySerializer.Close();
+                }
             }
             catch(SerializationException)
             {
@@ -50,7 +54,10 @@ namespace Galtarix.Eclipse.Toolkit
             try
             {
                 using(BinarySerializer binarySerializer = new BinarySerializer(fileName))
+                {
                     binarySerializer.Write(keyName, serializeMethod);
+                    binarySerializer.Close();
+                }
             }
             catch(SerializationException)
             {
@@ -163,12 +170,15 @@ namespace Galtarix.Eclipse.Toolkit
         }
 
         /// <summary>
-        /// Nothing to do here; the file is released in Dispose.
+        /// Saves the written stream to the file.
         /// </summary>
         public override void Close()
         {
+            m_Writer.Flush();
+            File.WriteAllBytes(m_FileName, ((MemoryStream)m_Stream).ToArray());
         }
 
+        private readonly string m_FileName;
         private readonly BinaryWriter m_Writer;
         private readonly Stream m_Stream;
     }
