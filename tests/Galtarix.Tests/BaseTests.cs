@@ -27,6 +27,7 @@ namespace Galtarix.Tests
         [Theory]
         [InlineData("page.tif")]
         [InlineData("page.bmp")]
+        [InlineData("page.gif")]
         public void ThumbnailIsMadeFromAnImageFile(string name)
         {
             string file = Path.Combine(m_Folder, name);
@@ -34,7 +35,7 @@ namespace Galtarix.Tests
             {
                 using (Graphics graphics = Graphics.FromImage(page))
                     graphics.Clear(Color.Red);
-                page.Save(file, name.EndsWith(".tif") ? ImageFormat.Tiff : ImageFormat.Bmp);
+                page.Save(file, name.EndsWith(".tif") ? ImageFormat.Tiff : name.EndsWith(".gif") ? ImageFormat.Gif : ImageFormat.Bmp);
             }
 
             using (Bitmap thumbnail = ThumbnailUtility.GetThumbnail(file, 0, 20, 10))
