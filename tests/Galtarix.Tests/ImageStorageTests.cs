@@ -71,9 +71,7 @@ namespace Galtarix.Tests
             string source = Path.Combine(m_Folder, "input", "scan.bmp");
             Directory.CreateDirectory(Path.GetDirectoryName(source));
             File.Move(MakeBitmap(), source);
-            // The library sizes the name buffer by the input names, so the output folder is the
-            // shorter one.
-            string outFolder = Path.Combine(m_Folder, "out");
+            string outFolder = Path.Combine(m_Folder, "converted-output");
             int processed;
             string names;
             int status = ImageStorage.ConvertToOutputWithCompr(new[] { source }, outFolder, OutputType.SinglePageTIFF, 0,
