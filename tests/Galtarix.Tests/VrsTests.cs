@@ -198,9 +198,9 @@ namespace Galtarix.Tests
                 "<VRS_results><page id='1'><ImageWidth>40</ImageWidth><ImageLength>30</ImageLength>" +
                 "<ImageSamplesPerPixel>1</ImageSamplesPerPixel><ImageBitsPerSample>1</ImageBitsPerSample>" +
                 "<patchcode>2</patchcode><patchorient>4</patchorient><FinalRotation>4</FinalRotation>" +
-                "<SkewAngleDetected>150</SkewAngleDetected><barcodenumfound>1</barcodenumfound>" +
+                "<SkewAngleDetected>150</SkewAngleDetected><barcodenumfound>1</barcodenumfound><pageisblank>1</pageisblank>" +
                 "<barcode index='0'><text>A-17</text> <type>2</type> <xpos>12</xpos> <ypos>9</ypos> <direction>8</direction></barcode>" +
-                "<pageisblank>1</pageisblank></page></VRS_results>", 0) { SheetSerialNumber = sheet.SerialNumber }, 0);
+                "</page></VRS_results>", 0) { SheetSerialNumber = sheet.SerialNumber }, 0);
             vrs.ReceiveResponse(sheet);
 
             VrsResults results = page.VrsResults;
