@@ -67,6 +67,11 @@ namespace Galtarix.Tests
             manager.VrsCmdSettings = settings;
             Assert.Equal(100, manager.BackgroundSmoothness.Value);
             Assert.Equal(ColorMode.Grayscale, manager.RawColor.Value);
+
+            // A raw color of None (no image color control) leaves the output color as it is.
+            settings.RawColor = VrsCmdSettings.ColorModeToInt(ColorMode.None);
+            manager.VrsCmdSettings = settings;
+            Assert.Equal(manager.OutputColor.Value, manager.ActualOutputColor.Value);
         }
 
         [Fact]
