@@ -92,10 +92,16 @@ namespace Galtarix.Tests
         [Fact]
         public void FailuresAreWrappedOnceWithTheFullPath()
         {
+            TextSerializer.WriteFile(File("w.xml"), "Key", 5);
+            BinarySerializer.WriteFile(File("w.bin"), "Key", 5);
             ToolkitException write = Assert.ThrowsAny<ToolkitException>(() => TextSerializer.WriteFile(File("w.xml"), "Key", new object()));
             Assert.Contains(Path.GetFullPath(File("w.xml")), write.ThisMessage);
             Assert.IsType<ToolkitException>(write.InnerException);
             Assert.Contains("Object", write.InnerException.Message);
+            Assert.ThrowsAny<ToolkitException>(() => BinarySerializer.WriteFile(File("w.bin"), "Key", new object()));
+            // A failed write leaves the file as it was.
+            Assert.Equal(5, TextDeserializer.ReadFile<int>(File("w.xml"), "Key"));
+            Assert.Equal(5, BinaryDeserializer.ReadFile<int>(File("w.bin"), "Key"));
 
             ToolkitException read = Assert.ThrowsAny<ToolkitException>(() => BinaryDeserializer.ReadFile<int>(File("missing.bin"), "Key"));
             Assert.Contains(Path.GetFullPath(File("missing.bin")), read.ThisMessage);
