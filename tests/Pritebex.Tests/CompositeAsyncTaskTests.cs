@@ -108,6 +108,38 @@ namespace Pritebex.Tests
         }
 
         [Fact]
+        public void CallbackThatStartsAnotherRun_IsCalledBackWhenThatRunCompletes()
+        {
+            var calls = new List<string>();
+            CompositeAsyncTask composite = null;
+            composite = WithContext(() => new CompositeAsyncTask(() =>
+            {
+                calls.Add("first");
+                composite.Append(() => calls.Add("second"));
+                composite.AddAsyncTask(done => done());
+                composite.Execute();
+            }));
+            composite.AddAsyncTask(done => done());
+            composite.Execute();
+
+            var runs = new List<string>();
+            CompositeAsyncTask<List<string>> generic = null;
+            generic = WithContext(() => new CompositeAsyncTask<List<string>>(runs, list =>
+            {
+                list.Add("first");
+                generic.Take(later => runs.Add("second"));
+                generic.AddAsyncTask((later, done) => done());
+                generic.Execute();
+            }));
+            generic.AddAsyncTask((list, done) => done());
+            generic.Execute();
+            _context.RunPosted();
+
+            Assert.Equal(new[] { "first", "second" }, calls);
+            Assert.Equal(new[] { "first", "second" }, runs);
+        }
+
+        [Fact]
         public void GenericTask_HandsContextToTasksAndCallback_ThenReleasesIt()
         {
             var shared = new List<string>();
