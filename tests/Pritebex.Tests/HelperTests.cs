@@ -48,6 +48,21 @@ namespace Pritebex.Tests
             Assert.Equal(1, Counter.StaticCalls);
         }
 
+        [Fact]
+        public void Repeat_RunsAFailingActionTheGivenNumberOfTimes()
+        {
+            int waited = 0;
+            DispatcherHelper.RepeatAndWait(1, () => { waited++; return false; }, 2);
+
+            int repeated = 0;
+            bool exited = false;
+            DispatcherHelper.Repeat(1, () => { repeated++; return false; }, 3, () => exited = true);
+            DispatcherHelper.RepeatAndWait(1, () => exited);
+
+            Assert.Equal(2, waited);
+            Assert.Equal(3, repeated);
+        }
+
         private class Person : ObservableObject
         {
             private string _name;
