@@ -54,7 +54,7 @@ namespace Toolkit.Tests
         private const string Modules = @"<ModuleList>
   <!-- comments are skipped -->
   <Module name='Alpha' assembly='Toolkit.Tests' classname='Toolkit.Tests.Alpha'>
-    <DependencyList><Dependency>Beta</Dependency><Dependency>Broken</Dependency></DependencyList>
+    <DependencyList><!-- started first --><Dependency>Beta</Dependency><Dependency>Broken</Dependency></DependencyList>
   </Module>
   <Module name='Beta' assembly='Toolkit.Tests' classname='Toolkit.Tests.Beta' />
   <Module name='Broken' assembly='Toolkit.Tests' classname='Toolkit.Tests.Broken' />
@@ -133,8 +133,8 @@ namespace Toolkit.Tests
             TestManager().StartupModules(null, new string[0]);
 
             // Beta, a dependency of Alpha, starts before it; Alpha gets its dependencies by name,
-            // the broken one included, and the broken and missing modules keep nothing else from
-            // starting. Tray waits for its own command line.
+            // the broken one included, and neither the comment in its list nor the broken and
+            // missing modules keep anything else from starting. Tray waits for its own command line.
             int beta = RecordingModule.Events.IndexOf("Beta start []");
             int alpha = RecordingModule.Events.IndexOf("Alpha start [Beta,Broken]");
             Assert.True(beta >= 0 && alpha > beta, string.Join("; ", RecordingModule.Events));
