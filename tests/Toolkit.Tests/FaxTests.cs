@@ -267,6 +267,40 @@ namespace Toolkit.Tests
 		}
 
 		[Fact]
+		public void FaxTasksPageTurningReceiveToPCOffStopsTheFaxLogPolling()
+		{
+			DeviceEnumList devices = new DeviceEnumList();
+			devices.InitializeModule(new Hashtable());
+			devices.AddClientDevice(_productDir, new DeviceInfo("VL2600", "Vellora VL2600 Series PCL 6", "Fax test " + _port, _port));
+			ClientDevice device = Polled(devices[_port]);
+			Hashtable modules = new Hashtable();
+			modules["Enumeration"] = devices;
+			modules["MasterPollingSwitch"] = new DevicePollingMasterSwitchManager();
+			FaxLogPollingSwitch pollingSwitch = new FaxLogPollingSwitch();
+			pollingSwitch.InitializeModule(modules);
+			modules["FaxLogPollingSwitch"] = pollingSwitch;
+			FaxReceiveSettingsModule receiveSettings = new FaxReceiveSettingsModule();
+			receiveSettings.InitializeModule(modules);
+			modules["FaxReceiveSettings"] = receiveSettings;
+			FaxTasksControl page = new FaxTasksControl(device, modules);
+			BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+			FaxLogProcessor flp = (FaxLogProcessor)device["FaxLogProcessor"];
+
+			((RadioButton)typeof(FaxTasksControl).GetField("rbReceiveFaxes", any).GetValue(page)).Checked = true;
+			typeof(FaxTasksControl).GetMethod("applyButton_Click", any).Invoke(page, new object[] { null, EventArgs.Empty });
+			Assert.True(flp.IsFaxLogPollingTurnedOn());
+
+			((RadioButton)typeof(FaxTasksControl).GetField("rbPrintFaxes", any).GetValue(page)).Checked = true;
+			typeof(FaxTasksControl).GetMethod("applyButton_Click", any).Invoke(page, new object[] { null, EventArgs.Empty });
+
+			string error;
+			Assert.Null(page.RetrieveError());
+			Assert.False(((EWS.Xml.FaxTasks)AppUtilities.GetDynamicObject(device, "FaxTasks", out error)).ReceiveToPC);
+			Assert.False(flp.IsFaxLogPollingTurnedOn());
+			devices.ShutDown();
+		}
+
+		[Fact]
 		public void StoredFaxLogMergesWithTheDeviceLogWithoutDuplicates()
 		{
 			ClientDevice device = NewDevice();
