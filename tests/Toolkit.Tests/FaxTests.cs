@@ -321,6 +321,16 @@ namespace Toolkit.Tests
 		}
 
 		[Fact]
+		public void UploadedFaxIsNotLoggedWhileTheDeviceLogCannotBeRead()
+		{
+			File.Delete(Path.Combine(_pages, "FaxLog.xml"));
+			FaxLogProcessor flp = (FaxLogProcessor)NewDevice()["FaxLogProcessor"];
+
+			Assert.Null(flp.AddFaxLogEntry(new FaxLogEntry("4", "/faxes/4/", "faxPage.pdf", "Receive", null, 2, null, null, false, null, null, null, null, _port)));
+			Assert.NotNull(flp.LastError);
+		}
+
+		[Fact]
 		public void ScrubberDropsTheDataOfEntriesOlderThanTheDayLimit()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "faxdata-" + Guid.NewGuid().ToString("N"));
