@@ -23,8 +23,7 @@ namespace Toolkit.FaxUtilities
         /// <summary>
         /// Returns the zero-based delimiterIndex'th comma-separated field. Commas inside quotes do
         /// not split, and one pair of surrounding quotes is removed. Example: line a,"b,c",d with
-        /// index 1 gives b,c. A field with no comma after it runs off the end of the line and
-        /// throws.
+        /// index 1 gives b,c. A field with no comma after it ends at the end of the line.
         /// </summary>
         protected string GetToken(int delimiterIndex, string lineRecord)
         {
@@ -38,7 +37,7 @@ namespace Toolkit.FaxUtilities
 
             try
             {
-                chars = lineRecord.ToCharArray();
+                chars = lineRecord.TrimEnd('\r', '\n').ToCharArray();
                 while (delimiterCounter < delimiterIndex)
                 {
                     ch = chars[charIndex];
@@ -50,7 +49,7 @@ namespace Toolkit.FaxUtilities
                 }
 
                 quoteMode = false;
-                while (!exitLoop)
+                while (!exitLoop && charIndex < chars.Length)
                 {
                     ch = chars[charIndex];
                     if (ch == '"')
