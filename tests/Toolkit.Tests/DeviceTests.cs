@@ -152,10 +152,10 @@ namespace Toolkit.Tests
 			DeviceStatusControl page = Assert.IsType<DeviceStatusControl>(view.GetPageObject("DefaultPage"));
 
 			Assert.Null(page.RetrieveError());
-			// Two status codes (ready, toner low) fill the first and third line; the middle one goes.
+			// Two status codes (ready, toner low) fill the first and third line; the middle one is hidden.
 			Assert.Equal("Ready", Find(page, "lblStatusMsg1").Text);
 			Assert.Equal("Toner low", Find(page, "lblStatusMsg3").Text);
-			Assert.Null(Find(page, "lblStatusMsg2"));
+			Assert.False(Find(page, "lblStatusMsg2").Visible);
 			Assert.Equal((int)(Find(page, "pnlMagentaBorder").Height * 8 / 100m), Find(page, "lblMagenta").Height);
 			Assert.Equal("VL26-M", Find(page, "lblDynMagentaPartNo").Text);
 
