@@ -186,6 +186,7 @@ namespace Toolkit.Tests
 			DeviceStatusControl page = new DeviceStatusControl(device);
 			NameValueCollection level = new NameValueCollection();
 			level["BlackSupply.PercentRemaining"] = "30";
+			level["Status.Code"] = "0"; // the first status (ready) goes, toner low is left
 			string error;
 			try
 			{
@@ -195,6 +196,13 @@ namespace Toolkit.Tests
 
 				Assert.Equal("30%", Find(page, "lblDynBlackToner").Text);
 				Assert.Equal((int)(Find(page, "pnlBlackBorder").Height * 30 / 100m), Find(page, "blackCartridgeLabel").Height);
+				Assert.Equal("Toner low", Find(page, "lblStatusMsg1").Text);
+
+				// with two statuses again, the second shows on the third line once more
+				FactoryDevice();
+				page.RefreshSettings();
+				Assert.Equal("Toner low", Find(page, "lblStatusMsg3").Text);
+				Assert.True(Find(page, "lblStatusMsg3").Visible);
 			}
 			finally
 			{
