@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 using Toolkit.HTTP;
 using Toolkit.Streams;
 using Xunit;
@@ -64,6 +66,7 @@ namespace Toolkit.Tests
 		[InlineData("HTTP/1.1 200 OK\r\nTransfer-Encoding: chunked\r\n\r\n5\r\nhello\r\n6\r\n world\r\n0\r\n\r\n", "OK", "hello world")]
 		[InlineData("HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\n\r\n", "404", null)]
 		[InlineData("HTTP/1.1 200 OK\r\nContent-Length: 10\r\n\r\nabc", "906", null)]
+		[InlineData("HTTP/1.1 200 OK\r\nConnection: close\r\n\r\nhello", "OK", "hello")]
 		public void ReplyGivesContentOrErrorCode(string replies, string code, string content)
 		{
 			ProxyReturnValue result = new HttpProxy().ProcessRequest(new ScriptedConnection(replies), new HttpRequest("/dev/Page.xml").Request);
@@ -71,6 +74,21 @@ namespace Toolkit.Tests
 			Assert.Equal(code, result.GetErrorCode().ToString());
 			if (content != null)
 				Assert.Equal(content, Encoding.UTF8.GetString(result.GetContent()));
+		}
+
+		[Fact]
+		public void ChunkedReplyIsReadUnderATurkishCulture()
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
+			try
+			{
+				ReplyGivesContentOrErrorCode("HTTP/1.1 200 OK\r\nTransfer-Encoding: chunked\r\n\r\n5\r\nhello\r\n0\r\n\r\n", "OK", "hello");
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]
