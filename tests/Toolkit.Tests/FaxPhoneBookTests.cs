@@ -199,6 +199,8 @@ namespace Toolkit.Tests
 			yield return new object[] { "rdoOutlookExpress", "Name,E-mail Address,Home Fax,Business Fax,Notes\r\n"
 				+ "\"Lee, Ann\",ann@example.com,,555-0100,\r\nBo Chan,bo@example.com,555 0101,,\r\n",
 				new[] { "Lee, Ann|555-0100", "Bo Chan|555 0101" } };
+			// Outlook Express: the name in the last column
+			yield return new object[] { "rdoOutlookExpress", "Business Fax,Name\r\n555-0100,Ann Lee\r\n", new[] { "Ann Lee|555-0100" } };
 			// Lotus Notes: a quoted name, then "key: value" lines
 			yield return new object[] { "rdoLotusNotes", "Name,Address\r\n"
 				+ "\"Lee, Ann\",\"Office fax: 555-0100\nHome fax: 555-0101\n\"\r\n",
