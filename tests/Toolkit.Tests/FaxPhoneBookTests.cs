@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Device.StandIn;
 using Toolkit.AppTools;
 using Toolkit.DeviceEnumeration;
 using Toolkit.EWS.Xml;
@@ -163,6 +164,31 @@ namespace Toolkit.Tests
 			string error;
 			FaxLog log = (FaxLog)AppUtilities.GetDynamicObject(device, "FaxLog", out error);
 			Assert.Equal("5550117", log.FaxLogEntry[0].FaxNumber);
+		}
+
+		[Fact]
+		public void EntriesThatAFailedApplyCouldNotWriteAreWrittenByTheNextApply()
+		{
+			FaxPhoneBookControl page = new FaxPhoneBookControl(NewDevice());
+			Field<TextBox>(page, "ContactNameTextBox").Text = "Lab";
+			Field<TextBox>(page, "FaxNumberTextBox").Text = "5550142";
+			Click(page, "AddButton_Click");
+
+			EmbeddedWebServer.Offline = true;
+			try
+			{
+				Assert.Single(Answering(() => Click(page, "ApplyButton_Click")));
+				Assert.Equal("904", page.RetrieveError());
+			}
+			finally
+			{
+				EmbeddedWebServer.Offline = false;
+			}
+			Answering(() => Click(page, "ApplyButton_Click"));
+			Assert.Null(page.RetrieveError());
+
+			Answering(() => page.RefreshSettings());
+			Assert.Equal("Lab|5550142", Entry(Field<DataTable>(page, "phoneBookTable"), 5));
 		}
 
 		/// <summary>
