@@ -82,6 +82,27 @@ namespace Toolkit.Tests
 		}
 
 		[Fact]
+		public void APrinterUninstalledFromAPortLeavesTheOtherPrinterOnThatPort()
+		{
+			string table = Path.Combine(Path.GetDirectoryName(typeof(System.Management.ManagementObjectSearcher).Assembly.Location), "Win32_Printer.txt");
+			string rows = File.ReadAllText(table);
+			string first = "Vellora VL2600 MFP|" + Driver + "|USB001", second = "Vellora VL2600 MFP (Copy 1)|" + Driver + "|USB001";
+			try
+			{
+				File.WriteAllText(table, rows.Replace(first, first + "\n" + second));
+				DeviceEnumList list = new DeviceEnumList();
+				File.WriteAllText(table, rows.Replace(first, second));
+
+				Assert.True(list.RefreshDeviceList());
+				Assert.Equal("Vellora VL2600 MFP (Copy 1)", list["USB001"].deviceInfo.PrinterName);
+			}
+			finally
+			{
+				File.WriteAllText(table, rows);
+			}
+		}
+
+		[Fact]
 		public void ConnectionTypeChoosesTheConnection()
 		{
 			string map = Path.Combine(_productDir, "VL2600.xml");
