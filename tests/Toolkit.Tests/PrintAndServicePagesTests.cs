@@ -134,6 +134,24 @@ namespace Toolkit.Tests
 			Assert.Equal(item, box.SelectedItem);
 		}
 
+		/// <summary>
+		/// Makes the stand-in answer from a copy of the device's pages, the named page changed by
+		/// the edit; returns the copy's folder.
+		/// </summary>
+		private string CopyPages(string page, Action<XmlElement> edit)
+		{
+			string pages = Path.Combine(_work, "pages");
+			Directory.CreateDirectory(pages);
+			foreach (string file in Directory.GetFiles(EmbeddedWebServer.PagesDirectory, "*.xml"))
+				File.Copy(file, Path.Combine(pages, Path.GetFileName(file)));
+			XmlDocument doc = new XmlDocument();
+			doc.Load(Path.Combine(pages, page + ".xml"));
+			edit(doc.DocumentElement);
+			doc.Save(Path.Combine(pages, page + ".xml"));
+			Environment.SetEnvironmentVariable("DEVICE_PAGES", pages);
+			return pages;
+		}
+
 		[Fact]
 		public void PrintQualityAppliesAChangedValueAndCalibrateNowReachesTheDevice()
 		{
@@ -178,17 +196,13 @@ namespace Toolkit.Tests
 		[Fact]
 		public void PrintModesKeepsOnlyTheRowsAndModesTheDeviceReports()
 		{
-			// A copy of the device's pages whose light media type has no duplex transfer mode.
-			string pages = Path.Combine(_work, "pages");
-			Directory.CreateDirectory(pages);
-			foreach (string file in Directory.GetFiles(EmbeddedWebServer.PagesDirectory, "*.xml"))
-				File.Copy(file, Path.Combine(pages, Path.GetFileName(file)));
-			XmlDocument modes = new XmlDocument();
-			modes.Load(Path.Combine(pages, "PrintModes.xml"));
-			XmlNode duplex = modes.SelectSingleNode("/PrintModes/LightMediaType/DuplexTransfer");
-			duplex.ParentNode.RemoveChild(duplex);
-			modes.Save(Path.Combine(pages, "PrintModes.xml"));
-			Environment.SetEnvironmentVariable("DEVICE_PAGES", pages);
+			// The light media type has no duplex transfer mode; heavy envelopes have modes but no
+			// list of them.
+			CopyPages("PrintModes", modes =>
+			{
+				modes["LightMediaType"].RemoveChild(modes["LightMediaType"]["DuplexTransfer"]);
+				modes.AppendChild(modes.OwnerDocument.CreateElement("HeavyEnvelopeMediaType")).InnerXml = modes["EnvelopeMediaType"].InnerXml;
+			});
 
 			PrintModesControl page = new PrintModesControl(NewDevice());
 			Control content = Field<Control>(page, "panel_MediaType_Content");
@@ -197,6 +211,7 @@ namespace Toolkit.Tests
 			Assert.Contains(Field<Control>(page, "panel_MediaType_Plain"), content.Controls.Cast<Control>());
 			Assert.Contains(light, content.Controls.Cast<Control>());
 			Assert.DoesNotContain(Field<Control>(page, "panel_MediaType_HPglossy220"), content.Controls.Cast<Control>());
+			Assert.DoesNotContain(Field<Control>(page, "panel_MediaType_HeavyEnvelope"), content.Controls.Cast<Control>());
 			Assert.Equal(10, content.Controls.Count);
 			Assert.DoesNotContain(Field<ComboBox>(page, "comboBox_DuplexTransfer_Light"), light.Controls.Cast<Control>());
 			Assert.Contains(Field<ComboBox>(page, "comboBox_Toner_Light"), light.Controls.Cast<Control>());
