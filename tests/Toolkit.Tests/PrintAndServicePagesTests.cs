@@ -173,6 +173,24 @@ namespace Toolkit.Tests
 		}
 
 		[Fact]
+		public void PrintQualityAppliesOnADeviceWithoutCalibration()
+		{
+			CopyPages("PrintQuality", quality =>
+			{
+				quality.RemoveChild(quality["Calibration"]);
+				quality["Economode"].InnerText = "1";
+			});
+			ClientDevice device = NewDevice();
+			PrintQualityControl page = new PrintQualityControl(device);
+
+			Field<ComboBox>(page, "comboBox_ExtraCleaning").SelectedIndex = 0;
+			Assert.Empty(Answering(null, () => Click(page, "btnApply_Click")));
+
+			Assert.Equal(0, Read<PrintModes>(device, "PrintModes").ExtraCleaning);
+			Assert.Equal(1, Read<PrintQuality>(device, "PrintQuality").Economode);
+		}
+
+		[Fact]
 		public void PrintModesFormAppliesAChangedModeAndRestoreModesBringsBackTheDevicesModes()
 		{
 			ClientDevice device = NewDevice();
