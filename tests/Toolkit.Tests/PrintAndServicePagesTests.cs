@@ -296,6 +296,17 @@ namespace Toolkit.Tests
 		}
 
 		[Fact]
+		public void SavingReportsAPageTheDeviceDoesNotGive()
+		{
+			File.Delete(Path.Combine(CopyPages("FaxLog", log => { }), "FaxLog.xml"));
+
+			List<string> messages = Answering(Path.Combine(_work, "settings.tmx"), () => Click(new SaveRestoreControl(NewDevice()), "button_Save_Click"));
+
+			Assert.Single(messages);
+			Assert.NotEqual(Text("res_SaveDeviceSettingsComplete"), messages[0]);
+		}
+
+		[Fact]
 		public void SettingsFileOfAnotherModelIsRefused()
 		{
 			ClientDevice device = NewDevice();
