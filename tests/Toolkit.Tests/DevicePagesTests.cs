@@ -158,6 +158,19 @@ namespace Toolkit.Tests
 		}
 
 		[Fact]
+		public void SuppliesPageShowsAnOtherBrandDrumWithoutPartNumberAndKeepsItsWarrantyNote()
+		{
+			EditPage("SuppliesStatusPage", "ImageDrumSupply/PartNumber", null);
+			EditPage("SuppliesStatusPage", "ImageDrumSupply/SuppliesStatus", "6");
+			EditPage("SuppliesStatusPage", "CyanSupply/SuppliesStatus", "42");
+
+			SuppliesStatusControl page = new SuppliesStatusControl(NewDevice());
+
+			Assert.Null(page.RetrieveError());
+			Assert.Contains(page.warrantyPanel, Field<Control>(page, "mainPanel").Controls.Cast<Control>());
+		}
+
+		[Fact]
 		public void ConfigurationPageShowsTheDeviceAndRefreshShowsAChange()
 		{
 			DeviceConfigControl page = new DeviceConfigControl(NewDevice());
