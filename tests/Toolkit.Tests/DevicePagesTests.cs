@@ -276,6 +276,45 @@ namespace Toolkit.Tests
 			Assert.Equal("Short edge", Field<ComboBox>(page, "comboBox_Bind").Text);
 		}
 
+		/// <summary>
+		/// Runs the action while a timer closes the message boxes it shows; returns how many it closed.
+		/// </summary>
+		private static int BoxesClosed(Action action)
+		{
+			int closed = 0;
+			using (Timer timer = new Timer { Interval = 50 })
+			{
+				timer.Tick += delegate
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+						if (form is OOVMessageBox) { closed++; form.DialogResult = DialogResult.OK; }
+				};
+				timer.Start();
+				action();
+			}
+			return closed;
+		}
+
+		[Fact]
+		public void PaperHandlingAppliesOnADeviceWithoutPaperOutHandlingOrTray1List()
+		{
+			EditPage("PaperHandling", "PaperOutTime", null);
+			EditPage("PaperHandling", "PaperOutAction", null);
+			EditPage("StaticTree", "Tray1SizeSupport", null);
+			ClientDevice device = NewDevice();
+			PaperHandlingControl page = new PaperHandlingControl(device);
+			Control settings = Field<Control>(page, "pnlPaperHandlingSettings");
+			int height = settings.Height;
+
+			Field<ComboBox>(page, "comboBox_Bind").SelectedItem = "Short edge";
+			Assert.Equal(0, BoxesClosed(() => Click(page, "btnApply_Click")));
+
+			Assert.Null(page.RetrieveError());
+			Assert.Equal(2, ((PaperHandling)Read(device, "PaperHandling")).Bind);
+			// Refresh after Apply takes no height off again for the rows already gone.
+			Assert.Equal(height, settings.Height);
+		}
+
 		[Fact]
 		public void PaperTypesApplyAModeAndRestoreTheDefaults()
 		{
