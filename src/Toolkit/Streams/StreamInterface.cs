@@ -66,7 +66,7 @@ namespace Toolkit.Streams
 		/// EWSOpen DLL Call
 		/// </summary>
 		[DllImport("HPEWSMX.DLL", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-		public static extern IntPtr EWSOpen([MarshalAs(UnmanagedType.LPTStr)] String szPort, uint dwFlags, uint dwWait);
+		public static extern IntPtr EWSOpen([MarshalAs(UnmanagedType.LPStr)] String szPort, uint dwFlags, uint dwWait);
 		
 		[DllImport("HPEWSMX.DLL")]
 		public static extern uint EWSWrite(IntPtr handle, byte[] pData, uint dwLength);
