@@ -4,7 +4,7 @@ using System.Drawing;
 namespace Galtarix.Eclipse.Toolkit.ScannerSetting
 {
     /// <summary>
-    /// The part of ScannerCapabilities that reads ScannerSettings; it joins the build with it.
+    /// The part of ScannerCapabilities that gives ScannerSettings the size of a paper.
     /// </summary>
     public partial class ScannerCapabilities
     {
