@@ -4,6 +4,7 @@ namespace Toolkit.FaxUtilities {
 	using System.Text;
 	using System.Collections;
 	using Toolkit.AppTools;
+	using Toolkit.AppConstants;
 	
 	/// <summary>
 	/// This is the base phone book import class.  It defines the 
@@ -47,14 +48,14 @@ namespace Toolkit.FaxUtilities {
 		public ImportPhoneBookBase() {
 			// initialize all indexes of PhoneBook files
 			// and they will be changed based on the imported file
-			m_faxFirstNameIndex = 1; 
+			m_faxFirstNameIndex = IFaxConstants.FaxFirstName; 
 			// These defaults only hold until a header is parsed; the subclass overwrites each
 			// index it finds in the header row.
-			m_faxMiddleNameIndex = 2; 
-			m_faxLastNameIndex = 3; 
-			m_faxBusinessFaxIndex = 30; 
-			m_faxHomeFaxIndex = 36;
-			m_faxOtherFaxIndex = 41;
+			m_faxMiddleNameIndex = IFaxConstants.FaxMiddleName; 
+			m_faxLastNameIndex = IFaxConstants.FaxLastName; 
+			m_faxBusinessFaxIndex = IFaxConstants.FaxBusinessFax; 
+			m_faxHomeFaxIndex = IFaxConstants.FaxHomeFax;
+			m_faxOtherFaxIndex = IFaxConstants.FaxOtherFax;
 			// ArrayList to save phone book entries
 			m_pbEntries = new ArrayList();
 			// Check whether at least one fax phone book entry is set.
@@ -99,7 +100,7 @@ namespace Toolkit.FaxUtilities {
 		protected void AddPhoneBookEntry(String name, string faxNumber) {
 			// Numbers are reduced by GetFilteredFaxNumber with a limit of 51; a null result drops
 			// the entry entirely rather than storing an empty fax.
-			string fax = AppUtilities.GetFilteredFaxNumber(faxNumber, 51);
+			string fax = AppUtilities.GetFilteredFaxNumber(faxNumber, IFaxConstants.FaxNumMaxFieldLength);
 			if (fax != null) {
 				// A row with no name is skipped even when it has a fax number, so EntrySet stays
 				// false for a file of nameless rows.
