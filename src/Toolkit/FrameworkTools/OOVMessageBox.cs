@@ -227,14 +227,14 @@ namespace Toolkit.FrameworkTools {
             
             // Check the number of line breaks and vertical length needed
             char [] theBreak = {'\n'};
-            String [] foo = lblMessage.Text.Split ( theBreak );
+            String [] lines = lblMessage.Text.Split ( theBreak );
             float stringHeight;
 
             // Each newline after the first adds one form-font line to the measured height; a
             // single line adds one. For example, three lines measuring 45 with a 13-pixel font
             // give 45 + 2*13 = 71.
-            if ( foo.Length > 1 ) {
-               stringHeight = theStringSize.Height + ( ( (float)this.Font.Height ) * ( foo.Length - 1 ) );
+            if ( lines.Length > 1 ) {
+               stringHeight = theStringSize.Height + ( ( (float)this.Font.Height ) * ( lines.Length - 1 ) );
             } else {
                stringHeight = theStringSize.Height + this.Font.Height;
             }
