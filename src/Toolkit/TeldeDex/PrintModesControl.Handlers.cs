@@ -31,20 +31,20 @@ namespace Toolkit.TeldeDex
             if(this.printDialog.ShowDialog() == DialogResult.OK)
             {
                 // Print without the status dialog of the default controller.
-                ((TMGDevelopment.Windows.Forms.PrintForm)this.printForm).PrintController = new System.Drawing.Printing.StandardPrintController();
+                this.printForm.PrintController = new System.Drawing.Printing.StandardPrintController();
 
                 // This sets the Header property of the printform container object with a custom print header container.
                 this.printForm.HeaderContainer = new Toolkit.AppTools.PrintHeader(this._resourceMgr.GetString("res_Print_Modes"));
 
                 // Set the printer properties to the settings selected by the PrintDialog.
-                ((TMGDevelopment.Windows.Forms.PrintForm)this.printForm).PrinterSettings = this.printDialog.PrinterSettings;           
+                this.printForm.PrinterSettings = this.printDialog.PrinterSettings;           
 
                 // Print errors are only written to the debug log. The user gets no message, and
                 // the page stays as it was.
                 try
                 {
                     // Print the page.
-                    ((TMGDevelopment.Windows.Forms.PrintForm)this.printForm).Print();
+                    this.printForm.Print();
                 }
                 catch (Exception ex)
                 {
