@@ -29,17 +29,17 @@ namespace Pritebex.Toolkit
 
                 FrameworkElement child = childObj as FrameworkElement;
 
-                T obj2 = child as T;
-                if ((obj2 != null) && (obj2.Name == name))
+                T typedChild = child as T;
+                if ((typedChild != null) && (typedChild.Name == name))
                 {
-                    return obj2;
+                    return typedChild;
                 }
 
-                T obj3 = FindVisualChild<T>(childObj, name);
+                T descendant = FindVisualChild<T>(childObj, name);
 
-                if (obj3 != null)
+                if (descendant != null)
                 {
-                    return obj3;
+                    return descendant;
                 }
             }
 
@@ -58,17 +58,17 @@ namespace Pritebex.Toolkit
             {
                 DependencyObject childObj = VisualTreeHelper.GetChild(obj, i);
 
-                T obj2 = childObj as T;
-                if (obj2 != null)
+                T typedChild = childObj as T;
+                if (typedChild != null)
                 {
-                    return obj2;
+                    return typedChild;
                 }
 
-                T obj3 = FindVisualChild<T>(childObj);
+                T descendant = FindVisualChild<T>(childObj);
 
-                if (obj3 != null)
+                if (descendant != null)
                 {
-                    return obj3;
+                    return descendant;
                 }
             }
 
@@ -152,11 +152,11 @@ namespace Pritebex.Toolkit
         {
             Type type = typeof(SystemParameters);
 
-            PropertyInfo form1 = type.GetProperty("DpiX", BindingFlags.Static | BindingFlags.NonPublic);
-            PropertyInfo form2 = type.GetProperty("Dpi", BindingFlags.Static | BindingFlags.NonPublic);
+            PropertyInfo dpiXProperty = type.GetProperty("DpiX", BindingFlags.Static | BindingFlags.NonPublic);
+            PropertyInfo dpiProperty = type.GetProperty("Dpi", BindingFlags.Static | BindingFlags.NonPublic);
 
-            int dpiX = (form1 != null) ? (int)form1.GetValue(null, null) : 96;
-            int dpiY = (form2 != null) ? (int)form2.GetValue(null, null) : 96;
+            int dpiX = (dpiXProperty != null) ? (int)dpiXProperty.GetValue(null, null) : 96;
+            int dpiY = (dpiProperty != null) ? (int)dpiProperty.GetValue(null, null) : 96;
 
             return new Point(dpiX, dpiY);
         }
