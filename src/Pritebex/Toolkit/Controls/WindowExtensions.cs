@@ -89,7 +89,7 @@ namespace Pritebex.Toolkit.Controls
 				EventHandler deactivated = null;
 				SizeChangedEventHandler sizeChanged = null;
 
-				sizeChanged = (s2, e2) => RepositeTrayWindow(window, position);
+				sizeChanged = (s2, e2) => RepositionTrayWindow(window, position);
 				deactivated = (s1, e1) =>
 					{
 						window.Deactivated -= deactivated;
@@ -102,7 +102,7 @@ namespace Pritebex.Toolkit.Controls
 					{
 						window.Activated -= activated;
 						window.Deactivated += deactivated;
-						RepositeTrayWindow(window, position);
+						RepositionTrayWindow(window, position);
 						window.ForceBringToForeground();
 					};
 
@@ -113,7 +113,7 @@ namespace Pritebex.Toolkit.Controls
 			}
 		}
 
-		private static void RepositeTrayWindow(Window window, Point position)
+		private static void RepositionTrayWindow(Window window, Point position)
 		{
 			// Reposition
 			double shadedMargin = Behaviors.WindowBehavior.GetIsAeroBorderEnabled(window) ? 10 : 0;
