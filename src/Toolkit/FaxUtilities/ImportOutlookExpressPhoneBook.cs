@@ -3,6 +3,7 @@ namespace Toolkit.FaxUtilities {
 	using System.IO;
 	using System.Text;
 	using Toolkit.AppTools;
+	using Toolkit.AppConstants;
 
 	/// <summary>
 	/// The class handle the detail of importing from Outlook Express Phone Book.
@@ -19,7 +20,7 @@ namespace Toolkit.FaxUtilities {
 			m_businessFaxFieldIsPresent, 
 			m_otherFaxFieldIsPresent;
 		
-		protected int m_faxNumDelimitersPerLine = 91;
+		protected int m_faxNumDelimitersPerLine = IFaxConstants.FaxOutlookNumDelimitersPerLine;
 
 		#region Constructors
 
@@ -28,7 +29,7 @@ namespace Toolkit.FaxUtilities {
 		/// </summary>
 		public ImportOutlookExpressPhoneBook() {
 			// File fields
-			m_faxNumDelimitersPerLine = 91; 
+			m_faxNumDelimitersPerLine = IFaxConstants.FaxOutlookNumDelimitersPerLine; 
 			m_faxFieldIsPresent = false; 
 			m_nameFieldIsPresent = false; 
 			m_firstNameFieldIsPresent = false; 
