@@ -91,7 +91,7 @@ namespace Toolkit.Streams
 		public override void Close()
 		{
 			// close the channel first, then the stream
-			if (m_channel != IntPtr.Zero && m_streamInterface != null && m_streamInterface.Close(m_channel) != 1)
+			if (m_channel != IntPtr.Zero && m_streamInterface != null && m_streamInterface.Close(m_channel) != StreamInterface.STATUS_SUCCESS)
 			{
 				Tools.Utilities.DebugOutput.WriteLine("USBStream Close() - Error closing: {0}", 3, new Object[] { m_address });
 			}
@@ -116,7 +116,7 @@ namespace Toolkit.Streams
 				return (int)count;
 			}
 
-			if (m_streamInterface.Read(m_channel, buffer, (uint)buffer.Length, ref count) == 1)
+			if (m_streamInterface.Read(m_channel, buffer, (uint)buffer.Length, ref count) == StreamInterface.STATUS_SUCCESS)
 			{
 				return (int)count;
 			}
@@ -174,7 +174,7 @@ namespace Toolkit.Streams
 				data = new byte[count];
 				Array.Copy(buffer, offset, data, 0, count);
 			}
-			if (m_streamInterface.Write(m_channel, data, (uint)count) != 1)
+			if (m_streamInterface.Write(m_channel, data, (uint)count) != StreamInterface.STATUS_SUCCESS)
 			{
 				Tools.Utilities.DebugOutput.WriteLine("USBStream Write() - Error writing: {0}", 3, new Object[] { m_address });
 			}
