@@ -951,12 +951,12 @@ namespace Toolkit.AppTools
 				{
 					// A null device property makes Replace throw. The catch then returns param
 					// with only the replacements done so far.
-					param = param.Replace("$$DeviceIdentifier$$", (string)device.DeviceIdentifier);
-					param = param.Replace("$$PortName$$", (string)device.PortName);
-					param = param.Replace("$$ProductSerialNumber$$", (string)device.ProductSerialNumber);
-					param = param.Replace("$$Model$$", (string)device.Model);
-					param = param.Replace("$$DriverName$$", (string)device.DriverName);
-					param = param.Replace("$$FriendlyName$$", (string)device.FriendlyName);
+					param = param.Replace("$$DeviceIdentifier$$", device.DeviceIdentifier);
+					param = param.Replace("$$PortName$$", device.PortName);
+					param = param.Replace("$$ProductSerialNumber$$", device.ProductSerialNumber);
+					param = param.Replace("$$Model$$", device.Model);
+					param = param.Replace("$$DriverName$$", device.DriverName);
+					param = param.Replace("$$FriendlyName$$", device.FriendlyName);
 
 					ViewProcessor vp = (ViewProcessor)device["ViewProcessor"];
 
