@@ -125,7 +125,7 @@ namespace Toolkit.FaxUtilities
 			this.m_faxLogFolder = null;
 			if (m_extensions != null)
 			{
-				System.Array.Clear(m_extensions,0,(int)m_extensions.Length);
+				System.Array.Clear(m_extensions,0,m_extensions.Length);
 				m_extensions = null;
 			}
 		}
@@ -171,7 +171,7 @@ namespace Toolkit.FaxUtilities
 			// The folder is removed only once it holds no files and no subfolders.
 			if (fileList.Length == 0 && dirList.Length == 0)
 			{
-				DebugOutput.WriteLine("LogDataScrubber: Deleting directory 0x03d " + (String)path, 3);
+				DebugOutput.WriteLine("LogDataScrubber: Deleting directory 0x03d " + path, 3);
 				Directory.Delete(path);
 			}
 		}
@@ -216,9 +216,9 @@ namespace Toolkit.FaxUtilities
 			foreach (FaxLogEntry faxLogEntry in sortedList.Values)
 			{
 				DebugOutput.WriteLine("LogDataScrubber: Analyzing Fax Log Entry: " + 
-					" DeviceFaxLogID 0x03d " + (String)faxLogEntry.DeviceFaxLogID.ToString() + 
+					" DeviceFaxLogID 0x03d " + faxLogEntry.DeviceFaxLogID.ToString() + 
 					", SWFaxLogID 0x03d " + faxLogEntry.SWFaxLogID + 
-					", TimeDate 0x03d " + (String)faxLogEntry.TimeDate.ToString(), 5);
+					", TimeDate 0x03d " + faxLogEntry.TimeDate.ToString(), 5);
 				// A value of -1 or zero turns the day rule off.
 				if (m_numDays != -1 && m_numDays > 0)
 				{
@@ -249,10 +249,10 @@ namespace Toolkit.FaxUtilities
 			int d=int.Parse(date.Substring(6,2));
 			// One day is 864,000,000,000 ticks (100 ns each), so numDays = 7 gives a cutoff of
 			// midnight seven days before today.
-			long dd=DateTime.Today.Ticks - (long)m_numDays * (long)864000000000;
-			DateTime dd1 = new DateTime(year,m,d);
-			DateTime dd2 = new DateTime(dd);
-			int comparison = dd1.CompareTo(dd2);
+			long cutoffTicks=DateTime.Today.Ticks - m_numDays * TimeSpan.TicksPerDay;
+			DateTime entryDate = new DateTime(year,m,d);
+			DateTime cutoffDate = new DateTime(cutoffTicks);
+			int comparison = entryDate.CompareTo(cutoffDate);
 			// Only the date part is compared, so an entry dated exactly on the cutoff day is kept.
 			if (comparison < 0)
 			{
