@@ -378,9 +378,9 @@ namespace Toolkit.FaxUtilities
             return m_localFaxLog;
         }
 
-        public FaxLogEntry GetFaxLogEntry(string faxLogTimeDate)
+        public FaxLogEntry GetFaxLogEntry(string faxLogID)
         {
-            return GetLocalFaxLogEntryByID(faxLogTimeDate);
+            return GetLocalFaxLogEntryByID(faxLogID);
         }
 
         protected Hashtable GetExternalFaxLog()
@@ -665,9 +665,9 @@ namespace Toolkit.FaxUtilities
                 "faxLogPolling",(IObjectPersistence)pb);
         }
         
-        public FaxLogEntry SetFaxLogEntryAsRead(string faxLogTimeDate)
+        public FaxLogEntry SetFaxLogEntryAsRead(string faxLogID)
         {
-            FaxLogEntry fle = GetFaxLogEntry(faxLogTimeDate);
+            FaxLogEntry fle = GetFaxLogEntry(faxLogID);
             fle.FaxReadFlag = true;
             StoreFaxLogLocally(m_localFaxLog);
             return fle;
