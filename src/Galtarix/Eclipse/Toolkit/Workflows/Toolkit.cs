@@ -877,10 +877,10 @@ namespace Galtarix.Eclipse.Toolkit.Workflows
 			// later one is fed from the previous component's output.
 			if (LastComponent == null)   // no component yet
 			{
-				IInput inputere = this as IInput;
-				if ((inputere != null) && (input != null))
+				IInput sequenceInput = this as IInput;
+				if ((sequenceInput != null) && (input != null))
 				{
-					inputere.Input.Connect(input.Input);
+					sequenceInput.Input.Connect(input.Input);
 				}
 			}
 			else if (input != null)
@@ -1153,7 +1153,7 @@ namespace Galtarix.Eclipse.Toolkit.Workflows
 						int pctCpuElapse = 0;
 						// Percentages are left at 0 when the divisor is zero; e.g. 0.5 s CPU over
 						// 2 s elapsed gives 25.
-						if (timer.ElapsedTime != (double)0)
+						if (timer.ElapsedTime != 0)
 							pctElapse = (int)Math.Round((timer.ThreadCPUTime * 100) / timer.ElapsedTime);
 						if (timer.AverageElapsedTime != 0)
 							pctCpuElapse = (int)Math.Round((timer.AverageThreadCPUTime * 100) / timer.AverageElapsedTime);
