@@ -281,8 +281,7 @@ namespace Galtarix.Eclipse.Toolkit {
                 /// </summary>
                 /// <returns>True if reserved</returns>
                 public override bool IsReserved() {
-                                Boolean reserved = m_Reserved;
-                                return reserved;
+                                return m_Reserved;
                 }
 
 
