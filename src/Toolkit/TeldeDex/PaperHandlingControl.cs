@@ -477,7 +477,7 @@ namespace Toolkit.TeldeDex
 
 				}
 			}
-			// Bugzilla #424 - ECR 127450 affecting Devicestation 1 and 2.  When you set it to roll paper, sets it to size as blank.
+			// On Devicestation 1 and 2, when you set it to roll paper, sets it to size as blank.
 			// These fix it.
 			this.comboBox_Tray3_Size.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.comboBox_Tray3_Type.DropDownStyle = ComboBoxStyle.DropDownList;

@@ -1375,7 +1375,6 @@ namespace Galtarix.Eclipse.Toolkit {
                                 // retries, waits, or stops instead of reporting the error.
                                 if (!ignoreAutoResolve && m_AutoResolveManager.CheckAutoResolveError(s, front))
                                 {
-                                    // bug 92233
                                     if ((IsHVRSAndCanIgnoreMF == true) &&
                                             (s == -306)) {
                                         if (m_ScannerSettings.Sides == Galtarix.Eclipse.Toolkit.ScannerSetting.Sides.Duplex) {
@@ -1676,7 +1675,6 @@ namespace Galtarix.Eclipse.Toolkit {
                         }
                         while (status == -155);
 
-                        // Modification for bug 15448
                         if (status == -297 && m_ScannerSettings.Feeder == Galtarix.Eclipse.Toolkit.ScannerSetting.Feeder.Flatbed) {
                                 status = 0;
                         }
@@ -1770,7 +1768,7 @@ namespace Galtarix.Eclipse.Toolkit {
 
                         if (status == 0)
                         {
-                                // Bug 7141: if no imprint available, put blank into field..
+                                // If no imprint available, put blank into field..
                                 Int32 stringLength = 0;
                                 StringBuilder imprinterStr = null;
 
@@ -1795,7 +1793,7 @@ namespace Galtarix.Eclipse.Toolkit {
                                 }
                                 else
                                 {
-                                        // Bug 7141: if no imprinter available, put blank into field..
+                                        // If no imprinter available, put blank into field..
                                         vrsResults.ImprintedText = string.Empty;
                                 }
 
@@ -1902,7 +1900,7 @@ namespace Galtarix.Eclipse.Toolkit {
 
 
                                                         int textLength = 0;
-                                                        // bug 29412 - need to know how many bytes (not chars) to allocate
+                                                        // Need to know how many bytes (not chars) to allocate
                                                         status = KPM.KAS_GetSettingSize(currentBag, BuildBagSettingNameFromIndex("Barcode.text.", i), "Attribute.Value", ref textLength);
                                                         if (KPM.KAS_IsError(status))
                                                         {

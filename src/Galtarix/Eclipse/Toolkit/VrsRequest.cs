@@ -106,7 +106,7 @@ namespace Galtarix.Eclipse.Toolkit
             Page page = sheet.Front != null ? sheet.Front : sheet.Back;
             // Hack around backside portrait rotation until I can find a better way of solving the problem.
             // The problem is that Rotate Front applies to both sides, Rotate Back needs to be Landscape on flipped-over scanners
-            // Prior to BR 328872 the "hack" had been to zero the command.RotateFront, but multiple people requested "Rotation" deskewing.
+            // The "hack" had been to zero the command.RotateFront, but multiple people requested "Rotation" deskewing.
             // So we'll copy Rotate Back setting into command.RotateF
             int? savedFrontRotation = null;
             if (sheet.Front == null)

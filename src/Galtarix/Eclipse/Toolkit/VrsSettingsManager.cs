@@ -2217,9 +2217,9 @@ namespace Galtarix.Eclipse.Toolkit
                     Resources.RawImageCannotProvideOutputColorDisabledMessage;
                 if (SettingsMode == SettingsMode.Interactive)
                 {
-                    // SCAN-47142: VrsCmdLib.CapabilitiesFunctions.SetState() throws exception when HVRS + interactive. 
+                    // VrsCmdLib.CapabilitiesFunctions.SetState() throws exception when HVRS + interactive. 
                     // generally, it doesn't allow changing the output color in interactive (notice, even with scan we should allow this, but there is
-                    // a separate issue, JIRA SCAN-47682).
+                    // a separate issue).
                     // It allows to change it, under (OutputColor != none), when !HVRS.
                     // We don't have a way to pass this to the application. So we prevent changing
                     // (in interactive mode only, of course).
