@@ -64,7 +64,7 @@ namespace Toolkit.FrameworkTools
 			sf = g.MeasureString(Convert.ToString(val), newfont); 
 			
 			float mysize = newfont.Size;
-			float mysize2 = mysize/2;
+			float halfFontSize = mysize/2;
 			// Centre point of the cell; e.g. a cell with Top 20 and Bottom 40 gives yvert 30. Half
 			// the text width and half the font size are subtracted from it to centre the string.
 			int yvert = ((bounds.Bottom - bounds.Top)/2)+bounds.Top;
@@ -79,7 +79,7 @@ namespace Toolkit.FrameworkTools
 			string faxid = faxdate.ToLongDateString() +" "+ faxdate.ToLongTimeString();
 			if ((linksRead[faxid] != null) && ((string)linksRead[faxid]=="faxRead"))
 			{ mybrush = new SolidBrush(Color.Gray); }
-			g.DrawString(Convert.ToString(val), newfont, mybrush, (xhoriz-normalize), (yvert - mysize2)); 
+			g.DrawString(Convert.ToString(val), newfont, mybrush, (xhoriz-normalize), (yvert - halfFontSize)); 
 		
 		}  
 
