@@ -51,6 +51,9 @@ case "${1:-}" in
   test)
     need
     printer # the print tests print to a file through a print queue
+    # Mono's file dialog starts in the last folder it remembers (~/.mono/mwf_config); one that an
+    # earlier run has since deleted stops it with a message box, so each test run starts without it
+    rm -f ~/.mono/mwf_config
     native
     build src/Pritebex/Pritebex.Toolkit.csproj src/Galtarix/Galtarix.Eclipse.Toolkit.csproj src/Toolkit/Toolkit.csproj
     passed=0; failed=0; status=0
