@@ -133,6 +133,32 @@ namespace Toolkit.Tests
 			}
 		}
 
+		// The fax tasks page of a polled device, with the modules the program starts for it.
+		private FaxTasksControl FaxTasksPage(DeviceEnumList devices, out FaxLogPollingSwitch pollingSwitch)
+		{
+			devices.InitializeModule(new Hashtable());
+			devices.AddClientDevice(_productDir, new DeviceInfo("VL2600", "Vellora VL2600 Series PCL 6", "Fax test " + _port, _port));
+			ClientDevice device = Polled(devices[_port]);
+			Hashtable modules = new Hashtable();
+			modules["Enumeration"] = devices;
+			modules["MasterPollingSwitch"] = new DevicePollingMasterSwitchManager();
+			pollingSwitch = new FaxLogPollingSwitch();
+			pollingSwitch.InitializeModule(modules);
+			modules["FaxLogPollingSwitch"] = pollingSwitch;
+			FaxReceiveSettingsModule receiveSettings = new FaxReceiveSettingsModule();
+			receiveSettings.InitializeModule(modules);
+			modules["FaxReceiveSettings"] = receiveSettings;
+			return new FaxTasksControl(device, modules);
+		}
+
+		// Chooses a receive mode on the fax tasks page and applies it.
+		private static void Apply(FaxTasksControl page, string radioButton)
+		{
+			BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+			((RadioButton)typeof(FaxTasksControl).GetField(radioButton, any).GetValue(page)).Checked = true;
+			typeof(FaxTasksControl).GetMethod("applyButton_Click", any).Invoke(page, new object[] { null, EventArgs.Empty });
+		}
+
 		private static DataView Rows(Control page)
 		{
 			foreach (Control child in page.Controls)
@@ -234,23 +260,11 @@ namespace Toolkit.Tests
 		public void FaxTasksPageTurnsReceiveToPCOnAndTheMasterSwitchTurnsItOff()
 		{
 			DeviceEnumList devices = new DeviceEnumList();
-			devices.InitializeModule(new Hashtable());
-			devices.AddClientDevice(_productDir, new DeviceInfo("VL2600", "Vellora VL2600 Series PCL 6", "Fax test " + _port, _port));
-			ClientDevice device = Polled(devices[_port]);
-			Hashtable modules = new Hashtable();
-			modules["Enumeration"] = devices;
-			modules["MasterPollingSwitch"] = new DevicePollingMasterSwitchManager();
-			FaxLogPollingSwitch pollingSwitch = new FaxLogPollingSwitch();
-			pollingSwitch.InitializeModule(modules);
-			modules["FaxLogPollingSwitch"] = pollingSwitch;
-			FaxReceiveSettingsModule receiveSettings = new FaxReceiveSettingsModule();
-			receiveSettings.InitializeModule(modules);
-			modules["FaxReceiveSettings"] = receiveSettings;
-			FaxTasksControl page = new FaxTasksControl(device, modules);
-			BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+			FaxLogPollingSwitch pollingSwitch;
+			FaxTasksControl page = FaxTasksPage(devices, out pollingSwitch);
+			ClientDevice device = devices[_port];
 
-			((RadioButton)typeof(FaxTasksControl).GetField("rbReceiveFaxes", any).GetValue(page)).Checked = true;
-			typeof(FaxTasksControl).GetMethod("applyButton_Click", any).Invoke(page, new object[] { null, EventArgs.Empty });
+			Apply(page, "rbReceiveFaxes");
 
 			string error;
 			EWS.Xml.FaxTasks tasks = (EWS.Xml.FaxTasks)AppUtilities.GetDynamicObject(device, "FaxTasks", out error);
@@ -270,28 +284,15 @@ namespace Toolkit.Tests
 		public void FaxTasksPageTurningReceiveToPCOffStopsTheFaxLogPolling()
 		{
 			DeviceEnumList devices = new DeviceEnumList();
-			devices.InitializeModule(new Hashtable());
-			devices.AddClientDevice(_productDir, new DeviceInfo("VL2600", "Vellora VL2600 Series PCL 6", "Fax test " + _port, _port));
-			ClientDevice device = Polled(devices[_port]);
-			Hashtable modules = new Hashtable();
-			modules["Enumeration"] = devices;
-			modules["MasterPollingSwitch"] = new DevicePollingMasterSwitchManager();
-			FaxLogPollingSwitch pollingSwitch = new FaxLogPollingSwitch();
-			pollingSwitch.InitializeModule(modules);
-			modules["FaxLogPollingSwitch"] = pollingSwitch;
-			FaxReceiveSettingsModule receiveSettings = new FaxReceiveSettingsModule();
-			receiveSettings.InitializeModule(modules);
-			modules["FaxReceiveSettings"] = receiveSettings;
-			FaxTasksControl page = new FaxTasksControl(device, modules);
-			BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+			FaxLogPollingSwitch pollingSwitch;
+			FaxTasksControl page = FaxTasksPage(devices, out pollingSwitch);
+			ClientDevice device = devices[_port];
 			FaxLogProcessor flp = (FaxLogProcessor)device["FaxLogProcessor"];
 
-			((RadioButton)typeof(FaxTasksControl).GetField("rbReceiveFaxes", any).GetValue(page)).Checked = true;
-			typeof(FaxTasksControl).GetMethod("applyButton_Click", any).Invoke(page, new object[] { null, EventArgs.Empty });
+			Apply(page, "rbReceiveFaxes");
 			Assert.True(flp.IsFaxLogPollingTurnedOn());
 
-			((RadioButton)typeof(FaxTasksControl).GetField("rbPrintFaxes", any).GetValue(page)).Checked = true;
-			typeof(FaxTasksControl).GetMethod("applyButton_Click", any).Invoke(page, new object[] { null, EventArgs.Empty });
+			Apply(page, "rbPrintFaxes");
 
 			string error;
 			Assert.Null(page.RetrieveError());
