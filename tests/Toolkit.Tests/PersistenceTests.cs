@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Soap;
 using Toolkit.AppTools;
 using Xunit;
 
@@ -23,6 +25,14 @@ namespace Toolkit.Tests
                 Assert.Equal("Date DESC", ((PersistedString)PersistenceManager.GetObject(port, "receiveSortOrder")).StringValue);
                 Assert.True(((PersistedBoolean)PersistenceManager.GetObject(port, "faxLogPolling")).BooleanValue);
                 Assert.Null(PersistenceManager.GetObject(port + "9", "receiveSortOrder"));
+
+                // a store that holds a type the store does not keep is not read
+                Hashtable other = new Hashtable();
+                other["receiveSortOrder"] = new PersistedString("Date DESC");
+                other["link"] = new Uri("http://localhost/");
+                using (FileStream stream = File.Create(file))
+                    new SoapFormatter().Serialize(stream, other);
+                Assert.Null(PersistenceManager.GetObject(port, "receiveSortOrder"));
             }
             finally
             {

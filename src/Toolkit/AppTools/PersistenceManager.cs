@@ -162,6 +162,7 @@ namespace Toolkit.AppTools
 			Hashtable object_return = null;
 
 			SoapFormatter formatter = new SoapFormatter();
+			formatter.Binder = new StoredTypesBinder(typeof(IObjectPersistence));
 
 			try
 			{
@@ -444,6 +445,41 @@ namespace Toolkit.AppTools
 		{
 			info.AddValue("Version", Version);
 			info.AddValue("StringValue", m_str);
+		}
+	}
+
+	/// <summary>
+	/// Lets a store file make only the types that its store keeps: the Hashtable, versions and
+	/// this program's classes of the stored type. The store lies in a folder that every user of
+	/// the machine may write, so a file written there makes no other object.
+	/// </summary>
+	public class StoredTypesBinder : SerializationBinder
+	{
+		private Type m_storedType;
+
+		public StoredTypesBinder(Type storedType)
+		{
+			m_storedType = storedType;
+		}
+
+		public override Type BindToType(string assemblyName, string typeName)
+		{
+			if(typeName == typeof(Hashtable).FullName)
+			{
+				return typeof(Hashtable);
+			}
+			if(typeName == typeof(System.Version).FullName)
+			{
+				return typeof(System.Version);
+			}
+
+			Type type = m_storedType.Assembly.GetType(typeName);
+			if(type != null && m_storedType.IsAssignableFrom(type))
+			{
+				return type;
+			}
+
+			throw new SerializationException(string.Format("The store holds a {0}, which it does not keep.", typeName));
 		}
 	}
 }
