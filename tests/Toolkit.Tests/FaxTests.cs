@@ -5,6 +5,7 @@ using System.Drawing.Printing;
 using System.Reflection;
 using EventInfo = Toolkit.DeviceEnumeration.EventInfo;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Soap;
 using System.Windows.Forms;
 using System.Xml;
 using Device.StandIn;
@@ -319,6 +320,17 @@ namespace Toolkit.Tests
 			Assert.Equal("/faxes/4/", stored.FileReference);
 			Assert.True(stored.FaxReadFlag);
 			Assert.Equal("5550199", stored.FaxNumber);
+
+			// a stored log that holds a type the log does not keep is not read
+			string file = Directory.GetFiles(Path.GetDirectoryName(flp.FaxLogFolder), "*" + _port + "_FaxLog.bin")[0];
+			Hashtable other = new Hashtable();
+			other["20261212082712"] = stored;
+			other["link"] = new Uri("http://localhost/");
+			using (FileStream stream = File.Create(file))
+				new SoapFormatter().Serialize(stream, other);
+			log = ((FaxLogProcessor)NewDevice()["FaxLogProcessor"]).GetFaxLog(true);
+			Assert.Equal(5, log.Count);
+			Assert.False(((FaxLogEntry)log["20261212082712"]).FaxReadFlag);
 		}
 
 		[Fact]

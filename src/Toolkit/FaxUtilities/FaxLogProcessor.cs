@@ -468,6 +468,7 @@ namespace Toolkit.FaxUtilities
                 (bool)m_device["supportPersistenceFaxLog"])
             {
                 IFormatter formatter = new SoapFormatter();
+                formatter.Binder = new StoredTypesBinder(typeof(FaxLogEntry));
                 Stream s = null;
                 try
                 {
