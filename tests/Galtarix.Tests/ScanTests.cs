@@ -147,6 +147,8 @@ namespace Galtarix.Tests
             ScanManager manager = OpenWithFeeder("1.bmp", "2.bmp", "3.bmp");
             Assert.Equal(ScanStatus.Reserved, manager.FindScanner());
             manager.ScannerSettings.BatchMode = true;
+            manager.ScannerSettings.MultiFeedDetect = true;
+            manager.ScannerSettings.MultiFeedAction = ErrorAction.Beep;
             int available = 0;
             manager.SheetAvailable += (sender, args) => available++;
 
@@ -159,6 +161,11 @@ namespace Galtarix.Tests
             Assert.Equal(40, page.MasterImage.ImageInfo.Width);
             Assert.Equal(ColorMode.Color, page.MasterImage.ColorMode);
             Assert.Empty(m_ScanErrors);
+
+            // the certified scanner's multifeed detection is sent to the driver
+            int multiFeed = 0;
+            KPM.GetSimpleSetting(KPM.SourceKPM, 212, ref multiFeed, "KPM_SET_bScanner_Enable_MultiFeed");
+            Assert.Equal(1, multiFeed);
         }
 
         [Fact]

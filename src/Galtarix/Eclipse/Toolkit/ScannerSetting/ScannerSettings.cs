@@ -924,18 +924,17 @@ namespace Galtarix.Eclipse.Toolkit.ScannerSetting
 					KPM.SetSimpleSetting(SourceKPM, 2402, (this.m_AnnotateEnable ? 1 : 0), "KPM_SET_bAUTOEAANNOTATE");
 					KPM.SetSimpleSetting(SourceKPM, 2401, (this.m_ImprinterEnable ? 1 : 0), "KPM_SET_bAUTOEAENDORSE");
 				}
-
-				// This check is always false here, since the enclosing block runs only in
-				// CondorMode, so certified settings are never applied from this path.
-				if (!ToolkitManager.CondorMode)
-				{
-					SetCertifedSettings();
-				}
-
-				// Commits all staged settings to the engine; it must come after every individual
-				// setting above.
-				KPM.CallMethod(SourceKPM, 53, string.Format(Resources.KPMIOSetSettingsException, "ScannerSource"));
 			}
+
+			// Outside CondorMode the certified scanner settings are applied too.
+			if (!ToolkitManager.CondorMode)
+			{
+				SetCertifedSettings();
+			}
+
+			// Commits all staged settings to the engine; it must come after every individual
+			// setting above.
+			KPM.CallMethod(SourceKPM, 53, string.Format(Resources.KPMIOSetSettingsException, "ScannerSource"));
 		}
 
 		/// <summary>
