@@ -126,6 +126,7 @@ namespace Toolkit.Tests
 			Field<RadioButton>(page, "radioAlertsOn").Checked = true;
 			Field<CheckBox>(page, "checkPrintingError").Checked = false;
 			Field<CheckBox>(page, "checkSupplyWarning").Checked = true;
+			Field<CheckBox>(page, "checkAlertPopup").Checked = false;
 			Assert.Empty(ErrorBoxes.Answering(delegate { Apply(page); }));
 			Assert.Equal(1, Registry.GetValue(key + "\\" + device.FriendlyName, "Cartridge_Alerts", null));
 
@@ -133,6 +134,8 @@ namespace Toolkit.Tests
 			Assert.True(Field<RadioButton>(page, "radioAlertsOn").Checked);
 			Assert.True(Field<CheckBox>(page, "checkSupplyWarning").Checked);
 			Assert.False(Field<CheckBox>(page, "checkPrintingError").Checked);
+			Assert.False(Field<CheckBox>(page, "checkAlertPopup").Checked);
+			Assert.True(Field<CheckBox>(page, "checkAlertSysTray").Checked);
 			Assert.True(page.SwitchToNextPage());
 
 			// alerts on with no event chosen: refused, and the saved events stay

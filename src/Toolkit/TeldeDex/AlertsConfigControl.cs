@@ -587,6 +587,18 @@ namespace Toolkit.TeldeDex
                     DebugOutput.WriteLine("btnApply_Click <<", 3);
                     return;
                 }
+
+                try
+                {
+                    Registry.SetValue(regPath, "Popup_Alerts", alertPopupChecked ? 1 : 0);
+                    Registry.SetValue(regPath, "Systray_Alerts", alertSysTrayChecked ? 1 : 0);
+                    Registry.SetValue(regPath, "Desktop_Alerts", alertDesktopChecked ? 1 : 0);
+                }
+                catch (Exception ex)
+                {
+                    DebugOutput.WriteLine("AlertsConfigControl.btnApply_Click(): {0}",
+                        3, ex.Message );
+                }
             }
             
             // Disable apply button
@@ -687,6 +699,21 @@ namespace Toolkit.TeldeDex
                         3, ex.Message );
                 }
             }               
+
+            if (supportsAlertsShow)
+            {
+                try
+                {
+                    checkAlertPopup.Checked = (int)Registry.GetValue(regPath, "Popup_Alerts", 1) != 0;
+                    checkAlertSysTray.Checked = (int)Registry.GetValue(regPath, "Systray_Alerts", 1) != 0;
+                    checkAlertDesktop.Checked = (int)Registry.GetValue(regPath, "Desktop_Alerts", 1) != 0;
+                }
+                catch (Exception ex)
+                {
+                    DebugOutput.WriteLine("AlertsConfigControl.btnApply_Click(): {0}",
+                        3, ex.Message );
+                }
+            }
 
             // Setting Checked above fires the CheckedChanged handlers, which enable Apply and mark
             // the page changed. These resets must stay last so a freshly loaded page counts as
