@@ -214,6 +214,24 @@ namespace Toolkit.Tests
 		}
 
 		[Fact]
+		public void ConfigurationPageShowsThePhotoCardCopiesAndImageSizeEachUnderItsName()
+		{
+			EditPage("StaticTree", "PhotoCardFunctionality", "true");
+			string file = Path.Combine(_pages, "ConfigurationPage.xml");
+			XmlDocument doc = new XmlDocument();
+			doc.Load(file);
+			XmlElement photo = (XmlElement)doc.DocumentElement.AppendChild(doc.CreateElement("PhotoCardSettings"));
+			photo.InnerXml = "<PhotoNumCopies>2</PhotoNumCopies>";
+			doc.Save(file);
+			Touch(file);
+
+			string texts = Texts(new DeviceConfigControl(NewDevice()));
+
+			Assert.Contains("Photo number of copies:\n2\n", texts);
+			Assert.DoesNotContain("Photo default image size", texts);
+		}
+
+		[Fact]
 		public void PagesReportTheErrorOfADeviceThatDoesNotAnswer()
 		{
 			ClientDevice device = NewDevice();

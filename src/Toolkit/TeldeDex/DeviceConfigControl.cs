@@ -1842,10 +1842,7 @@ namespace Toolkit.TeldeDex
 				memoryCardSettingsListView.Columns.Add("Item", 275, System.Windows.Forms.HorizontalAlignment.Left);
 				memoryCardSettingsListView.Columns.Add("Value", 285, System.Windows.Forms.HorizontalAlignment.Left);
 
-				// The Specified flags and the values are crossed here. The image size row checks
-				// PhotoNumCopiesSpecified, and the copies row checks PhotoImageSizeSpecified and
-				// reads PhotoImageSize. These conditions decide which rows appear.
-				if(configPage.PhotoCardSettings.PhotoNumCopiesSpecified)
+				if(configPage.PhotoCardSettings.PhotoImageSizeSpecified)
 				{
 					sbyte photoImageSize = configPage.PhotoCardSettings.PhotoImageSize;
 
@@ -1857,9 +1854,9 @@ namespace Toolkit.TeldeDex
 					this.memoryCardSettingsListView.Items.Add(ipsItem);
 				}
 
-				if(configPage.PhotoCardSettings.PhotoImageSizeSpecified)
+				if(configPage.PhotoCardSettings.PhotoNumCopiesSpecified)
 				{
-					int    photoNumCopies  = configPage.PhotoCardSettings.PhotoImageSize;
+					int    photoNumCopies  = configPage.PhotoCardSettings.PhotoNumCopies;
 
 					ListViewItem ncItem = new ListViewItem(getColumnString("res_photo_num_copies"));
 					ncItem.SubItems.Add(photoNumCopies.ToString());
