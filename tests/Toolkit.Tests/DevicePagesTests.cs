@@ -214,6 +214,22 @@ namespace Toolkit.Tests
 		}
 
 		[Fact]
+		public void ConfigurationPageLeavesOutPaperAndPrintSettingsTheDeviceDoesNotGive()
+		{
+			EditPage("ConfigurationPage", "PaperSettings", "");
+			EditPage("ConfigurationPage", "PrintSettings", "");
+			EditPage("StaticTree", "InstalledPersonalitiesSupport", "");
+
+			DeviceConfigControl page = new DeviceConfigControl(NewDevice());
+
+			Assert.Null(page.RetrieveError());
+			Control.ControlCollection sections = Field<Control>(page, "mainPanel").Controls;
+			Assert.DoesNotContain(Field<Control>(page, "paperSettingsHeaderPanel"), sections.Cast<Control>());
+			Assert.DoesNotContain(Field<Control>(page, "printSettingsHeaderPanel"), sections.Cast<Control>());
+			Assert.Contains("7310", Texts(page));
+		}
+
+		[Fact]
 		public void ConfigurationPageShowsThePhotoCardCopiesAndImageSizeEachUnderItsName()
 		{
 			EditPage("StaticTree", "PhotoCardFunctionality", "true");

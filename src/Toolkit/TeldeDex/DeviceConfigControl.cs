@@ -1484,9 +1484,17 @@ namespace Toolkit.TeldeDex
 				}
 			}
 			
-			// Every paper row is optional. If none was added, Items[0] throws
-			// ArgumentOutOfRangeException.
-			paperSettingsListViewPanel.Height = (this.paperSettingsListView.Items[0].Bounds.Height)*(paperSettingsListView.Items.Count+1);
+			// Every paper row is optional. If none was added, the header and list panels are
+			// removed from mainPanel, as for the installed personalities.
+			if(paperSettingsListView.Items.Count > 0)
+			{
+				paperSettingsListViewPanel.Height = (this.paperSettingsListView.Items[0].Bounds.Height)*(paperSettingsListView.Items.Count+1);
+			}
+			else
+			{
+				mainPanel.Controls.Remove(paperSettingsHeaderPanel);
+				mainPanel.Controls.Remove(paperSettingsListViewPanel);
+			}
 		}
 
 		private void InitializePrintSettings(StaticTree staticTree, ConfigurationPage configPage)
@@ -1820,8 +1828,16 @@ namespace Toolkit.TeldeDex
 			}
 			
 			// Print rows are optional unless a PCL or PS personality is supported. With no rows,
-			// Items[0] throws.
-			printSettingsListViewPanel.Height = (this.printSettingsListView.Items[0].Bounds.Height)*(printSettingsListView.Items.Count+1);
+			// the header and list panels are removed from mainPanel.
+			if(printSettingsListView.Items.Count > 0)
+			{
+				printSettingsListViewPanel.Height = (this.printSettingsListView.Items[0].Bounds.Height)*(printSettingsListView.Items.Count+1);
+			}
+			else
+			{
+				mainPanel.Controls.Remove(printSettingsHeaderPanel);
+				mainPanel.Controls.Remove(printSettingsListViewPanel);
+			}
 		}
 
 		private void InitializeMemoryCardSettings(StaticTree staticTree, ConfigurationPage configPage)
