@@ -227,6 +227,9 @@ namespace Toolkit.Tests
 				new[] { "Lee, Ann|555-0100", "Bo Chan|555 0101" } };
 			// Outlook Express: the name in the last column
 			yield return new object[] { "rdoOutlookExpress", "Business Fax,Name\r\n555-0100,Ann Lee\r\n", new[] { "Ann Lee|555-0100" } };
+			// Outlook Express: a fax field longer than a number, which keeps only its number characters
+			yield return new object[] { "rdoOutlookExpress", "Business Fax,Name\r\n+1 (555) 010-0199 ext. 4471 / after hours: +1 (555) 010-0200,Ann Lee\r\n",
+				new[] { "Ann Lee|+1 (555) 010-0199 . 4471    +1 (555) 010-0200" } };
 			// Lotus Notes: a quoted name, then "key: value" lines
 			yield return new object[] { "rdoLotusNotes", "Name,Address\r\n"
 				+ "\"Lee, Ann\",\"Office fax: 555-0100\nHome fax: 555-0101\n\"\r\n",

@@ -677,8 +677,8 @@ namespace Toolkit.AppTools
       return false;
     }
     /// <summary>
-    /// When the input is longer than maxFieldLength it is only truncated and not filtered, so
-    /// invalid characters can remain. A maxFieldLength of zero or less means no length limit.
+    /// Keeps the valid fax number characters, then truncates the result to maxFieldLength. A
+    /// maxFieldLength of zero or less means no length limit.
     /// </summary>
     public static string GetFilteredFaxNumber(string faxNum, int maxFieldLength)
     {
@@ -687,17 +687,17 @@ namespace Toolkit.AppTools
 
       if(faxNumArr.Length > 0)
       {
-        if ((maxFieldLength > 0) && (faxNumArr.Length > maxFieldLength))
-        {
-          return faxNum.Substring(0,maxFieldLength);
-        }
-
         foreach(char ch in faxNumArr)
         {
           if (IsValidFaxNumberChar(ch))
           {
             sb.Append(ch);
           }
+        }
+
+        if ((maxFieldLength > 0) && (sb.Length > maxFieldLength))
+        {
+          return sb.ToString(0,maxFieldLength);
         }
       }
       return sb.ToString();
